@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Pack = 1 )]
+public struct ClientSendCMD
+{
+    public UInt16 cmd;
+    public float target_pos_x;
+    public float target_pos_y;
+    public float target_pos_z;
+    public byte cmd_keyboard;
+    public UInt16 target_robot_id;
+};

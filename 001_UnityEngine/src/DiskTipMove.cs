@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DiskTipMove : MonoBehaviour
+{
+    private void OnMouseUpAsButton()
+    {
+        PopFunction.SetPopFrist(gameObject);
+    }
+}

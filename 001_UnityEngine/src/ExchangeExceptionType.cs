@@ -1,0 +1,28 @@
+//兑换站异常日志类型
+public enum ExchangeExceptionType
+{
+    Offline,
+    emergencyStopOutside,
+    emergencyStopInside,
+    armErrorCode,
+    stateOverTime1,
+    stateOverTime2,
+    stateOverTime3,
+    stateOverTime4,
+    rfidError0,
+    rfidError2,
+    rfidError3,
+    rfidError4,
+    rfidError5,
+    rfidError6,
+    rollMotorError1,
+    rollMotorError2,
+    pitchMotorError1,
+    pitchMotorError2,
+    pushMotorOffline,
+    pushMotorNotReset,
+    irError1,
+    irError2,
+    irError3,
+    irError4,
+}

@@ -1,0 +1,9 @@
+public enum LineupInfoAbnormal : int
+{
+    teamNum,
+    sessionNum,
+    sameRedTeam,
+    sameBlueTeam,
+    errorRedName,
+    errorBlueName
+}

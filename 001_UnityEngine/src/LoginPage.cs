@@ -1,0 +1,78 @@
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LoginPage : MonoBehaviour
+{
+    private TextMeshProUGUI username;
+    private TextMeshProUGUI pwd;
+    private Button btnLogin;
+
+    void Start()
+    {
+        btnLogin = gameObject.transform.Find("BtnLogin").GetComponent<Button>();
+        btnLogin.onClick.AddListener(OnBtnLogin);
+        username = gameObject.transform.Find("UserName/Text Area/Text").GetComponent<TextMeshProUGUI>();
+        pwd = gameObject.transform.Find("PassWord/Text Area/Text").GetComponent<TextMeshProUGUI>();
+
+    }
+
+    void OnBtnLogin()
+    {
+        LoginUser record = new LoginUser(username.text, pwd.text);
+        LoginWebAsync(record);
+
+        Debuger.Log(DebugLogEnum.COMMON, "login web game system");
+    }
+
+    async Task LoginWebAsync(LoginUser user)
+    {
+        string json = JsonConvert.SerializeObject(user);
+        var jsonContent = new StringContent(json, Encoding.UTF8, "application/json");
+        string loginStr = "https://edu.example/api/rm/login";
+        using (var client = new HttpClient())
+        {
+            var response = await client.PostAsync(loginStr, jsonContent);
+            string responseString = response.Content.ReadAsStringAsync().Result;
+            LoginResult loginResult = JsonConvert.DeserializeObject<LoginResult>(responseString);
+            if (loginResult.error_code == 0)
+            {
+                Debuger.Log(DebugLogEnum.COMMON, "login web game system result:success");
+                App.Instance.SetState(eAppState.SelectMatch);
+            }
+            else
+            {
+                Debuger.Log(DebugLogEnum.COMMON, "login web game system result:error");
+            }
+        }
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
+
+class LoginUser
+{
+    public string username { get; set; }
+    public string password { get; set; }
+    public LoginUser(string name, string pwd)
+    {
+        username = name;
+        password = pwd;
+    }
+
+}
+
+class LoginResult
+{
+    [JsonProperty("reason")]
+    public string reason;
+    [JsonProperty("error_code")]
+    public int error_code;
+}

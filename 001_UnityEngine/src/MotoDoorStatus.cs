@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=1)]
+public struct MotoDoorStatus
+{
+    public byte online;
+    public byte door_is_open;
+    public byte door_is_auto;
+    public byte error;
+}

@@ -1,0 +1,26 @@
+public enum MoudleType : int
+{
+    DeviceType_MAIN_CONTROLLER = 1,
+    DeviceType_AMOR,
+    DeviceType_SHOOTER,
+    DeviceType_RFID,
+    DeviceType_BLOOD_BAR,
+    DeviceType_CAMERA,
+    DeviceType_VIDEO_TRANSFER,
+    DeviceType_WIFI,
+    DeviceType_MOTOR_DRIVER,
+    DeviceType_ROBOT_CONTROL,
+    DeviceType_BLOOD_POOL,
+    DeviceType_TRAP,
+    DeviceType_AIRCRAFT_TRIGGER,
+    DeviceType_LOCATOR,
+    DeviceType_POWERMGR,
+    DeviceType_CAPACITANCE,
+    DeviceType_LD01,
+    DeviceType_BASEROBOT_MODULE = 147,
+    ENVDEVICE_MODULEA = 32,
+    ENVDEVICE_MODULEB = 33,
+    ENVDEVICE_MODULEC = 34,
+    DeviceType_PC = 128,
+    DeviceType_ALL = 255
+}

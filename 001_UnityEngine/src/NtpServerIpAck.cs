@@ -1,0 +1,6 @@
+using System.Runtime.InteropServices;
+[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=1)]
+public struct NtpServerIpAck
+{
+    public uint IP;
+}

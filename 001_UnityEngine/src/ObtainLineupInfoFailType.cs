@@ -1,0 +1,5 @@
+public enum ObtainLineupInfoFailType : int
+{
+    server,
+    client
+}

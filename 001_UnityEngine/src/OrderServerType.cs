@@ -1,0 +1,6 @@
+public enum OrderServerType : int
+{
+    AddBuff,
+    RemoveBuff,
+    RemoveAllBuff
+}

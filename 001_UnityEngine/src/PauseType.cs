@@ -1,0 +1,8 @@
+public enum PauseType : int
+{
+    None,
+    RedTwoMin,
+    RedThreeMin,
+    BlueTwoMin,
+    BlueThreeMin
+}

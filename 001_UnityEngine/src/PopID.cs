@@ -1,0 +1,11 @@
+public enum PopID : int
+{
+    ServerUIExit,
+    ServerUIServeError,
+    ServerUIValidate,
+    ServerUIRobotPanel,
+    ServerUIClearNotify,
+    ServerUIGameEngineNeedUpdate,
+    ServerUIJudgeSystemNeedUpdate,
+    ServerUISoftwareUnavailable
+}

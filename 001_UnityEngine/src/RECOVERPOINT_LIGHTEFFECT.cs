@@ -1,0 +1,10 @@
+public enum RECOVERPOINT_LIGHTEFFECT : int
+{
+    Invalid,
+    Yellow_Breathe,
+    QuickFlashingLight,
+    Circulation,
+    White,
+    Yellow,
+    Normal
+}

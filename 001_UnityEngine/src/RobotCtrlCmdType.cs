@@ -1,0 +1,11 @@
+public enum RobotCtrlCmdType : int
+{
+    None,
+    Find,
+    ChassisPowerOff,
+    GimbalPowerOff,
+    ShootPowerOff,
+    ReviveProgress,
+    KickOffRobot,
+    SetPowerBuffer
+}

@@ -1,0 +1,6 @@
+using System.Runtime.InteropServices;
+[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=1)]
+public struct S2C_中心增益点_Notify_添加血包
+{
+    public int teamid;
+}
