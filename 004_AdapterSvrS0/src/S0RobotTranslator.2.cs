@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+namespace AdapterSvrS0;
 public partial class S0RobotTranslator : TranslatorVistor
 {
     /// <summary>

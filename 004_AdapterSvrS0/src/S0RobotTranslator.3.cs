@@ -14,6 +14,7 @@ using AdapterSvrS1.S1Proto;
 using STX.Protocol;
 using System;
 
+namespace AdapterSvrS0;
 /// <summary>
 /// s0->s1的转换实体
 /// </summary>

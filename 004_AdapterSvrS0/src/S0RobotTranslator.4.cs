@@ -14,6 +14,7 @@
 using System;
 using System.Collections.Generic;
 
+namespace AdapterSvrS0;
 public partial class S0RobotTranslator : TranslatorVistor
 {
     /// <summary>

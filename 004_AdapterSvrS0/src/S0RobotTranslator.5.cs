@@ -12,6 +12,7 @@ using Google.Protobuf;
 using NLog;
 using System;
 
+namespace AdapterSvrS0;
 public partial class S0RobotTranslator {
 
 

@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 
+namespace AdapterSvrS0;
 /// <summary>
 /// 机器->服务器协议变化
 /// </summary>

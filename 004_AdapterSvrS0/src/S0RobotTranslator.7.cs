@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Text;
 using DotNetty.Buffers;
 
+namespace AdapterSvrS0;
 public partial class S0RobotTranslator : TranslatorVistor
 {
     /// <summary>

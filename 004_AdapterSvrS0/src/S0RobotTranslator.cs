@@ -21,6 +21,7 @@ using DotNetty.Transport;
 using Google.Protobuf;
 using MySql.Data.MySqlClient;
 
+namespace AdapterSvrS0;
 public partial class S0RobotTranslator : TranslatorVistor
 {
     /// <summary>
