@@ -8,10 +8,6 @@
  * handlers share m_data, for login and identity values in logs, and m_last_login_info_dic, which
  * keeps the timestamps of the config send and of robot heartbeats that LogRobotLoginInfo reports.
  */
-using AdapterSvr;
-using AdapterSvrS0.S0Proto;
-using AdapterSvrS1.S1Proto;
-using STX.Protocol;
 using System;
 
 namespace AdapterSvrS0;
