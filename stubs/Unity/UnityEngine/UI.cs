@@ -1,0 +1,112 @@
+// Stand-in for UnityEngine.UI: graphics and controls hold their values; Button/Toggle react to pointer clicks and raise their events; nothing is drawn.
+using System.Collections.Generic;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public struct UIVertex
+    {
+        public Vector3 position;
+        public Color32 color;
+        public Vector2 uv0;
+    }
+
+    public class VertexHelper
+    {
+        readonly List<UIVertex> vertices = new List<UIVertex>();
+        readonly List<int> indices = new List<int>();
+        public int currentVertCount => vertices.Count;
+        public void Clear() { vertices.Clear(); indices.Clear(); }
+        public void AddUIVertexQuad(UIVertex[] verts)
+        {
+            int start = vertices.Count;
+            vertices.AddRange(verts);
+            indices.AddRange(new[] { start, start + 1, start + 2, start + 2, start + 3, start });
+        }
+    }
+
+    public interface ICanvasRaycastFilter { bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera); }
+
+    public abstract class Graphic : UIBehaviour
+    {
+        public virtual Color color { get; set; } = Color.white;
+        public bool raycastTarget { get; set; } = true;
+        public virtual Material material { get; set; }
+        public RectTransform rectTransform => transform as RectTransform;
+        public virtual void SetVerticesDirty() { }
+        public virtual void SetAllDirty() { }
+        protected virtual void OnPopulateMesh(VertexHelper vh) => vh.Clear();
+    }
+
+    public abstract class MaskableGraphic : Graphic
+    {
+        public bool maskable { get; set; } = true;
+    }
+
+    public class Image : MaskableGraphic, ICanvasRaycastFilter
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite { get; set; }
+        public Sprite overrideSprite { get => sprite; set => sprite = value; }
+        public Type type { get; set; }
+        public float fillAmount { get; set; } = 1;
+        public bool preserveAspect { get; set; }
+        public void SetNativeSize() { }
+        public virtual bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera) => true;
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture { get; set; }
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        public bool interactable { get; set; } = true;
+        public Graphic targetGraphic { get; set; }
+    }
+
+    public class Button : Selectable, IPointerClickHandler
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (isActiveAndEnabled && interactable && eventData.button == PointerEventData.InputButton.Left) onClick.Invoke();
+        }
+    }
+
+    public class ToggleGroup : UIBehaviour
+    {
+        internal readonly List<Toggle> toggles = new List<Toggle>();
+        public bool allowSwitchOff { get; set; }
+    }
+
+    public class Toggle : Selectable, IPointerClickHandler
+    {
+        public class ToggleEvent : UnityEvent<bool> { }
+        bool on;
+        ToggleGroup toggleGroup;
+        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+        public ToggleGroup group { get => toggleGroup; set { toggleGroup?.toggles.Remove(this); toggleGroup = value; value?.toggles.Add(this); } }
+        public Graphic graphic { get; set; }
+
+        public bool isOn { get => on; set => Set(value, true); }
+        public void SetIsOnWithoutNotify(bool value) => Set(value, false);
+
+        void Set(bool value, bool notify)
+        {
+            if (on == value) return;
+            on = value;
+            if (value && toggleGroup != null)
+                foreach (Toggle t in toggleGroup.toggles.ToArray()) if (t != this && t.on) t.isOn = false;
+            if (notify) onValueChanged.Invoke(on);
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (isActiveAndEnabled && interactable && eventData.button == PointerEventData.InputButton.Left && !(on && group != null && !group.allowSwitchOff)) isOn = !on;
+        }
+    }
+}
