@@ -13,9 +13,9 @@ namespace TMPro
 
     public class TMP_Text : MaskableGraphic
     {
-        public string text { get; set; }
+        public string text { get; set; } = "";
 
-        public float fontSize { get; set; } = 36f;
+        public float fontSize { get; set; }
 
         public TMP_FontAsset font { get; set; }
 
@@ -27,10 +27,6 @@ namespace TMPro
     }
 
     public class TextMeshProUGUI : TMP_Text
-    {
-    }
-
-    public class TextMeshPro : TMP_Text
     {
     }
 
@@ -69,6 +65,12 @@ namespace TMPro
         }
 
         public void ActivateInputField()
+        {
+            isFocused = true;
+        }
+
+        // Selecting the field puts the typing focus on it.
+        public void Select()
         {
             isFocused = true;
         }
