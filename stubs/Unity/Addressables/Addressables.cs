@@ -53,7 +53,7 @@ namespace UnityEngine.AddressableAssets
         public static AsyncOperationHandle<GameObject> InstantiateAsync(object key, Transform parent = null, bool instantiateInWorldSpace = false, bool trackHandle = true)
         {
             GameObject prefab = LoadAssetAsync<GameObject>(key).Result;
-            GameObject instance = Object.Instantiate(prefab, parent);
+            GameObject instance = Object.Instantiate(prefab, instantiateInWorldSpace ? null : parent);
             if (instantiateInWorldSpace) instance.transform.SetParent(parent, true);
             Object.Destroy(prefab);
             return new AsyncOperationHandle<GameObject> { Result = instance };
