@@ -103,6 +103,13 @@ namespace UnityEngine
         public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) { }
     }
 
+    public static class JsonUtility
+    {
+        public static T FromJson<T>(string json) => Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
+    }
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
     public static class Resources
     {
         public static T Load<T>(string path) where T : Object => null;

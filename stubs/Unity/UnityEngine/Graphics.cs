@@ -36,7 +36,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public static Camera main => Object.FindObjectOfType<Camera>();
+        public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public RenderTexture targetTexture { get; set; }
         public void Render() { }
     }
@@ -63,6 +63,7 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1;
         public bool loop { get; set; }
+        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = clip != null;
         public void Stop() => isPlaying = false;

@@ -40,8 +40,10 @@ namespace UnityEngine
             return copy;
         }
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            GameObject.all.Where(g => !g.destroyed).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => Instantiate(original, parent);
+
+        public static Object[] FindObjectsOfType(Type type) =>
+            GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
     }
 
     public class Component : Object

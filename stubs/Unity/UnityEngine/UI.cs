@@ -77,6 +77,20 @@ namespace UnityEngine.UI
         }
     }
 
+    public abstract class LayoutGroup : UIBehaviour
+    {
+        public TextAnchor childAlignment { get; set; }
+    }
+
+    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup { }
+    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+    public class GridLayoutGroup : LayoutGroup { }
+
+    public static class LayoutRebuilder
+    {
+        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { }
+    }
+
     public class ToggleGroup : UIBehaviour
     {
         internal readonly List<Toggle> toggles = new List<Toggle>();
