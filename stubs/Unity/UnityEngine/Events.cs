@@ -7,7 +7,9 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-    public abstract class UnityEventBase<TAction>
+    public abstract class UnityEventBase { }
+
+    public abstract class UnityEventBase<TAction> : UnityEventBase
     {
         protected readonly List<TAction> listeners = new List<TAction>();
         public void AddListener(TAction call) => listeners.Add(call);

@@ -46,6 +46,11 @@ namespace UnityEngine.Analytics
         public static bool deviceStatsEnabled { get; set; }
         public static bool limitUserTracking { get; set; }
     }
+
+    public static class PerformanceReporting
+    {
+        public static bool enabled { get; set; }
+    }
 }
 
 namespace UnityEngine.SceneManagement

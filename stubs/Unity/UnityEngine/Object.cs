@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -13,11 +14,13 @@ namespace UnityEngine
         public virtual string name { get => objName; set => objName = value; }
 
         public static implicit operator bool(Object o) => o is object && !o.destroyed;
+        public static bool operator ==(Object a, Object b) => a ? ReferenceEquals(a, b) : !b;
+        public static bool operator !=(Object a, Object b) => !(a == b);
 
         public static void Destroy(Object obj, float t = 0f)
         {
             if (obj is GameObject go) go.DestroyTree();
-            else if (obj is Component c && c.gameObject != null) { c.gameObject.components.Remove(c); c.destroyed = true; }
+            else if (obj is Component c && c.gameObject != null) { c.gameObject.components.Remove(c); c.Gone(); }
             else if (obj is object) obj.destroyed = true;
         }
 
@@ -59,6 +62,13 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
         public bool CompareTag(string t) => tag == t;
+
+        internal void Gone()
+        {
+            if (destroyed) return;
+            if (this is MonoBehaviour) MonoBehaviour.CallOn(this, "OnDestroy");
+            destroyed = true;
+        }
     }
 
     public class Behaviour : Component
@@ -107,6 +117,8 @@ namespace UnityEngine
                 transform = t;
                 return t;
             }
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
             Component c = (Component)Activator.CreateInstance(type);
             Attach(c);
             return c;
@@ -156,7 +168,7 @@ namespace UnityEngine
             foreach (Transform c in transform.children.ToArray()) c.gameObject.DestroyTree();
             transform.SetParent(null);
             destroyed = true;
-            foreach (Component c in components) c.destroyed = true;
+            foreach (Component c in components) c.Gone();
             all.Remove(this);
         }
 
@@ -166,7 +178,7 @@ namespace UnityEngine
             copy.components.Clear();
             foreach (Component c in components)
             {
-                Component cc = (Component)c.MemberwiseCloneOf();
+                Component cc = CopyFields(c);
                 cc.gameObject = copy;
                 copy.components.Add(cc);
                 if (c == transform) copy.transform = (Transform)cc;
@@ -177,11 +189,21 @@ namespace UnityEngine
             foreach (Transform c in transform.children) c.gameObject.Copy(copy.transform);
             return copy;
         }
-    }
 
-    static class CloneHelper
-    {
-        static readonly System.Reflection.MethodInfo clone = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-        internal static object MemberwiseCloneOf(this object o) => clone.Invoke(o, null);
+        // Like Unity, a copy is a new component with its serialized fields copied (all fields of the stand-in's own
+        // components, public or [SerializeField] ones of the project's); runtime event listeners are not copied.
+        static Component CopyFields(Component c)
+        {
+            var cc = (Component)Activator.CreateInstance(c.GetType());
+            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (Type t = c.GetType(); t != typeof(object); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(flags))
+                {
+                    object v = f.GetValue(c);
+                    if (f.IsNotSerialized || v is Events.UnityEventBase || !(t.Assembly == typeof(Object).Assembly || f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+                    f.SetValue(cc, v is Array a ? a.Clone() : v is IList l && v.GetType().IsGenericType ? Activator.CreateInstance(v.GetType(), l) : v);
+                }
+            return cc;
+        }
     }
 }

@@ -28,12 +28,14 @@ namespace UnityEngine.UI
 
     public interface ICanvasRaycastFilter { bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera); }
 
+    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UIBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
         public bool raycastTarget { get; set; } = true;
         public virtual Material material { get; set; }
         public RectTransform rectTransform => transform as RectTransform;
+        public Rect GetPixelAdjustedRect() => rectTransform.rect;
         public virtual void SetVerticesDirty() { }
         public virtual void SetAllDirty() { }
         protected virtual void OnPopulateMesh(VertexHelper vh) => vh.Clear();
@@ -61,6 +63,7 @@ namespace UnityEngine.UI
         public Texture texture { get; set; }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
@@ -77,6 +80,18 @@ namespace UnityEngine.UI
         }
     }
 
+    [RequireComponent(typeof(Canvas))]
+    public class CanvasScaler : UIBehaviour
+    {
+        public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
+        public ScaleMode uiScaleMode { get; set; }
+        public Vector2 referenceResolution { get; set; } = new Vector2(800, 600);
+    }
+
+    [RequireComponent(typeof(Canvas))]
+    public class GraphicRaycaster : UIBehaviour { }
+
+    [RequireComponent(typeof(RectTransform))]
     public abstract class LayoutGroup : UIBehaviour
     {
         public TextAnchor childAlignment { get; set; }
@@ -93,7 +108,6 @@ namespace UnityEngine.UI
 
     public class ToggleGroup : UIBehaviour
     {
-        internal readonly List<Toggle> toggles = new List<Toggle>();
         public bool allowSwitchOff { get; set; }
     }
 
@@ -101,9 +115,8 @@ namespace UnityEngine.UI
     {
         public class ToggleEvent : UnityEvent<bool> { }
         bool on;
-        ToggleGroup toggleGroup;
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
-        public ToggleGroup group { get => toggleGroup; set { toggleGroup?.toggles.Remove(this); toggleGroup = value; value?.toggles.Add(this); } }
+        public ToggleGroup group { get; set; }
         public Graphic graphic { get; set; }
 
         public bool isOn { get => on; set => Set(value, true); }
@@ -113,8 +126,8 @@ namespace UnityEngine.UI
         {
             if (on == value) return;
             on = value;
-            if (value && toggleGroup != null)
-                foreach (Toggle t in toggleGroup.toggles.ToArray()) if (t != this && t.on) t.isOn = false;
+            if (value && group != null)
+                foreach (Toggle t in FindObjectsOfType(typeof(Toggle))) if (t != this && t.group == group && t.on) t.isOn = false;
             if (notify) onValueChanged.Invoke(on);
         }
 
