@@ -1,6 +1,4 @@
-using Common;
-using Common.Logging;
-using Common.NetWork;
+using static Common;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,6 +8,7 @@ using UnityEngine.ResourceManagement.AsyncOperations;
 using UnityEngine.Events;
 using DG.Tweening;
 
+#if EXCEPTIONWIDGET_OWN_ENUMS // built from ExceptionType.cs and RobotExceptionType.cs
 public enum ExceptionType
 {
     Undefined = -1, // 未定义
@@ -50,6 +51,8 @@ public enum RobotExceptionType
     armor8 = 29,
     armor9 = 30,
 }
+
+#endif
 
 public class ExceptionWidget : MonoBehaviour
 {

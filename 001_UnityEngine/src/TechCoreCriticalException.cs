@@ -3,7 +3,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Communication;
+using static Communication;
 using System.Net.Sockets;
 
 public class TechCoreCriticalException : MonoBehaviour {

@@ -1,4 +1,4 @@
-using BRIRERELUserCenter;
+using static BRIRERELUserCenter;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Text;
