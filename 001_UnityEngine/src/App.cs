@@ -486,6 +486,14 @@ public class App : MonoBehaviour
         m_eventLoop.RemoveEvent(id, del);
     }
 
+    public void AddEvent<T>(int id, Action<T> del, bool remove_old = false) => AddEvent(id, (Delegate)del, remove_old);
+
+    public void ServerUIAddEvent<T>(int id, Action<T> del, bool remove_old = false) => ServerUIAddEvent(id, (Delegate)del, remove_old);
+
+    public void RemoveEvent<T>(int id, Action<T> del) => RemoveEvent(id, (Delegate)del);
+
+    public void PostEvent<T>(T ev) where T : BaseEvent => PostEvent((BaseEvent)ev);
+
     public void RemoveAllEvent(int id)
     {
         m_eventLoop.RemoveAllEvent(id);

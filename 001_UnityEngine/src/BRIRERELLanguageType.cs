@@ -13,5 +13,6 @@ public enum BRIRERELLanguageType
     ko,             //=6  韩语
     fr,             //=7  法语
     ru,             //=8  俄语
+    UNDEFINED = -1, // no language chosen yet
 
 }

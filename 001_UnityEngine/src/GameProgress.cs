@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using TMPro;
 using main_protocol.mc1;
 
-public class GameProgress : MonoBehaviour {
+public partial class GameProgress : MonoBehaviour {
     //==========================================================
     //变量列表
 

@@ -190,7 +190,7 @@ public class LineupInformationWidget : MonoBehaviour
     private void UpdateLineupInformationShow()
     {
         //红蓝双方信息获取失败 -- 通知人工处理
-        if (App.Instance.LineupInfoStatus != TeamLineupInfoStatus.Normal || App.Instance.isManualProcessLineup) //获取信息出错 || 阵容表是人工处理
+        if (App.Instance.LineupInfoStatus != TeamLineupInfoStatus.QuerySucced || App.Instance.isManualProcessLineup) //获取信息出错 || 阵容表是人工处理
         {
             LineupInfoError();
             return;

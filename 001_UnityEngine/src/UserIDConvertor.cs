@@ -20,6 +20,7 @@ public class UserDef
 
 public static class UserIDConvertor
 {
+    public enum Team { RED, BLUE } // index of App.Team
 
     static UserDef[] m_arr;
     static UserIDConvertor()

@@ -773,6 +773,8 @@ public enum enumAttr//有可能修改mobaresdata
     attr_Buff_LifeMax,
 
     attr_Max,
+    enumAttrNum = attr_Max, // attribute count, sizes Role's arrays
+    Num = attr_Max,
 }
 
 
