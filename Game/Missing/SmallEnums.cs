@@ -15,3 +15,15 @@ public enum CAMP
     Red, // index of App.Team, as UserIDConvertor.Team
     Blue,
 }
+
+// Pause buttons' ids in OperationPanel, as MoreOperationPanel passes them: red 0, blue 1, official 2.
+public enum ATTACKSIDE
+{
+    RED,
+    BLUE,
+}
+
+public enum PAUSEMAXSEC
+{
+    FIVE = 2,
+}
