@@ -21,8 +21,13 @@ public class ClientFilesTests
 		string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 		Directory.CreateDirectory(Path.Combine(dir, "Config"));
 		File.WriteAllText(Path.Combine(dir, "Config/ServerIP.txt"), "127.0.0.1");
+		string shipped = UnityEngine.Application.streamingAssetsPath;
 		UnityEngine.Application.streamingAssetsPath = dir;
-		ServerIPConfig.Instance.LoadConfig();
-		Assert.Equal("127.0.0.1", ServerIPConfig.Instance.ServerIP);
+		try
+		{
+			ServerIPConfig.Instance.LoadConfig();
+			Assert.Equal("127.0.0.1", ServerIPConfig.Instance.ServerIP);
+		}
+		finally { UnityEngine.Application.streamingAssetsPath = shipped; }
 	}
 }
