@@ -1,0 +1,21 @@
+using System.Configuration;
+
+// The server's start: the game service, the networking handler and (through NewGameMgr) the script manager, on the port of the setting WebPort.
+public static class Program
+{
+    public static void Main()
+    {
+        var settings = ConfigurationManager.AppSettings;
+        string port = settings["WebPort"];
+        NetworkingInitHandler.url_all_ip = "http://+:" + port + "/";
+        NetworkingInitHandler.url_only_local = "http://127.0.0.1:" + port + "/";
+        GameSystemManagerConfig.GRedisAddr = settings["RedisAddr"];
+        GameSystemManagerConfig.HmsIP = settings["InfluxAddr"];
+
+        var game = new NewGameService();
+        ServiceManager.AddService(1, game);
+        game.Init();
+        new NetworkingInitHandler().InitNetworking();
+        game.RunUpdateLoop();
+    }
+}
