@@ -1,3 +1,5 @@
+// InfluxDB.Client.Api.Domain also declares File; GSScriptMgr means System.IO.File
+global using File = System.IO.File;
 using System.Configuration;
 
 // The server's start: the game service, the networking handler and (through NewGameMgr) the script manager, on the port of the setting WebPort.
