@@ -280,7 +280,7 @@ public class NewGameMgr : NewGameServiceObject
         }
     }
 
-    public void KickUser(int network_session, bool notifyGateSvr, float delay = 0.0f)
+    public void KickUser(int network_session, bool notifyGateSvr = true, float delay = 0.0f)
     {
         if (!IsUserExist(network_session))
             return;

@@ -8,9 +8,6 @@ public enum e_GameEvent_GM { e_GM_Command = 10003 }
 public enum EventCategory { EventCategory_GM = 1, BoardClientMsg = 1 }
 public enum ErrorResult { OK = 0 }
 
-// Where a player is: the same values as the client's e_Role_Location (001 plugin.cs, not in this build).
-public enum e_Role_Location { ecl_null = 0, ecl_Gate = 1, ecl_Hall = 2, ecl_Room = 3, ecl_Match = 4, ecl_max = 5 }
-
 public class ToGameSvr_AddSessionEvent : BaseEvent
 {
     public int network_session;
@@ -20,6 +17,7 @@ public class ToGameSvr_AddSessionEvent : BaseEvent
 public class ToGameSvr_RecvProtoEvent : BaseEvent
 {
     public int network_session;
+    public byte[] data;
     public ToGameSvr_RecvProtoEvent() : base((int)e_GameEvent_Sub.eGE_S2G_Proto) { }
 }
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using NLua;
 
-public delegate void TimerCallBack(int timerID, long callcount);
-
 // A connected player: packets the game service hands it wait in its queue until its Update gives them to the scripts.
 public class User : Role
 {

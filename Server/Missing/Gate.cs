@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using DotNetty.Buffers;
+using DotNetty.Transport.Channels;
+using DotNetty.Transport.Channels.Sockets;
+
+public enum e_ByteBuffer_DataType
+{
+    ebd_sbyte = 1, ebd_byte, ebd_short, ebd_ushort, ebd_int, ebd_uint, ebd_long, ebd_ulong, ebd_float, ebd_double,
+    ebd_string32, ebd_string64, ebd_string128, ebd_string256, ebd_string512, ebd_string1024
+}
+
+// Sessions of the gate: TCP channels by session id, and the two UDP channels.
+public class NewGateMgr
+{
+    public static readonly NewGateMgr Instance = new NewGateMgr();
+    public NetworkingInitHandler m_network_handler;
+
+    readonly ConcurrentDictionary<int, IChannel> m_s0tcp = new ConcurrentDictionary<int, IChannel>();
+    readonly ConcurrentDictionary<int, IChannel> m_s1tcp = new ConcurrentDictionary<int, IChannel>();
+    IChannel m_s0udp, m_s1udp;
+
+    public void Add_S0TCP(int session, IChannel c) { m_s0tcp[session] = c; }
+    public void Add_S1TCP(int session, IChannel c) { m_s1tcp[session] = c; }
+    public bool ContainsKey_S0TCP(int session) { return m_s0tcp.ContainsKey(session); }
+    public bool ContainsKey_S1TCP(int session) { return m_s1tcp.ContainsKey(session); }
+    public void Remove_S0TCP(int session) { IChannel c; m_s0tcp.TryRemove(session, out c); }
+    public void Remove_S1TCP(int session) { IChannel c; m_s1tcp.TryRemove(session, out c); }
+    public int Count_S0TCP() { return m_s0tcp.Count; }
+    public int Count_S1TCP() { return m_s1tcp.Count; }
+    public int Count_S0UDP() { return m_s0udp == null ? 0 : 1; }
+    public int Count_S1UDP() { return m_s1udp == null ? 0 : 1; }
+    public void Set_S0UDPChannel(IChannel c) { m_s0udp = c; }
+    public void Set_S1UDPChannel(IChannel c) { m_s1udp = c; }
+
+    public IChannel Find(int session)
+    {
+        IChannel c;
+        return m_s1tcp.TryGetValue(session, out c) || m_s0tcp.TryGetValue(session, out c) ? c : null;
+    }
+}
+
+// The gate service (id 0): sends what the game posts to the sessions' channels, and Redis writes.
+public class NewGateService : BaseService
+{
+    static NewGateService s_curr;
+    public static NewGateService CurrInstance { get { return s_curr; } }
+
+    public NewGateService() { s_curr = this; }
+
+    public override void Init()
+    {
+        base.Init();
+        AddEvent(10005, new Action<ToGateSvr_SendProtoEvent>(OnSendProto), false);
+        AddEvent(10006, new Action<ToGateSvr_RemoveSessionEvent>(ev => NewGateMgr.Instance.Find(ev.network_session)?.CloseAsync()), false);
+        AddEvent(10007, new Action<ToGateSvr_RedisPublishEvent>(ev => NewGateMgr.Instance.m_network_handler?.RedisPublish(ev.channel_name, ev.data)), false);
+        AddEvent(10008, new Action<ToGateSvr_RedisSetEvent>(ev => NewGateMgr.Instance.m_network_handler?.RedisSet(ev.key, ev.val)), false);
+    }
+
+    void OnSendProto(ToGateSvr_SendProtoEvent ev)
+    {
+        IChannel c = NewGateMgr.Instance.Find(ev.network_session);
+        if (c == null || ev.s1cheader == null)
+            return;
+        var bb = new ByteBuffer();
+        ev.s1cheader.Pack(bb);
+        if (ev.s1cbody != null)
+            bb.WriteBytes(ev.s1cbody.ToBytes());
+        c.WriteAndFlushAsync(Unpooled.WrappedBuffer(bb.ToBytes()));
+        Common.g_send_packets_count++;
+    }
+
+    public override void OnCloseService() { }
+
+    public override void RunUpdateLoop()
+    {
+        while (true)
+        {
+            BaseEvent ev = m_eventLoop.GetEvent();
+            if (ev == null)
+                Thread.Sleep(1);
+            else
+                m_eventLoop.ProcessEvent(ev);
+        }
+    }
+}
+
+// A client's bytes go to the game service as a received proto of its session.
+public class ClientHandler : ChannelHandlerAdapter
+{
+    public override void ChannelRead(IChannelHandlerContext ctx, object msg)
+    {
+        var buf = msg as IByteBuffer;
+        var ev = new ToGameSvr_RecvProtoEvent();
+        ev.network_session = ctx.Channel.Id.GetHashCode();
+        if (buf != null)
+        {
+            ev.data = new byte[buf.ReadableBytes];
+            buf.ReadBytes(ev.data);
+            buf.Release();
+        }
+        NewGateService.CurrInstance.PostEvent((int)EventCategory.EventCategory_GM, ev);
+    }
+}
+
+public class S0ClientTcpHandler : ClientHandler { }
+public class S1ClientTcpHandler : ClientHandler { }
+
+public class UdpClientHandler : SimpleChannelInboundHandler<DatagramPacket>
+{
+    protected override void ChannelRead0(IChannelHandlerContext ctx, DatagramPacket msg)
+    {
+        var ev = new ToGameSvr_RecvProtoEvent();
+        ev.network_session = msg.Sender.GetHashCode();
+        ev.data = new byte[msg.Content.ReadableBytes];
+        msg.Content.ReadBytes(ev.data);
+        NewGateService.CurrInstance.PostEvent((int)EventCategory.EventCategory_GM, ev);
+    }
+}
+
+public class S0ClientUdpHandler : UdpClientHandler { }
+public class S1ClientUdpHandler : UdpClientHandler { }
+
+// The log service (id 2): prints the logs the scripts send.
+public class NewLogService : BaseService
+{
+    static NewLogService s_curr;
+    public static NewLogService CurrInstance { get { return s_curr; } }
+    public NewLogService() { s_curr = this; }
+    public override void OnCloseService() { }
+    public override void RunUpdateLoop() { }
+}
+
+public class ToLogSvr_RecvLogEvent : BaseEvent
+{
+    public string strLog;
+    public ServerLogNotify proto;
+    public int type;
+    public ToLogSvr_RecvLogEvent() : base(10009) { }
+}
