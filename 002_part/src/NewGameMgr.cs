@@ -46,8 +46,8 @@ public class NewGameMgr : NewGameServiceObject
 
     public void Init()
     {
-        string[] tmp_codefiles = Directory.GetFiles(".\\", "*.tmp", SearchOption.AllDirectories);
-        string[] tmp_codefiles_1 = Directory.GetFiles(".\\", "*.tmp.code", SearchOption.AllDirectories);
+        string[] tmp_codefiles = Directory.GetFiles(".", "*.tmp", SearchOption.AllDirectories);
+        string[] tmp_codefiles_1 = Directory.GetFiles(".", "*.tmp.code", SearchOption.AllDirectories);
         foreach (var tmpfile in tmp_codefiles)
         {
             System.IO.File.Delete(tmpfile);

@@ -1,8 +1,9 @@
 // InfluxDB.Client.Api.Domain also declares File; GSScriptMgr means System.IO.File
 global using File = System.IO.File;
 using System.Configuration;
+using System.Threading;
 
-// The server's start: the game service, the networking handler and (through NewGameMgr) the script manager, on the port of the setting WebPort.
+// The server's start: the gate and game services, the networking handler and (through NewGameMgr) the script manager; HTTP on the port of the setting WebPort.
 public static class Program
 {
     public static void Main()
@@ -14,10 +15,15 @@ public static class Program
         GameSystemManagerConfig.GRedisAddr = settings["RedisAddr"];
         GameSystemManagerConfig.HmsIP = settings["InfluxAddr"];
 
+        var gate = new NewGateService();
+        ServiceManager.AddService(0, gate);
+        gate.Init();
         var game = new NewGameService();
         ServiceManager.AddService(1, game);
         game.Init();
-        new NetworkingInitHandler().InitNetworking();
+        NewGateMgr.Instance.m_network_handler = new NetworkingInitHandler();
+        NewGateMgr.Instance.m_network_handler.InitNetworking();
+        new Thread(gate.RunUpdateLoop) { IsBackground = true }.Start();
         game.RunUpdateLoop();
     }
 }
