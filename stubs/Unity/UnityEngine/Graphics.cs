@@ -7,14 +7,16 @@ namespace UnityEngine
         public virtual int height { get; set; }
     }
 
-    public enum TextureFormat { RGBA32 = 4, BGRA32 = 14 }
-    public enum RenderTextureFormat { ARGB32, BGRA32 = 20 }
+    public enum TextureFormat { BGRA32 = 14 }
+    public enum RenderTextureFormat { BGRA32 = 20 }
 
     public class Texture2D : Texture
     {
         readonly byte[] data;
-        public Texture2D(int width, int height) { this.width = width; this.height = height; data = new byte[width * height * 4]; }
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear) : this(width, height) { }
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear)
+        {
+            this.width = width; this.height = height; data = new byte[width * height * 4];
+        }
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
         public Unity.Collections.NativeArray<T> GetRawTextureData<T>() where T : struct => new Unity.Collections.NativeArray<T>(data as T[]);
     }
@@ -25,13 +27,9 @@ namespace UnityEngine
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format) { this.width = width; this.height = height; }
     }
 
-    public class Sprite : Object
-    {
-        public Texture2D texture { get; set; }
-    }
+    public class Sprite : Object { }
 
     public class Font : Object { }
-    public class Material : Object { }
     public class AudioClip : Object { }
 
     public class Camera : Behaviour
@@ -56,9 +54,6 @@ namespace UnityEngine
     public class Canvas : Behaviour
     {
         public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
-        public int sortingOrder { get; set; }
-        public static void ForceUpdateCanvases() { }
     }
 
     public class CanvasGroup : Behaviour
@@ -70,13 +65,9 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip { get; set; }
         public float volume { get; set; } = 1;
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = clip != null;
-        public void Stop() => isPlaying = false;
         public void PlayOneShot(AudioClip clip) { }
     }
 
@@ -87,6 +78,5 @@ namespace UnityEngine
         public float endWidth { get; set; }
         public int positionCount { get => positions.Length; set => System.Array.Resize(ref positions, value); }
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
-        public Vector3 GetPosition(int index) => positions[index];
     }
 }

@@ -17,8 +17,6 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() { foreach (Coroutine c in running) if (c.owner == this) c.done = true; }
 
         public static void RunCoroutines()
         {

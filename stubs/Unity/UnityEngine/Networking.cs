@@ -47,7 +47,6 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler { get; set; }
         public Result result { get; private set; }
         public string error { get; private set; }
-        public long responseCode { get; private set; }
 
         public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
 
@@ -71,17 +70,18 @@ namespace UnityEngine.Networking
                 if (uploadHandler?.data != null)
                     using (Stream s = req.GetRequestStream()) s.Write(uploadHandler.data, 0, uploadHandler.data.Length);
                 HttpWebResponse resp;
+                int code;
                 try { resp = (HttpWebResponse)req.GetResponse(); }
                 catch (WebException e) when (e.Response is HttpWebResponse r) { resp = r; }
                 using (resp)
                 {
-                    responseCode = (long)resp.StatusCode;
+                    code = (int)resp.StatusCode;
                     responseHeaders = resp.Headers;
                     if (downloadHandler != null)
                         using (var ms = new MemoryStream()) { resp.GetResponseStream().CopyTo(ms); downloadHandler.data = ms.ToArray(); }
                 }
-                result = responseCode >= 400 ? Result.ProtocolError : Result.Success;
-                if (result == Result.ProtocolError) error = "HTTP/1.1 " + responseCode;
+                result = code >= 400 ? Result.ProtocolError : Result.Success;
+                if (result == Result.ProtocolError) error = "HTTP/1.1 " + code;
             }
             catch (Exception e)
             {

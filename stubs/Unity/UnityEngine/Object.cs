@@ -24,7 +24,6 @@ namespace UnityEngine
             else if (obj is object) obj.destroyed = true;
         }
 
-        public static void DestroyImmediate(Object obj) => Destroy(obj);
         public static void DontDestroyOnLoad(Object target) { }
 
         public static T Instantiate<T>(T original, Transform parent = null) where T : Object
@@ -33,14 +32,6 @@ namespace UnityEngine
             if (source == null) return original;
             GameObject copy = source.Copy(parent);
             return original is GameObject ? copy as T : copy.components[source.components.IndexOf(original as Component)] as T;
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent = null) where T : Object
-        {
-            T copy = Instantiate(original, parent);
-            GameObject go = copy as GameObject ?? (copy as Component)?.gameObject;
-            if (go != null) go.transform.position = position;
-            return copy;
         }
 
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => Instantiate(original, parent);
@@ -57,11 +48,8 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
-        public bool CompareTag(string t) => tag == t;
 
         internal void Gone()
         {
@@ -84,7 +72,6 @@ namespace UnityEngine
         bool active = true;
         public Transform transform { get; private set; }
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public GameObject gameObject => this;
 
         public GameObject(string name = "New Game Object") : this(name, typeof(Transform)) { }
@@ -128,7 +115,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         IEnumerable<GameObject> Tree(bool includeInactive)
         {
@@ -138,8 +124,7 @@ namespace UnityEngine
                 foreach (GameObject g in c.gameObject.Tree(includeInactive)) yield return g;
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(g => g.components.OfType<T>()).ToArray();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(g => g.components.OfType<T>()).FirstOrDefault();
 
         public T GetComponentInParent<T>()
         {
@@ -174,7 +159,7 @@ namespace UnityEngine
 
         internal GameObject Copy(Transform parent)
         {
-            var copy = new GameObject(name) { active = active, tag = tag, layer = layer };
+            var copy = new GameObject(name) { active = active, tag = tag };
             copy.components.Clear();
             foreach (Component c in components)
             {

@@ -9,12 +9,9 @@ namespace UnityEngine
         internal List<Transform> children = new List<Transform>();
         internal Transform parentT;
         public Vector3 localPosition { get; set; }
-        public Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
         public Transform parent { get => parentT; set => SetParent(value); }
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         public Vector3 position
@@ -23,7 +20,6 @@ namespace UnityEngine
             set => localPosition = parentT == null ? value : Vector3.Scale(value - parentT.position, parentT.lossyScale.Inverse());
         }
         public Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
-        public Quaternion rotation { get => localRotation; set => localRotation = value; }
 
         public void SetParent(Transform p, bool worldPositionStays = true)
         {
@@ -45,24 +41,16 @@ namespace UnityEngine
             return t;
         }
 
-        public int GetSiblingIndex() => parentT?.children.IndexOf(this) ?? 0;
-        public void SetSiblingIndex(int index)
+        public void SetAsLastSibling()
         {
             if (parentT == null) return;
             parentT.children.Remove(this);
-            parentT.children.Insert(System.Math.Max(0, System.Math.Min(index, parentT.children.Count)), this);
-        }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentT) if (t == p) return true;
-            return false;
+            parentT.children.Add(this);
         }
 
         internal void MoveTo(Transform t)
         {
-            t.localPosition = localPosition; t.localRotation = localRotation; t.localScale = localScale;
+            t.localPosition = localPosition; t.localScale = localScale;
             t.children = children;
             t.parentT = parentT;
             if (parentT != null) parentT.children[parentT.children.IndexOf(this)] = t;

@@ -16,7 +16,6 @@ namespace UnityEngine.UI
     {
         readonly List<UIVertex> vertices = new List<UIVertex>();
         readonly List<int> indices = new List<int>();
-        public int currentVertCount => vertices.Count;
         public void Clear() { vertices.Clear(); indices.Clear(); }
         public void AddUIVertexQuad(UIVertex[] verts)
         {
@@ -32,29 +31,18 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
-        public bool raycastTarget { get; set; } = true;
-        public virtual Material material { get; set; }
         public RectTransform rectTransform => transform as RectTransform;
         public Rect GetPixelAdjustedRect() => rectTransform.rect;
         public virtual void SetVerticesDirty() { }
-        public virtual void SetAllDirty() { }
         protected virtual void OnPopulateMesh(VertexHelper vh) => vh.Clear();
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-        public bool maskable { get; set; } = true;
-    }
+    public abstract class MaskableGraphic : Graphic { }
 
     public class Image : MaskableGraphic, ICanvasRaycastFilter
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite { get; set; }
-        public Sprite overrideSprite { get => sprite; set => sprite = value; }
-        public Type type { get; set; }
         public float fillAmount { get; set; } = 1;
-        public bool preserveAspect { get; set; }
-        public void SetNativeSize() { }
         public virtual bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera) => true;
     }
 
@@ -67,7 +55,6 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
-        public Graphic targetGraphic { get; set; }
     }
 
     public class Button : Selectable, IPointerClickHandler
@@ -106,10 +93,7 @@ namespace UnityEngine.UI
         public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { }
     }
 
-    public class ToggleGroup : UIBehaviour
-    {
-        public bool allowSwitchOff { get; set; }
-    }
+    public class ToggleGroup : UIBehaviour { }
 
     public class Toggle : Selectable, IPointerClickHandler
     {
@@ -117,23 +101,23 @@ namespace UnityEngine.UI
         bool on;
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
         public ToggleGroup group { get; set; }
-        public Graphic graphic { get; set; }
 
-        public bool isOn { get => on; set => Set(value, true); }
-        public void SetIsOnWithoutNotify(bool value) => Set(value, false);
-
-        void Set(bool value, bool notify)
+        public bool isOn
         {
-            if (on == value) return;
-            on = value;
-            if (value && group != null)
-                foreach (Toggle t in FindObjectsOfType(typeof(Toggle))) if (t != this && t.group == group && t.on) t.isOn = false;
-            if (notify) onValueChanged.Invoke(on);
+            get => on;
+            set
+            {
+                if (on == value) return;
+                on = value;
+                if (value && group != null)
+                    foreach (Toggle t in FindObjectsOfType(typeof(Toggle))) if (t != this && t.group == group && t.on) t.isOn = false;
+                onValueChanged.Invoke(on);
+            }
         }
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (isActiveAndEnabled && interactable && eventData.button == PointerEventData.InputButton.Left && !(on && group != null && !group.allowSwitchOff)) isOn = !on;
+            if (isActiveAndEnabled && interactable && eventData.button == PointerEventData.InputButton.Left && !(on && group != null)) isOn = !on;
         }
     }
 }
