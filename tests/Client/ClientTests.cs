@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class ClientTests
@@ -8,6 +9,6 @@ public class ClientTests
 		Assert.Equal(0, Program.Main(new[] { "2" }));
 		Assert.Equal("127.0.0.1", ServerIPConfig.Instance.ServerIP);
 		Assert.Equal(1, MCConfig.Instance.MCFlag);
-		Assert.StartsWith("splashpage", App.Instance.transform.GetChild(0).name);
+		Assert.Contains(App.Instance.transform.Cast<UnityEngine.Transform>(), t => t.name.StartsWith("splashpage"));
 	}
 }

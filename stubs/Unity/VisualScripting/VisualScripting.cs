@@ -1,7 +1,11 @@
-// Stand-in for Unity Visual Scripting: the client only names its namespace (a using directive) and calls nothing in it.
+// Stand-in for Unity Visual Scripting: the client calls only its AddComponent extension on a component (NetworkMonitorPanel).
 namespace Unity.VisualScripting
 {
-    internal static class NamespaceMarker
+    public static class ComponentHolderProtocol
     {
+        public static T AddComponent<T>(this UnityEngine.Component holder) where T : UnityEngine.Component
+        {
+            return holder.gameObject.AddComponent<T>();
+        }
     }
 }
