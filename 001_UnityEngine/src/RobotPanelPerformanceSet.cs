@@ -189,19 +189,19 @@ public class RobotPanelPerformanceSet : MonoBehaviour
     /// </summary>
     void UpdatePerformanceStatus()
     {
-        HPMaxNum.text = ((int)(robot.GetVal(BattleEnum.enumAttr.attr_Player_HPMax))).ToString();
-        ChassisPowerLimitNum.text = ((int)(robot.GetVal(BattleEnum.enumAttr.attr_Player_ChassisPowerMax))).ToString() + " W";
+        HPMaxNum.text = ((int)(robot.GetVal(enumAttr.attr_Player_HPMax))).ToString();
+        ChassisPowerLimitNum.text = ((int)(robot.GetVal(enumAttr.attr_Player_ChassisPowerMax))).ToString() + " W";
         if (robotTid == 2)
         {
-            HeatLimitNum.text = (robot.m_data.bigShoot.GetVal(BattleEnum.enumAttr.attr_Item_HeatMax)).ToString();
-            CoolingNum.text = (robot.m_data.bigShoot.GetVal(BattleEnum.enumAttr.attr_Item_HeatDec)).ToString("F1");
-            SpeedLimitNum.text = (robot.m_data.bigShoot.GetVal(BattleEnum.enumAttr.attr_Item_ShootSpeedMax)).ToString("F1") + " m/s";
+            HeatLimitNum.text = (robot.m_data.bigShoot.GetVal(enumAttr.attr_Item_HeatMax)).ToString();
+            CoolingNum.text = (robot.m_data.bigShoot.GetVal(enumAttr.attr_Item_HeatDec)).ToString("F1");
+            SpeedLimitNum.text = (robot.m_data.bigShoot.GetVal(enumAttr.attr_Item_ShootSpeedMax)).ToString("F1") + " m/s";
         }
         else
         {
-            HeatLimitNum.text = (robot.m_data.smallShoot1.GetVal(BattleEnum.enumAttr.attr_Item_HeatMax)).ToString();
-            CoolingNum.text = (robot.m_data.smallShoot1.GetVal(BattleEnum.enumAttr.attr_Item_HeatDec)).ToString("F1");
-            SpeedLimitNum.text = (robot.m_data.smallShoot1.GetVal(BattleEnum.enumAttr.attr_Item_ShootSpeedMax)).ToString("F1") + " m/s";
+            HeatLimitNum.text = (robot.m_data.smallShoot1.GetVal(enumAttr.attr_Item_HeatMax)).ToString();
+            CoolingNum.text = (robot.m_data.smallShoot1.GetVal(enumAttr.attr_Item_HeatDec)).ToString("F1");
+            SpeedLimitNum.text = (robot.m_data.smallShoot1.GetVal(enumAttr.attr_Item_ShootSpeedMax)).ToString("F1") + " m/s";
         }
     }
 
@@ -285,11 +285,11 @@ public class RobotPanelPerformanceSet : MonoBehaviour
             {
                 if (robotTid == 2)
                 {
-                    Utility.JudgeSendGMOrder("-talent_change {0} 10014 {1}", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                    Utility.JudgeSendGMOrder("-talent_change {0} 10014 {1}", robotID, robot.GetVal(enumAttr.attr_Player_Level));
                 }
                 else
                 {
-                    Utility.JudgeSendGMOrder("-talent_change {0} 10009 {1}", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                    Utility.JudgeSendGMOrder("-talent_change {0} 10009 {1}", robotID, robot.GetVal(enumAttr.attr_Player_Level));
                 }
             }
         }
@@ -311,7 +311,7 @@ public class RobotPanelPerformanceSet : MonoBehaviour
                 m_curChassisPerformanceType = "近战优先";
                 if (robot.m_data.m_performance.ChassisPerformanceType != "近战优先" && App.Instance.progress != 5)
                 {
-                    Utility.JudgeSendGMOrder("-talent_change {0} 10016 {1}", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                    Utility.JudgeSendGMOrder("-talent_change {0} 10016 {1}", robotID, robot.GetVal(enumAttr.attr_Player_Level));
                 }
             }
             else
@@ -319,7 +319,7 @@ public class RobotPanelPerformanceSet : MonoBehaviour
                 m_curChassisPerformanceType = "血量优先";
                 if (robot.m_data.m_performance.ChassisPerformanceType != "血量优先" && App.Instance.progress != 5)
                 {
-                    Utility.JudgeSendGMOrder("-talent_change {0} 10010 {1}", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                    Utility.JudgeSendGMOrder("-talent_change {0} 10010 {1}", robotID, robot.GetVal(enumAttr.attr_Player_Level));
                 }
             }
         }
@@ -341,7 +341,7 @@ public class RobotPanelPerformanceSet : MonoBehaviour
                 m_curChassisPerformanceType = "远程优先";
                 if (robot.m_data.m_performance.ChassisPerformanceType != "远程优先" && App.Instance.progress != 5)
                 {
-                    Utility.JudgeSendGMOrder("-talent_change {0} 10015 {1}", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                    Utility.JudgeSendGMOrder("-talent_change {0} 10015 {1}", robotID, robot.GetVal(enumAttr.attr_Player_Level));
                 }
             }
             else
@@ -349,7 +349,7 @@ public class RobotPanelPerformanceSet : MonoBehaviour
                 m_curChassisPerformanceType = "功率优先";
                 if (robot.m_data.m_performance.ChassisPerformanceType != "功率优先" && App.Instance.progress != 5)
                 {
-                    Utility.JudgeSendGMOrder("-talent_change {0} 10011 {1}", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                    Utility.JudgeSendGMOrder("-talent_change {0} 10011 {1}", robotID, robot.GetVal(enumAttr.attr_Player_Level));
                 }
             }
         }
@@ -369,7 +369,7 @@ public class RobotPanelPerformanceSet : MonoBehaviour
             m_curShooterPerformanceType = "初始设置";
             if (robot.m_data.m_performance.ShooterPerformanceType != "初始设置" && App.Instance.progress != 5 && robotTid == 1)
             {
-                Utility.JudgeSendGMOrder("-weapon_talent_change {0} 10004 {1} 1", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                Utility.JudgeSendGMOrder("-weapon_talent_change {0} 10004 {1} 1", robotID, robot.GetVal(enumAttr.attr_Player_Level));
             }
         }
         else
@@ -388,7 +388,7 @@ public class RobotPanelPerformanceSet : MonoBehaviour
             m_curShooterPerformanceType = "爆发优先";
             if (robot.m_data.m_performance.ShooterPerformanceType != "爆发优先" && App.Instance.progress != 5 && robotTid == 1)
             {
-                Utility.JudgeSendGMOrder("-weapon_talent_change {0} 10005 {1} 1", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                Utility.JudgeSendGMOrder("-weapon_talent_change {0} 10005 {1} 1", robotID, robot.GetVal(enumAttr.attr_Player_Level));
             }
         }
         else
@@ -407,7 +407,7 @@ public class RobotPanelPerformanceSet : MonoBehaviour
             m_curShooterPerformanceType = "冷却优先";
             if (robot.m_data.m_performance.ShooterPerformanceType != "冷却优先" && App.Instance.progress != 5 && robotTid == 1)
             {
-                Utility.JudgeSendGMOrder("-weapon_talent_change {0} 10006 {1} 1", robotID, robot.GetVal(BattleEnum.enumAttr.attr_Player_Level));
+                Utility.JudgeSendGMOrder("-weapon_talent_change {0} 10006 {1} 1", robotID, robot.GetVal(enumAttr.attr_Player_Level));
             }
         }
         else
@@ -419,7 +419,7 @@ public class RobotPanelPerformanceSet : MonoBehaviour
 
     private void OnRobotTalentDataAck(RecvProtoEvent ev)
     {
-        var ack = new msg.S1BattleProto2022ClientTalentDataAck();
+        var ack = new S1BattleProto2022ClientTalentDataAck();
         ack.UnPack(ev.header, new ByteBuffer(ev.body));
         if (ack.result == 1)
         {

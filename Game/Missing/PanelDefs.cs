@@ -37,3 +37,12 @@ public class Radar : MonoBehaviour
         m_robotId = robotId;
     }
 }
+
+// App.progress of the battle in the MELMETOR panels: 5, where RobotPanelPerformanceSet checks progress != 5 in the same place.
+public static class CustomGameManager
+{
+    public static class CustomProgress
+    {
+        public const int Game = 5;
+    }
+}
