@@ -28,4 +28,25 @@ public static class ProtoManager
     }
 
     static uint Mask(int length) => length >= 32 ? uint.MaxValue : (1u << length) - 1;
+
+    // Robot structs to and from their bytes, laid out as their StructLayout says.
+    public static byte[] StructToBytes(object structure)
+    {
+        byte[] bytes = new byte[System.Runtime.InteropServices.Marshal.SizeOf(structure)];
+        System.Runtime.InteropServices.GCHandle h = System.Runtime.InteropServices.GCHandle.Alloc(bytes, System.Runtime.InteropServices.GCHandleType.Pinned);
+        try { System.Runtime.InteropServices.Marshal.StructureToPtr(structure, h.AddrOfPinnedObject(), false); }
+        finally { h.Free(); }
+        return bytes;
+    }
+
+    public static object BytesToStruct(byte[] bytes, int offset, System.Type type)
+    {
+        byte[] buf = new byte[System.Runtime.InteropServices.Marshal.SizeOf(type)];
+        System.Array.Copy(bytes, offset, buf, 0, System.Math.Min(buf.Length, bytes.Length - offset));
+        System.Runtime.InteropServices.GCHandle h = System.Runtime.InteropServices.GCHandle.Alloc(buf, System.Runtime.InteropServices.GCHandleType.Pinned);
+        try { return System.Runtime.InteropServices.Marshal.PtrToStructure(h.AddrOfPinnedObject(), type); }
+        finally { h.Free(); }
+    }
+
+    public static T ByteToStructure<T>(byte[] bytes) => (T)BytesToStruct(bytes, 0, typeof(T));
 }
