@@ -60,3 +60,25 @@ public class NetworkingInitHandler
         redis_connection.GetDatabase().HashSet(ConfigurationManager.AppSettings["RedisHash"], key, val);
     }
 }
+
+/// <summary>Unit type of an S0 header's robot/sender. No file gives the values: these are chosen, distinct, clear of 1 (the server as sender) and 6 (the camera as receiver) that the code sends.</summary>
+public enum E_S0_Unit_Type : byte
+{
+    hero = 0x10,
+    engineer,
+    sentry,
+    general_sentry,
+    uav,
+    dart,
+    radar,
+    air_drop_control,
+    decision_maker,
+    gpc,
+    lighting,
+    command_exhange,
+    supply,
+    mech,
+    power_management,
+    vision_measurement,
+    artificial_intelligence_challenge_dart_launch_device,
+}
