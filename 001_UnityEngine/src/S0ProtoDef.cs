@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public static class S0ProtoDef
+public static partial class S0ProtoDef
 {
 	public const int MAX_PROTOID = 600;
 
