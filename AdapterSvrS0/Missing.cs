@@ -3,6 +3,8 @@
  * major-version request/reply and the Redis writer of the adapter (002's NetworkingInitHandler
  * is not built here; only its RedisSet is called).
  */
+// The adapter reads a base status report as baseStatus: 001's BaseRobotDevStatus, same fields.
+global using baseStatus = global::BaseRobotDevStatus;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -82,3 +84,4 @@ public enum E_S0_Unit_Type : byte
     vision_measurement,
     artificial_intelligence_challenge_dart_launch_device,
 }
+
