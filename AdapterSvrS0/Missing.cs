@@ -85,3 +85,10 @@ public enum E_S0_Unit_Type : byte
     artificial_intelligence_challenge_dart_launch_device,
 }
 
+
+// Namespaces 002's GameDataAndProto.cs names in `using` lines but no file here declares; they hold no types.
+namespace RMServer.DrawTools { }
+namespace RMServer.Helper { }
+namespace RMServer.HttpHelper { }
+namespace RMServer.Log { }
+namespace RMServer.RMServerObject { }

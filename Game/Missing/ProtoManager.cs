@@ -27,6 +27,16 @@ public static class ProtoManager
         data = (data & ~mask) | ((value << start) & mask);
     }
 
+    public static ulong GetBitValueFromUInt64(ulong data, int start, int length) => (data >> start) & Mask64(length);
+
+    public static void SetBitValueFromUInt64(ref ulong data, ulong value, int start, int length)
+    {
+        ulong mask = Mask64(length) << start;
+        data = (data & ~mask) | ((value << start) & mask);
+    }
+
+    static ulong Mask64(int length) => length >= 64 ? ulong.MaxValue : (1ul << length) - 1;
+
     static uint Mask(int length) => length >= 32 ? uint.MaxValue : (1u << length) - 1;
 
     // Robot structs to and from their bytes, laid out as their StructLayout says.
