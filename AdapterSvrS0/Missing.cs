@@ -92,3 +92,31 @@ namespace RMServer.Helper { }
 namespace RMServer.HttpHelper { }
 namespace RMServer.Log { }
 namespace RMServer.RMServerObject { }
+
+/// <summary>Server message ids the adapter sends under these names: the same messages' ids in 001's enumS1BattleProtoID.</summary>
+public static class S1BattleProtoCmd
+{
+    public const int UNINTEL_S1_CMD_ENERGY2019ARMORHITUPLOAD = (int)enumS1BattleProtoID.ID_S1BattleProto2022Energy2019ArmorHitUpload;
+    public const int UNINTEL_S1_CMD_ENERGYARMORLIFEACK = (int)enumS1BattleProtoID.ID_S1BattleProto2022EnergyArmorLifeAck;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_BASE_STATUS = (int)enumS1BattleProtoID.ID_S1BattleProto2022BaseStatus;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_IOCTRSETRMMOTORSCFGACK = (int)enumS1BattleProtoID.ID_S1BattleProto2022_IOCtrSetRmMotorsCfgAck;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_IOCTRTRIGGERVAL = (int)enumS1BattleProtoID.ID_S1BattleProto2022IOCtrTriggerVal;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_QUERY_ROBOT_INFO_RESULT = (int)enumS1BattleProtoID.ID_S1BattleProto2022QueryRobotInfoResult;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_ROBOT_IR_CHECK_REQ = (int)enumS1BattleProtoID.ID_S1BattleProto2022RobotIRCheckReq;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_ROBOT_NTP_IP_REQ = (int)enumS1BattleProtoID.ID_S1BattleProto2022RobotNtpServerIpReq;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_SILOSTATUS = (int)enumS1BattleProtoID.ID_S1BattleProto2022_SiloEnvStatus;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_STU_COMMUNICATION_BYTEDATA = (int)enumS1BattleProtoID.ID_S1BattleProto2022StuCommunicationByteData;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_STU_GUARD_DECISION = (int)enumS1BattleProtoID.ID_S1BattleProto2022StuGuardDecision;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_STU_RADAR_DECISION = (int)enumS1BattleProtoID.ID_S1BattleProto2022StuRadarDecision;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_STU_RADAR_MARK_POSITION_INFO = (int)enumS1BattleProtoID.ID_S1BattleProto2022StuRadarMarkPositionInfo;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_SUPPLY_FREED_ACK = (int)enumS1BattleProtoID.ID_S1BattleProto2022SupplyFreedAck;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_SUPPLY_RELOAD_ACK = (int)enumS1BattleProtoID.ID_S1BattleProto2022SupplyReloadAck;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2022_SUPPLY_REPORT = (int)enumS1BattleProtoID.ID_S1BattleProto2022SupplyReport;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2023_CLIENT_ROBOT_CUSTOM_MESSAGE = (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientRobotCustomMessage;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2023_CLIENT_ROBOT_PATH_PLAN_INFO = (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientRobotPathPlanInfo;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2023_ENERGY_ANGLE_REPORT = (int)enumS1BattleProtoID.ID_S1BattleProto2023EnergyAngleReport;
+    public const int UNINTEL_S1_CMD_S1BATTLE_PROTO2023_IR_ARMOR_SELF_CHECK_ACK = (int)enumS1BattleProtoID.ID_S1BattleProto2023IRArmorSelfCheckAck;
+    public const int UNINTEL_S1_CMD_S1_BATTLE_V1_PROTO2022_FLY_CAT_STATUS = (int)enumS1BattleProtoID.ID_S1BattleProto2022FlyCatStatus;
+    public const int UNINTEL_S1_CMD_S1_BATTLE_V1_PROTO2022_SET_FLY_CAT_LIGHT_ACK = (int)enumS1BattleProtoID.ID_S1BattleProto2022SetFlyCatLightAck;
+    public const int UNINTEL_S1_CMD_S1_BATTLE_V1_PROTO2022_SET_FLY_CAT_STATUS_ACK = (int)enumS1BattleProtoID.ID_S1BattleProto2022SetFlyCatStatusAck;
+}
