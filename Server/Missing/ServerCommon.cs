@@ -1,3 +1,4 @@
+extern alias game;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,14 +28,10 @@ public static class Common
     public static int Room_CountDown_1, Room_CountDown_2, Room_CountDown_3, Room_Battle;
     public static Dictionary<string, string> g_lua_super_global_vals = new Dictionary<string, string>();
 
-    // type 0: seconds, 1: milliseconds since the Unix epoch
-    public static long GetCurrTimeStamp(int type)
-    {
-        var now = DateTimeOffset.UtcNow;
-        return type == 0 ? now.ToUnixTimeSeconds() : now.ToUnixTimeMilliseconds();
-    }
+    // the client's (001 Common.cs): type 0 seconds, 1 milliseconds since the Unix epoch
+    public static long GetCurrTimeStamp(int type) { return game::Common.GetCurrTimeStamp(type); }
 
-    public static string GetCurrDateTime() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
+    public static string GetCurrDateTime() { return game::Common.GetCurrDateTime(); }
 
     public static void _Trace(string msg) { Trace.WriteLine(msg); }
 
