@@ -1,9 +1,11 @@
-// App's link to the game server: frames a protocol as S1ProtoHeader + body for the socket, and tells App when it is closed.
-// No file of the client opens the link (ServerIPConfig reads the address, no port is named), so Send drops packets until one is open.
+// App's link to the game server: frames a protocol as S1ProtoHeader + body for the socket, posts each frame the server sends as a RecvProtoEvent, and tells App when it is closed.
+// No file of the client opens the link, so the first Send opens it to ServerIPConfig's address on the server's S1 TCP gate port (002 NetworkingInitHandler binds 54998).
 using System.Net.Sockets;
+using System.Threading;
 
 public class Network
 {
+    public const int ServerPort = 54998;
     Socket m_socket;
     byte m_sequence;
 
@@ -11,8 +13,15 @@ public class Network
     {
         if (m_socket == null || !m_socket.Connected)
         {
-            Debuger.Log(DebugLogEnum.COMMON, "not connected, drop packet " + protoID);
-            return;
+            try
+            {
+                Connect();
+            }
+            catch (SocketException e)
+            {
+                Debuger.Log(DebugLogEnum.COMMON, "not connected, drop packet " + protoID + ": " + e.Message);
+                return;
+            }
         }
         ByteBuffer body = new ByteBuffer();
         proto.Pack(body);
@@ -22,6 +31,43 @@ public class Network
         header.Pack(packet);
         packet.WriteBytes(data);
         m_socket.Send(packet.ToBytes());
+    }
+
+    void Connect()
+    {
+        Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        socket.Connect(ServerIPConfig.Instance.ServerIP.Trim(), ServerPort);
+        m_socket = socket;
+        new Thread(() => Receive(socket)) { IsBackground = true }.Start();
+        App.Instance.PostEvent(new ConnectSuccessEvent());
+    }
+
+    void Receive(Socket socket)
+    {
+        try
+        {
+            while (true)
+            {
+                S1ProtoHeader header = new S1ProtoHeader();
+                header.UnPack(null, new ByteBuffer(ReadExactly(socket, header.GetSize())));
+                byte[] body = ReadExactly(socket, (int)header.dataLen);
+                App.Instance.PostEvent(new RecvProtoEvent(header.protoID) { header = header, body = body });
+            }
+        }
+        catch (SocketException) { }
+        catch (System.ObjectDisposedException) { }
+    }
+
+    static byte[] ReadExactly(Socket socket, int count)
+    {
+        byte[] data = new byte[count];
+        for (int read = 0; read < count; )
+        {
+            int n = socket.Receive(data, read, count - read, SocketFlags.None);
+            if (n == 0) throw new SocketException((int)SocketError.ConnectionReset);
+            read += n;
+        }
+        return data;
     }
 
     public void Disconnect()

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 
 public class ClientTests
@@ -10,5 +12,44 @@ public class ClientTests
 		Assert.Equal("127.0.0.1", ServerIPConfig.Instance.ServerIP);
 		Assert.Equal(1, MCConfig.Instance.MCFlag);
 		Assert.Contains(App.Instance.transform.Cast<UnityEngine.Transform>(), t => t.name.StartsWith("splashpage"));
+	}
+
+	[Fact]
+	public void FirstMessageOpensLinkToServerAndFramesFromItReachHandlers()
+	{
+		var server = new TcpListener(IPAddress.Loopback, Network.ServerPort);
+		server.Start();
+		try
+		{
+			Program.Main(new[] { "1" });
+			Utility.SendGMOrder("pause {0}", 1);
+			UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update");
+			var accept = server.AcceptTcpClientAsync();
+			Assert.True(accept.Wait(5000));
+			using var link = accept.Result;
+			var header = new S1ProtoHeader();
+			header.UnPack(null, new ByteBuffer(Read(link, 12)));
+			var gm = new S1BattleProto2022ClientGMCommand();
+			gm.UnPack(header, new ByteBuffer(Read(link, (int)header.dataLen)));
+			Assert.Equal(10064, header.protoID);
+			Assert.Equal("pause 1", gm.cmd.TrimEnd((char)0));
+
+			RecvProtoEvent got = null;
+			App.Instance.AddEvent<RecvProtoEvent>(10064, ev => got = ev);
+			var reply = new ByteBuffer();
+			header.Pack(reply);
+			gm.Pack(reply);
+			link.GetStream().Write(reply.ToBytes(), 0, reply.ToBytes().Length);
+			for (int i = 0; i < 100 && got == null; i++) { System.Threading.Thread.Sleep(20); UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update"); }
+			Assert.Equal(header.dataLen, (uint)got.body.Length);
+		}
+		finally { server.Stop(); }
+	}
+
+	static byte[] Read(TcpClient link, int count)
+	{
+		var data = new byte[count];
+		for (int read = 0; read < count; ) read += link.GetStream().Read(data, read, count - read);
+		return data;
 	}
 }
