@@ -104,6 +104,8 @@ public class ServerLogNotify
 
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = size)]
     public byte[] log;
+
+    public long timestamp; // the sending time, Unix milliseconds, that the log window (003) shows
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -40,6 +40,8 @@ public static class ProtoManager
     static uint Mask(int length) => length >= 32 ? uint.MaxValue : (1u << length) - 1;
 
     // Robot structs to and from their bytes, laid out as their StructLayout says.
+    public static int GetPCHeaderLen() => System.Runtime.InteropServices.Marshal.SizeOf(typeof(ProtoClientHeader));
+
     public static byte[] StructToBytes(object structure)
     {
         byte[] bytes = new byte[System.Runtime.InteropServices.Marshal.SizeOf(structure)];

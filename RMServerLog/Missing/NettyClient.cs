@@ -40,13 +40,13 @@ namespace RMServerLog
                 int headLen = ProtoManager.GetPCHeaderLen();
                 if (data.Length < headLen)
                     return;
-                var header = (ProtoClientHeader)ProtoManager.BytesToStruct(data, 0, headLen, typeof(ProtoClientHeader));
+                var header = (ProtoClientHeader)ProtoManager.BytesToStruct(data, 0, typeof(ProtoClientHeader));
                 Type type = ProtoDef.GetType(header.protoid);
                 if (type == null)
                     return;
                 var ev = new RecvProtoEvent(header.protoid);
                 ev.header = header;
-                ev.proto = ProtoManager.BytesToStruct(data, headLen, Math.Min(header.datalen, data.Length - headLen), type);
+                ev.proto = ProtoManager.BytesToStruct(data, headLen, type);
                 MainThreadMsgCenter.Instance.m_loop.PostEvent(ev);
             }
         }
