@@ -35,8 +35,8 @@ public static class Common
 
     public static void _Trace(string msg) { Trace.WriteLine(msg); }
 
-    // Strings go to Lua as they are
-    public static string CSharpStr_to_LuaStr(string str) { return str; }
+    // the client's (001 Common.cs): gb2312 bytes in base64
+    public static string CSharpStr_to_LuaStr(string str) { return game::Common.CSharpStr_to_LuaStr(str); }
 
     public static ulong BuildUID(string str)
     {
