@@ -177,8 +177,8 @@ public struct LaserDetectStatus
     public int isTrigger;
 }
 
-[StructLayout(LayoutKind.Sequential, Pack = 1)]
-public struct ModuleNodeType
+// A module's node type, as the header's sender.type byte.
+public enum ModuleNodeType : byte
 {
 }
 

@@ -256,6 +256,13 @@ public class DeviceType
 	public const byte PC = 128;
 
 	public const byte ALL = 255;
+
+	// Ids after here: used by the robot adapter (004), which uses a newer protocol; their values are chosen.
+	public const byte dart_aero = 16;
+
+	public const byte gun_aero = 17;
+
+	public const byte dart_alive = 18;
 }
 
 public class GameWinType

@@ -1,6 +1,6 @@
 /*
- * Fixed binary layouts for base device status. Two 50-byte BaseRobotDevStatus records lie back to
- * back in a 100-byte BaseRobotDevStatusSyncData. Pack = 1 removes all padding, so field offsets
+ * Fixed binary layouts for base device status. Two BaseRobotDevStatus records (50 bytes up to
+ * heartBeatLossRateError) lie back to back in a BaseRobotDevStatusSyncData. Pack = 1 removes all padding, so field offsets
  * match the byte stream exactly.
  */
 using Newtonsoft.Json;
@@ -74,4 +74,16 @@ public struct BaseRobotDevStatus
     public byte led_current_error;
     public byte ntp_timestamp_error;
     public byte heartBeatLossRateError;
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte innerdata1;
+    public byte dartboard_motor_temp;
+    public short dartboard_motor_curr;
+    public ushort led_current;
+
+    // The adapter's names for fields above: the over_speed flags (expected and real speed differ too much) and the NTP flag.
+    public byte base_shell_moto_one_unexpect_speed => base_shell_moto_one_over_speed;
+    public byte base_shell_moto_two_unexpect_speed => base_shell_moto_two_over_speed;
+    public byte base_shell_moto_three_unexpect_speed => base_shell_moto_three_over_speed;
+    public byte base_dartboard_moto_unexpect_speed => base_dartboard_moto_over_speed;
+    public byte ntp_time_stamp_error => ntp_timestamp_error;
 }

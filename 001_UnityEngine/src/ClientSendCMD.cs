@@ -10,4 +10,6 @@ public struct ClientSendCMD
     public float target_pos_z;
     public byte cmd_keyboard;
     public UInt16 target_robot_id;
+    // Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte cmd_source;
 };

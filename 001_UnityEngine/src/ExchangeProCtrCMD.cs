@@ -20,4 +20,7 @@ public struct ExchangeProCtrCMDAck
 { 
     public byte error_code;     /**< 错误码, 参考附录中错误码列表 */ 
     public uint seq;
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte last_recved_cmd;
+    public byte running_cmd;
 }

@@ -20,4 +20,13 @@ public struct IOCtrRmMotorsStatus
     /// </summary>
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
     public byte[] real_temperature;
+
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+    public short[] real_angle;
+
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+    public short[] real_current;
+
+    public byte online_state;
 }

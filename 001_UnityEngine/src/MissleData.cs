@@ -4,4 +4,6 @@ public struct MissleData
 {
     public ushort speed;
     public ushort angle;
+    // Fields after here: read and set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public ulong unix_time_stamp;
 }

@@ -779,6 +779,24 @@ public struct energy_state_upload_t
         get { return ProtoManager.GetBitValue(inner_error_state, 5, 2); }
         set { ProtoManager.SetBitValue(ref inner_error_state, value, 5, 2); }
     }
+
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte armor0_state;
+    public byte armor1_state;
+    public byte armor2_state;
+    public byte armor3_state;
+    public byte armor4_state;
+    public ushort armor0_current;
+    public ushort armor1_current;
+    public ushort armor2_current;
+    public ushort armor3_current;
+    public ushort armor4_current;
+    public byte motor_state;
+    public byte heartbeat_loss_rate;
+    public short motor_current;
+    public byte motor_temperature;
+    public ushort r_logo_current;
+    public byte r_logo_status;
 }
 
 public class energy_ctrl_mode_enum_new

@@ -162,6 +162,8 @@ public struct robot_status_t
     public gps_data_t gps;           // gps数据
     public power_switch_state powerState;    // 电源状态控制 1-关, 0-开
     public ulong timestamp;          // 时间戳
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public float chassisTotalEnergy;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -238,9 +240,11 @@ public struct pkg_robot_status_t
 };
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-public struct newheartbeat
+public class newheartbeat
 {
 	public byte nouse;
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public uint robotIdentifier;
 };
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -258,6 +262,8 @@ public struct flash_timestamp_t
 public struct siloctrlleddata
 {
     public uint rgb;//灯光颜色（RGB三通道）
+    // Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte lightState;
 };
 
 public enum enumS1DeadType

@@ -17,6 +17,11 @@ public class weapon_fire_event_t
 	public float pitch;//云台俯仰角 [-180,180] 有偏移 y轴
 	public float rollAngle;//枪管横滚角 [-180,180] 有偏移
 	public ulong timeStamp; // 精确到 ms
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public ushort shoot_cnt_game;
+	public float x;
+	public float y;
+	public float z;
 };
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -27,6 +32,12 @@ public class on_hit_event_t
     public byte armorNumber; //装甲编码（仅当为装甲或者振动时）
     public float press; // 掉血区分 装甲压力掉血时上报
     public ulong timeStamp; // 精确到 ms
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public float x;
+	public float y;
+	public float z;
+	public float HitPlateX;
+	public float HitPlateY;
 };
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -355,6 +366,9 @@ public struct MoudleNum
 			ProtoManager.SetBitValue(ref innerData6, value, 6, 2);
 		}
 	}
+	// Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public byte laserDetNum;
+	public byte laserDetImp;
 };
 
 /// <summary>学生机器人数据信息</summary>
@@ -373,6 +387,8 @@ public class CONTROL_CMD_T
 {
 	public ushort opt_code;
 	public ushort data; // 存储指令集对于data数据 与学生攻击数据定义一致 只依赖上述枚举
+	// Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public uint robotIdentifier;
 };
 
 
@@ -557,6 +573,17 @@ public class StuRobotCurrentHP
 	public ushort blueOutpost;
 	public ushort blueBase;
 
+	// Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public ushort Hero;
+	public ushort Sapper;
+	public ushort Infantry_1;
+	public ushort Infantry_2;
+	public ushort Guard;
+	public ushort Outpost;
+	public ushort Base;
+	public ushort damage_difference;
+	public ushort enemy_outpost_HP;
+	public ushort enemy_base_HP;
 };
 
 /// <summary>增益点实时占领状态数据 0x0005</summary>
@@ -861,6 +888,16 @@ public class StuEnvStatus
 		Disable = 0,
 		Enable = 1
 	}
+
+	// Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public uint CenterUpland;
+	public uint Trapezoid;
+	public uint LastHittedByDartTime;
+	public uint LastHittedByDartTarget;
+	public uint CenterPointStatus;
+	public uint Fortress;
+	public uint Outpost;
+	public uint Base;
 };
 
 /// <summary>补给站状态数据 0x000D</summary>
@@ -906,6 +943,10 @@ public class StuWarning
 									  // 12：蓝 方基地处于受警戒状态中
 									  // 13：当 两 方 达 成 对 英 雄 机 器 人 的 双 方 击 打 量 比 本场所有其它机器人均高时，发送对方英雄机器人编号， 若该击打量均不大于任意一方所有其它机器人击 打量时，则置零。 14：当 两 方 达 成 对 哨 兵 双 方 击 打 量 比 本场所有其它机器人均高时， 第六至 n 位 16 进 制 表 示 该 敌 方 哨 兵 机 器 人 编 号 ，其 余 位 置零。 last：当两方达成对所有其它机器人的双方击打 量比本方哨兵均高时， 第六至 n 位 16 进 制 表 示 一个敌方机器人编号， 其余位置零
 
+	// Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public byte lastWarningLevel;
+	public byte lastWarningRobot;
+	public byte warningCount;
 };
 
 /// <summary>哨兵预警数据 0x0018</summary>
@@ -914,6 +955,10 @@ public class StuMissileRemainingTime
 {
 	public ushort cmdid;
 	public byte time;
+	// Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public ushort own_last_dart_hit_target;
+	public ushort last_hited_target_hited_count;
+	public ushort own_dart_aim;
 };
 
 /// <summary>机器人状态数据 0x0003</summary>

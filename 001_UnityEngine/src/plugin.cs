@@ -68,6 +68,13 @@ public struct Safety_FlycatStatus
     public byte work_state;
     public byte battery;
     public byte sensor_state;
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte one_motor_online;
+    public byte two_motor_online;
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+    public byte[] motor_temperature;
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+    public short[] motor_speed;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -489,6 +496,16 @@ public struct VTMSettingFull
 
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
     public byte[] tds3;
+
+    // Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
+    public byte[] tds4;
+
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
+    public byte[] tds5;
+
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
+    public byte[] tds6;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -625,6 +642,10 @@ public struct energy_armor_hit_upload_t
 {
     public byte armor_id;
     public UInt16 hit_type;
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte ring;
+    public byte light_effect;
+    public UInt16 y;
 }
 
 public enum energy_ctrl_mode_enum
@@ -644,6 +665,8 @@ public struct energy_light
     public byte effect;
     //特效用的额外参数，见相应的代码定位类
     public UInt16 ext_var;
+    // Fields after here: set by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public UInt16 ext_var2;
 }
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct energy_set_arm_light

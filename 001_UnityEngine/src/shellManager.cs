@@ -602,6 +602,25 @@ public class SiloStatus
     public byte door_status;
     public byte floor_status;
     public byte errorcode;
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte error_base_board_sensor;
+    public byte error_brake_const_no;
+    public byte error_brake_const_yes;
+    public byte error_emergency_stop;
+    public byte error_facing_obstacle;
+    public byte error_gate_sensor_both;
+    public byte error_gate_sensor_down;
+    public byte error_gate_sensor_up;
+    public byte error_motor_broken;
+    public byte error_motor_overheat;
+    public byte error_close_timeout;
+    public byte error_open_timeout;
+    public byte error_ntp_unconnected;
+    public ulong unix_time_stamp;
+    public byte packet_loss_rate;
+    public short motor_output_momentum;
+    public short motor_speed;
+    public byte motor_temperature;
 }
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public class FaSheJiaStatus
