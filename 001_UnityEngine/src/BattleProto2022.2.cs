@@ -219,6 +219,8 @@ public class S1BattleProto2022RobotStatusData : S1ProtoBase
     public S1BattleProto2022UwbData Uwb;
     public S1BattleProto2022PowerSwitchState PowerState;
     public ulong TimeStamp;
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public float chassisTotalEnergy;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(Hp);
@@ -239,6 +241,7 @@ public class S1BattleProto2022RobotStatusData : S1ProtoBase
         Uwb.Pack(buffer);
         PowerState.Pack(buffer);
         buffer.WriteULong(TimeStamp);
+        buffer.WriteFloat(chassisTotalEnergy);
     }
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
@@ -263,6 +266,7 @@ public class S1BattleProto2022RobotStatusData : S1ProtoBase
         PowerState = new S1BattleProto2022PowerSwitchState();
         PowerState.UnPack(null, buffer);
         TimeStamp = buffer.ReadULong();
+        chassisTotalEnergy = buffer.ReadFloat();
         return this;
     }
     public override int GetSize()
@@ -286,6 +290,7 @@ public class S1BattleProto2022RobotStatusData : S1ProtoBase
         size += Uwb.GetSize();
         size += PowerState.GetSize();
         size += 8;
+        size += 4;
         return size;
     }
 }
@@ -550,6 +555,10 @@ public class S1BattleProto2022RobotVTMSettingFull : S1ProtoBase
     public List<byte> tds1 = new List<byte>();
     public List<byte> tds2 = new List<byte>();
     public List<byte> tds3 = new List<byte>();
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public List<byte> tds4 = new List<byte>();
+    public List<byte> tds5 = new List<byte>();
+    public List<byte> tds6 = new List<byte>();
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteByte(ListLen);
@@ -567,6 +576,21 @@ public class S1BattleProto2022RobotVTMSettingFull : S1ProtoBase
         for (int i = 0; i < ListLen; i++)
         {
             buffer.WriteByte(tds3[i]);
+        }
+
+        for (int i = 0; i < ListLen; i++)
+        {
+            buffer.WriteByte(tds4[i]);
+        }
+
+        for (int i = 0; i < ListLen; i++)
+        {
+            buffer.WriteByte(tds5[i]);
+        }
+
+        for (int i = 0; i < ListLen; i++)
+        {
+            buffer.WriteByte(tds6[i]);
         }
     }
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -591,12 +615,33 @@ public class S1BattleProto2022RobotVTMSettingFull : S1ProtoBase
             tds3.Add(buffer.ReadByte());
         }
 
+        tds4.Clear();
+        for (int i = 0; i < ListLen; i++)
+        {
+            tds4.Add(buffer.ReadByte());
+        }
+
+        tds5.Clear();
+        for (int i = 0; i < ListLen; i++)
+        {
+            tds5.Add(buffer.ReadByte());
+        }
+
+        tds6.Clear();
+        for (int i = 0; i < ListLen; i++)
+        {
+            tds6.Add(buffer.ReadByte());
+        }
+
         return this;
     }
     public override int GetSize()
     {
         int size = 0;
         size += 1;
+        size += ListLen;
+        size += ListLen;
+        size += ListLen;
         size += ListLen;
         size += ListLen;
         size += ListLen;
@@ -623,6 +668,11 @@ public class S1BattleProto2022RobotWeaponFire : S1ProtoBase
     public float rollAngle;
     [System.ComponentModel.Description("时间戳")]
     public ulong timeStamp;
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public int shoot_cnt_game;
+    public float x;
+    public float y;
+    public float z;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteByte(shooterID);
@@ -633,6 +683,10 @@ public class S1BattleProto2022RobotWeaponFire : S1ProtoBase
         buffer.WriteFloat(pitch);
         buffer.WriteFloat(rollAngle);
         buffer.WriteULong(timeStamp);
+        buffer.WriteInt(shoot_cnt_game);
+        buffer.WriteFloat(x);
+        buffer.WriteFloat(y);
+        buffer.WriteFloat(z);
     }
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
@@ -644,6 +698,10 @@ public class S1BattleProto2022RobotWeaponFire : S1ProtoBase
         pitch = buffer.ReadFloat();
         rollAngle = buffer.ReadFloat();
         timeStamp = buffer.ReadULong();
+        shoot_cnt_game = buffer.ReadInt();
+        x = buffer.ReadFloat();
+        y = buffer.ReadFloat();
+        z = buffer.ReadFloat();
         return this;
     }
     public override int GetSize()
@@ -657,6 +715,10 @@ public class S1BattleProto2022RobotWeaponFire : S1ProtoBase
         size += 4;
         size += 4;
         size += 8;
+        size += 4;
+        size += 4;
+        size += 4;
+        size += 4;
         return size;
     }
 }
@@ -804,12 +866,15 @@ public class S1BattleProto2022SiloCtrLedData : S1ProtoBase
 	public byte g;
 	public byte b;
 	public byte a;
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public int lightState;
 	public override void Pack(ByteBuffer buffer)
 	{
 		buffer.WriteByte(r);
 		buffer.WriteByte(g);
 		buffer.WriteByte(b);
 		buffer.WriteByte(a);
+		buffer.WriteInt(lightState);
 	}
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
 	{
@@ -817,6 +882,7 @@ public class S1BattleProto2022SiloCtrLedData : S1ProtoBase
 		g = buffer.ReadByte();
 		b = buffer.ReadByte();
 		a = buffer.ReadByte();
+		lightState = buffer.ReadInt();
 		return this;
 	}
 	public override int GetSize()
@@ -826,6 +892,7 @@ public class S1BattleProto2022SiloCtrLedData : S1ProtoBase
 		size += 1;
 		size += 1;
 		size += 1;
+		size += 4;
 		return size;
 	}
 }

@@ -16,6 +16,8 @@ public class S1BattleProto2022Energy2019SetArmLight : S1ProtoBase
 	//传输行
 	public byte row;
 
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public ushort[] ext_var2 = new ushort[5];
 	public override void Pack(ByteBuffer buffer)
 	{
 		for (int i = 0; i < 5; i++)
@@ -26,6 +28,10 @@ public class S1BattleProto2022Energy2019SetArmLight : S1ProtoBase
 			buffer.WriteUShort(ext_var[i]);
 		}
 		buffer.WriteByte(row);
+		for (int i = 0; i < 5; i++)
+		{
+			buffer.WriteUShort(ext_var2[i]);
+		}
 	}
 	
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -38,12 +44,16 @@ public class S1BattleProto2022Energy2019SetArmLight : S1ProtoBase
 			ext_var[i] = buffer.ReadUShort();
 		}
 		row = buffer.ReadByte();
+		for (int i = 0; i < 5; i++)
+		{
+			ext_var2[i] = buffer.ReadUShort();
+		}
 		return this;
 	}
 	
 	public override int GetSize()
 	{
-		 return 56;
+		 return 56 + 10;
 	}
 }
 
@@ -60,6 +70,15 @@ public class S1BattleProto2022Energy2019StateReport : S1ProtoBase
 
 	public float rotate_speed;
     
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public List<int> armors_state = new List<int>();
+	public List<int> armors_current = new List<int>();
+	public int motor_state;
+	public int heartbeat_loss_rate;
+	public int motor_current;
+	public int motor_temperature;
+	public int r_logo_current;
+	public int r_logo_status;
 	public override void Pack(ByteBuffer buffer)
 	{
 		buffer.WriteByte(state);
@@ -72,6 +91,18 @@ public class S1BattleProto2022Energy2019StateReport : S1ProtoBase
 		buffer.WriteByte(reserve);
 		buffer.WriteUShort(rotate_deg);
 		buffer.WriteFloat(rotate_speed);
+		buffer.WriteInt(armors_state.Count);
+		foreach (var v in armors_state)
+			buffer.WriteInt(v);
+		buffer.WriteInt(armors_current.Count);
+		foreach (var v in armors_current)
+			buffer.WriteInt(v);
+		buffer.WriteInt(motor_state);
+		buffer.WriteInt(heartbeat_loss_rate);
+		buffer.WriteInt(motor_current);
+		buffer.WriteInt(motor_temperature);
+		buffer.WriteInt(r_logo_current);
+		buffer.WriteInt(r_logo_status);
 	}
 
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -85,12 +116,24 @@ public class S1BattleProto2022Energy2019StateReport : S1ProtoBase
 		rotate_deg = buffer.ReadUShort();
 		rotate_speed = buffer.ReadFloat();
 		
+		armors_state.Clear();
+		for (int i = 0, n = buffer.ReadInt(); i < n; i++)
+			armors_state.Add(buffer.ReadInt());
+		armors_current.Clear();
+		for (int i = 0, n = buffer.ReadInt(); i < n; i++)
+			armors_current.Add(buffer.ReadInt());
+		motor_state = buffer.ReadInt();
+		heartbeat_loss_rate = buffer.ReadInt();
+		motor_current = buffer.ReadInt();
+		motor_temperature = buffer.ReadInt();
+		r_logo_current = buffer.ReadInt();
+		r_logo_status = buffer.ReadInt();
 		return this;
 	}
 
 	public override int GetSize()
 	{
-		return 13;
+		return 13 + 4 + armors_state.Count * 4 + 4 + armors_current.Count * 4 + 24;
 	}
 }
 
@@ -210,20 +253,27 @@ public class S1BattleProto2022EnvBaseShellControl : S1ProtoBase {
 	[Description("颜色")]
 	public ushort rgb;
 
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public byte ModuleType;
+	public byte ModuleID;
 	public override void Pack(ByteBuffer buffer) {
         
 		buffer.WriteByte(base_shell_control);
 		buffer.WriteUShort(rgb);
+		buffer.WriteByte(ModuleType);
+		buffer.WriteByte(ModuleID);
 	}
 	
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer) {
         
 		base_shell_control = buffer.ReadByte();
 		rgb = buffer.ReadUShort();
+		ModuleType = buffer.ReadByte();
+		ModuleID = buffer.ReadByte();
 		return this;
 	}
 	public override int GetSize() {
-		return 3;
+		return 3 + 2;
 	}
 }
 
@@ -394,12 +444,17 @@ public class S1BattleProto2022ExchangeProCtrCMDAck : S1ProtoBase {
 
 	public byte ModuleID;
 
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public int LastRecvedCmd;
+	public int RunningCmd;
 	public override void Pack(ByteBuffer buffer) {
         
 		buffer.WriteByte(ErrorCode);
 		buffer.WriteUInt(Seq);
 		buffer.WriteByte(ModuleType);
 		buffer.WriteByte(ModuleID);
+		buffer.WriteInt(LastRecvedCmd);
+		buffer.WriteInt(RunningCmd);
 	}
 	
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer) {
@@ -408,11 +463,13 @@ public class S1BattleProto2022ExchangeProCtrCMDAck : S1ProtoBase {
 		Seq = buffer.ReadUInt();
 		ModuleType = buffer.ReadByte();
 		ModuleID = buffer.ReadByte();
+		LastRecvedCmd = buffer.ReadInt();
+		RunningCmd = buffer.ReadInt();
 		return this;
 	}
 	
 	public override int GetSize() {
-		return 7;
+		return 7 + 8;
 	}
 }
 
@@ -586,6 +643,13 @@ public class S1BattleProto2022FlyCatStatus : S1ProtoBase {
 	[Description("传感器状态，从低位到高位，1代表触发")]
     public byte sensor_state;
 
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public int one_motor_online;
+	public int one_motor_temperature;
+	public int two_motor_online;
+	public int two_motor_temperature;
+	public int one_motor_speed;
+	public int two_motor_speed;
 	public override void Pack(ByteBuffer buffer) {
         
 		buffer.WriteByte(sys_state);
@@ -593,6 +657,12 @@ public class S1BattleProto2022FlyCatStatus : S1ProtoBase {
 		buffer.WriteByte(work_state);
 		buffer.WriteByte(battery);
 		buffer.WriteByte(sensor_state);
+		buffer.WriteInt(one_motor_online);
+		buffer.WriteInt(one_motor_temperature);
+		buffer.WriteInt(two_motor_online);
+		buffer.WriteInt(two_motor_temperature);
+		buffer.WriteInt(one_motor_speed);
+		buffer.WriteInt(two_motor_speed);
 	}
 	
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer) {
@@ -602,10 +672,16 @@ public class S1BattleProto2022FlyCatStatus : S1ProtoBase {
 		work_state = buffer.ReadByte();
 		battery = buffer.ReadByte();
 		sensor_state = buffer.ReadByte();
+		one_motor_online = buffer.ReadInt();
+		one_motor_temperature = buffer.ReadInt();
+		two_motor_online = buffer.ReadInt();
+		two_motor_temperature = buffer.ReadInt();
+		one_motor_speed = buffer.ReadInt();
+		two_motor_speed = buffer.ReadInt();
 		return this;
 	}
 	public override int GetSize() {
-		return 5;
+		return 5 + 24;
 	}
 }
 

@@ -10,22 +10,26 @@ public class S1BattleProto2022StuAreialEnergy : S1ProtoBase
     [Description("剩余可攻击时间30s递减至0")]
     public byte RemainTime;
 
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte AirePlaneStatus;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(Cmd);
         buffer.WriteByte(RemainTime);
+        buffer.WriteByte(AirePlaneStatus);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         Cmd = buffer.ReadUShort();
         RemainTime = buffer.ReadByte();
+        AirePlaneStatus = buffer.ReadByte();
         return this;
     }
 
     public override int GetSize()
     {
-        return 3;
+        return 3 + 1;
     }
 }
 
@@ -155,6 +159,8 @@ public class S1BattleProto2022StuClientSendCMD : S1ProtoBase
     public byte CmdKeyboard;
     public ushort TargetRobotId;
 
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte CmdSource;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(Cmd);
@@ -163,6 +169,7 @@ public class S1BattleProto2022StuClientSendCMD : S1ProtoBase
         buffer.WriteFloat(TargetPosZ);
         buffer.WriteByte(CmdKeyboard);
         buffer.WriteUShort(TargetRobotId);
+        buffer.WriteByte(CmdSource);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -173,12 +180,13 @@ public class S1BattleProto2022StuClientSendCMD : S1ProtoBase
         TargetPosZ = buffer.ReadFloat();
         CmdKeyboard = buffer.ReadByte();
         TargetRobotId = buffer.ReadUShort();
+        CmdSource = buffer.ReadByte();
         return this;
     }
 
     public override int GetSize()
     {
-        return 17;
+        return 17 + 1;
     }
 }
 

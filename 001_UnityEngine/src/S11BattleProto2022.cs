@@ -114,6 +114,17 @@ public class S1BattleProto2022StuRobotCurrentHP : S1ProtoBase /* 34 */
     public ushort blueOutpost;// 前哨站
     public ushort blueBase;
 
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public ushort Hero;
+	public ushort Sapper;
+	public ushort Infantry_1;
+	public ushort Infantry_2;
+	public ushort Guard;
+	public ushort Outpost;
+	public ushort Base;
+	public ushort damage_difference;
+	public ushort enemy_outpost_HP;
+	public ushort enemy_base_HP;
 	public override void Pack(ByteBuffer buffer)
 	{
 		buffer.WriteUShort(cmd);
@@ -133,6 +144,16 @@ public class S1BattleProto2022StuRobotCurrentHP : S1ProtoBase /* 34 */
 		buffer.WriteUShort(blueGuard);
 		buffer.WriteUShort(blueOutpost);
 		buffer.WriteUShort(blueBase);
+		buffer.WriteUShort(Hero);
+		buffer.WriteUShort(Sapper);
+		buffer.WriteUShort(Infantry_1);
+		buffer.WriteUShort(Infantry_2);
+		buffer.WriteUShort(Guard);
+		buffer.WriteUShort(Outpost);
+		buffer.WriteUShort(Base);
+		buffer.WriteUShort(damage_difference);
+		buffer.WriteUShort(enemy_outpost_HP);
+		buffer.WriteUShort(enemy_base_HP);
 	}
 
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -154,12 +175,22 @@ public class S1BattleProto2022StuRobotCurrentHP : S1ProtoBase /* 34 */
 		blueGuard = buffer.ReadUShort();
 		blueOutpost = buffer.ReadUShort();
 		blueBase = buffer.ReadUShort();
+		Hero = buffer.ReadUShort();
+		Sapper = buffer.ReadUShort();
+		Infantry_1 = buffer.ReadUShort();
+		Infantry_2 = buffer.ReadUShort();
+		Guard = buffer.ReadUShort();
+		Outpost = buffer.ReadUShort();
+		Base = buffer.ReadUShort();
+		damage_difference = buffer.ReadUShort();
+		enemy_outpost_HP = buffer.ReadUShort();
+		enemy_base_HP = buffer.ReadUShort();
 		return this;
 	}
 
 	public override int GetSize()
 	{
-		return 34;
+		return 34 + 20;
 	}
 };
 
@@ -185,6 +216,15 @@ public class S1BattleProto2022StuEnvStatus : S1ProtoBase /* 46 */
     [Description("己方前哨站状态 1存活 0被击毁")]
     public uint OutpostStatus;
 
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public uint CenterUpland;
+	public uint Trapezoid;
+	public uint LastHittedByDartTime;
+	public uint LastHittedByDartTarget;
+	public uint CenterPointStatus;
+	public uint Fortress;
+	public uint Outpost;
+	public uint Base;
 	public override void Pack(ByteBuffer buffer)
 	{
 		buffer.WriteUShort(cmd);
@@ -199,6 +239,14 @@ public class S1BattleProto2022StuEnvStatus : S1ProtoBase /* 46 */
 		buffer.WriteUInt(TrapezoidR4);
 		buffer.WriteUInt(BaseShieldStatus);
 		buffer.WriteUInt(OutpostStatus);
+		buffer.WriteUInt(CenterUpland);
+		buffer.WriteUInt(Trapezoid);
+		buffer.WriteUInt(LastHittedByDartTime);
+		buffer.WriteUInt(LastHittedByDartTarget);
+		buffer.WriteUInt(CenterPointStatus);
+		buffer.WriteUInt(Fortress);
+		buffer.WriteUInt(Outpost);
+		buffer.WriteUInt(Base);
 	}
 
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -215,12 +263,20 @@ public class S1BattleProto2022StuEnvStatus : S1ProtoBase /* 46 */
 		TrapezoidR4 = buffer.ReadUInt();
 		BaseShieldStatus = buffer.ReadUInt();
 		OutpostStatus = buffer.ReadUInt();
+		CenterUpland = buffer.ReadUInt();
+		Trapezoid = buffer.ReadUInt();
+		LastHittedByDartTime = buffer.ReadUInt();
+		LastHittedByDartTarget = buffer.ReadUInt();
+		CenterPointStatus = buffer.ReadUInt();
+		Fortress = buffer.ReadUInt();
+		Outpost = buffer.ReadUInt();
+		Base = buffer.ReadUInt();
 		return this;
 	}
 
 	public override int GetSize()
 	{
-		return 46;
+		return 46 + 32;
 	}
 };
 
@@ -271,11 +327,18 @@ public class S1BattleProto2022StuWarning : S1ProtoBase /* 4 */
     [Description("判负时：0    Other：RobotId")]
     public byte WarningRobot;
 
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public byte LastWarningLevel;
+	public byte LastWarningRobot;
+	public byte WarningCount;
 	public override void Pack(ByteBuffer buffer)
 	{
 		buffer.WriteUShort(Cmd);
 		buffer.WriteByte(WarningLevel);
 		buffer.WriteByte(WarningRobot);
+		buffer.WriteByte(LastWarningLevel);
+		buffer.WriteByte(LastWarningRobot);
+		buffer.WriteByte(WarningCount);
 	}
 
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -283,12 +346,15 @@ public class S1BattleProto2022StuWarning : S1ProtoBase /* 4 */
 		Cmd = buffer.ReadUShort();
 		WarningLevel = buffer.ReadByte();
 		WarningRobot = buffer.ReadByte();
+		LastWarningLevel = buffer.ReadByte();
+		LastWarningRobot = buffer.ReadByte();
+		WarningCount = buffer.ReadByte();
 		return this;
 	}
 
 	public override int GetSize()
 	{
-		return 4;
+		return 4 + 3;
 	}
 };
 
@@ -509,6 +575,9 @@ public class S1BattleProto2022StuRobotBuff : S1ProtoBase /* 6 */
     [Description("攻击Buff")]
     public byte AttackBuff;
 
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public byte DefenceDeBuff;
+	public byte RemainingEnergy;
 	public override void Pack(ByteBuffer buffer)
 	{
 		buffer.WriteUShort(Cmd);
@@ -516,6 +585,8 @@ public class S1BattleProto2022StuRobotBuff : S1ProtoBase /* 6 */
 		buffer.WriteByte(CoolBuff);
 		buffer.WriteByte(DefenceBuff);
 		buffer.WriteByte(AttackBuff);
+		buffer.WriteByte(DefenceDeBuff);
+		buffer.WriteByte(RemainingEnergy);
 	}
 
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -525,11 +596,13 @@ public class S1BattleProto2022StuRobotBuff : S1ProtoBase /* 6 */
 		CoolBuff = buffer.ReadByte();
 		DefenceBuff = buffer.ReadByte();
 		AttackBuff = buffer.ReadByte();
+		DefenceDeBuff = buffer.ReadByte();
+		RemainingEnergy = buffer.ReadByte();
 		return this;
 	}
 
 	public override int GetSize()
 	{
-		return 6;
+		return 6 + 2;
 	}
 };

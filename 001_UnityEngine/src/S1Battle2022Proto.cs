@@ -376,20 +376,27 @@ public class S1BattleProtoRFIDNotify : S1ProtoBase
 public class S1BattleProto2022RobotBaseDevCtlCmdAck : S1ProtoBase
 {
     public byte placeholder;
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte ModuleType;
+    public byte ModuleID;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteByte(placeholder);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         placeholder = buffer.ReadByte();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
     public override int GetSize()
     {
-        return 1;
+        return 1 + 2;
     }
 }
 
@@ -681,6 +688,12 @@ public class S1BattleProto2022RobotHited : S1ProtoBase
     [Description("时间戳")]
     public ulong timeStamp;
 
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public float x;
+    public float y;
+    public float z;
+    public float HitPlateX;
+    public float HitPlateY;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteByte(onHitType);
@@ -688,6 +701,11 @@ public class S1BattleProto2022RobotHited : S1ProtoBase
         buffer.WriteByte(armorNumber);
         buffer.WriteFloat(press);
         buffer.WriteULong(timeStamp);
+        buffer.WriteFloat(x);
+        buffer.WriteFloat(y);
+        buffer.WriteFloat(z);
+        buffer.WriteFloat(HitPlateX);
+        buffer.WriteFloat(HitPlateY);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -697,16 +715,21 @@ public class S1BattleProto2022RobotHited : S1ProtoBase
         armorNumber = buffer.ReadByte();
         press = buffer.ReadFloat();
         timeStamp = buffer.ReadULong();
+        x = buffer.ReadFloat();
+        y = buffer.ReadFloat();
+        z = buffer.ReadFloat();
+        HitPlateX = buffer.ReadFloat();
+        HitPlateY = buffer.ReadFloat();
         return this;
     }
 
     public override int GetSize()
     {
-        return 16;
+        return 16 + 20;
     }
 }
 
-class S1BattleProto2022RobotInitCfgTab : S1ProtoBase
+public class S1BattleProto2022RobotInitCfgTab : S1ProtoBase
 {
     public byte Ext17MmSpeed;
 

@@ -170,6 +170,9 @@ public class S1BattleProto2022ModuleNum:S1ProtoBase
     public byte ExtTypeCImp;
     public byte Res;
 
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public byte LaserDetNum;
+    public byte LaserDetImp;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteByte(SmallStrikeNum);
@@ -204,6 +207,8 @@ public class S1BattleProto2022ModuleNum:S1ProtoBase
         buffer.WriteByte(Res);
 
 
+        buffer.WriteByte(LaserDetNum);
+        buffer.WriteByte(LaserDetImp);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -239,12 +244,14 @@ public class S1BattleProto2022ModuleNum:S1ProtoBase
          ExtTypeCImp = buffer.ReadByte();
          Res = buffer.ReadByte();
 
+        LaserDetNum = buffer.ReadByte();
+        LaserDetImp = buffer.ReadByte();
         return this;
     }
 
     public override int GetSize()
     {
-        return 27;
+        return 27 + 2;
     }
 }
 
@@ -586,10 +593,13 @@ public class S1BattleProto2022CONTROL_CMD_T:S1ProtoBase             //测试命�
     public UInt16 opt_code; /**< enum /defination/OPT_CODE */
     public UInt16 data; /**< extended data for control command */
 
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public uint robotIdentifier;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(opt_code);
         buffer.WriteUShort(data);
+        buffer.WriteUInt(robotIdentifier);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -597,33 +607,38 @@ public class S1BattleProto2022CONTROL_CMD_T:S1ProtoBase             //测试命�
         opt_code = buffer.ReadUShort();
         data = buffer.ReadUShort();
 
+        robotIdentifier = buffer.ReadUInt();
         return this;
     }
 
     public override int GetSize()
     {
-        return 4;
+        return 4 + 4;
     }
 }
 
 public class S1BattleProto2022Energy2019AmorSelfCHeck:S1ProtoBase      //电控控制命令帧                              
 {
     public byte nouse                                ; //1 保留
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public int type;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteByte(nouse);
+        buffer.WriteInt(type);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         nouse = buffer.ReadByte();
 
+        type = buffer.ReadInt();
         return this;
     }
 
     public override int GetSize()
     {
-        return 1;
+        return 1 + 4;
     }
 }
 
@@ -635,11 +650,18 @@ public class S1BattleProto2022Energy2019ArmorHitUpload: S1ProtoBase            /
     public byte armor_id                             ; //被击打装甲板号
     public UInt16 hit_type                           ;//击打类型  1：弹丸 2：撞击
 
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public int ring;
+    public int light_effect;
+    public int y;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteByte(row);
         buffer.WriteByte(armor_id);
         buffer.WriteUShort(hit_type);
+        buffer.WriteInt(ring);
+        buffer.WriteInt(light_effect);
+        buffer.WriteInt(y);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -648,11 +670,14 @@ public class S1BattleProto2022Energy2019ArmorHitUpload: S1ProtoBase            /
         armor_id = buffer.ReadByte();
         hit_type = buffer.ReadUShort();
 
+        ring = buffer.ReadInt();
+        light_effect = buffer.ReadInt();
+        y = buffer.ReadInt();
         return this;
     }
 
     public override int GetSize()
     {
-        return 4;
+        return 4 + 12;
     }
 }

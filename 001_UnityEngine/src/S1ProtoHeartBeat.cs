@@ -4,10 +4,13 @@ public class S1ProtoHeartBeatReq : S1ProtoBase
 
 	public byte s0clientid;
 	
+	// Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+	public uint robotIdentifier;
 	public override void Pack(ByteBuffer buffer)
 	{
 		buffer.WriteByte(nouse);
 		buffer.WriteByte(s0clientid);
+		buffer.WriteUInt(robotIdentifier);
 	}
 	
 	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -22,12 +25,16 @@ public class S1ProtoHeartBeatReq : S1ProtoBase
 		if (header.dataLen >= needbytes)
 			s0clientid = buffer.ReadByte();
 
+		needbytes += 4;
+		if (header.dataLen >= needbytes)
+			robotIdentifier = buffer.ReadUInt();
+
 		return this;
 	}
 
 	public override int GetSize()
 	{
-		return 1 + 1;
+		return 1 + 1 + 4;
 	}
 };
 

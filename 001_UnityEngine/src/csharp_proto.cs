@@ -201,6 +201,13 @@ public class S1BattleProto2022_IOCtrRmMotorsStatus : S1ProtoBase
     public List<byte> RealTemperatures = new List<byte>();  // 电机温度
     public int RealTemperatureListLen = 8;  // 列表长度
 
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public List<int> RealAngles = new List<int>();
+    public int RealAngleListLen = 8;
+    public List<int> RealCurrent = new List<int>();
+    public int RealCurrentListLen = 8;
+    public List<byte> OnlineState = new List<byte>();
+    public int RealOnlineListLen = 8;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteInt(RealPositionListLen);
@@ -220,6 +227,21 @@ public class S1BattleProto2022_IOCtrRmMotorsStatus : S1ProtoBase
         }
         buffer.WriteByte(ModuleId);
         buffer.WriteByte(ModuleType);
+        buffer.WriteInt(RealAngleListLen);
+        for (int i = 0; i < RealAngleListLen; i++)
+        {
+            buffer.WriteInt(RealAngles[i]);
+        }
+        buffer.WriteInt(RealCurrentListLen);
+        for (int i = 0; i < RealCurrentListLen; i++)
+        {
+            buffer.WriteInt(RealCurrent[i]);
+        }
+        buffer.WriteInt(RealOnlineListLen);
+        for (int i = 0; i < RealOnlineListLen; i++)
+        {
+            buffer.WriteByte(OnlineState[i]);
+        }
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -253,12 +275,39 @@ public class S1BattleProto2022_IOCtrRmMotorsStatus : S1ProtoBase
         }
         ModuleId = buffer.ReadByte();
         ModuleType = buffer.ReadByte();
+        RealAngleListLen = buffer.ReadInt();
+        if (RealAngleListLen < 0 || RealAngleListLen > 8)
+        {
+            throw new System.IO.InvalidDataException("RealAngleListLen out of range: " + RealAngleListLen);
+        }
+        for (int i = 0; i < RealAngleListLen; i++)
+        {
+            RealAngles.Add(buffer.ReadInt());
+        }
+        RealCurrentListLen = buffer.ReadInt();
+        if (RealCurrentListLen < 0 || RealCurrentListLen > 8)
+        {
+            throw new System.IO.InvalidDataException("RealCurrentListLen out of range: " + RealCurrentListLen);
+        }
+        for (int i = 0; i < RealCurrentListLen; i++)
+        {
+            RealCurrent.Add(buffer.ReadInt());
+        }
+        RealOnlineListLen = buffer.ReadInt();
+        if (RealOnlineListLen < 0 || RealOnlineListLen > 8)
+        {
+            throw new System.IO.InvalidDataException("RealOnlineListLen out of range: " + RealOnlineListLen);
+        }
+        for (int i = 0; i < RealOnlineListLen; i++)
+        {
+            OnlineState.Add(buffer.ReadByte());
+        }
         return this;
     }
 
     public override int GetSize()
     {
-        return 102;
+        return 102 + 4 + 32 + 4 + 32 + 4 + 8;
     }
 }
 [Description("type1：设置灯条颜色，同时设置多个灯为一种颜色-IOCtrSetLightsRgbType1")]
@@ -755,11 +804,48 @@ public class S1BattleProto2022_SiloStatus : S1ProtoBase
     public byte floor_status;
     public byte errorcode;
 
+    // Fields after here: read by the robot adapter (004), which uses a newer protocol; their order and widths are chosen.
+    public int ErrorBaseBoardSensor;
+    public int ErrorBrakeConstNo;
+    public int ErrorBrakeConstYes;
+    public int ErrorEmergencyStop;
+    public int ErrorFacingObstacle;
+    public int ErrorGateSensorBoth;
+    public int ErrorGateSensorDown;
+    public int ErrorGateSensorUp;
+    public int ErrorMotorBroken;
+    public int ErrorMotorOverHeat;
+    public int ErrorCloseOverTime;
+    public int ErrorOpenOverTime;
+    public int ErrorNtpUnConnected;
+    public int unix_time_stamp;
+    public int packet_loss_rate;
+    public int motor_output_momentum;
+    public int motor_speed;
+    public int motor_temperature;
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteByte(door_status);
         buffer.WriteByte(floor_status);
         buffer.WriteByte(errorcode);
+        buffer.WriteInt(ErrorBaseBoardSensor);
+        buffer.WriteInt(ErrorBrakeConstNo);
+        buffer.WriteInt(ErrorBrakeConstYes);
+        buffer.WriteInt(ErrorEmergencyStop);
+        buffer.WriteInt(ErrorFacingObstacle);
+        buffer.WriteInt(ErrorGateSensorBoth);
+        buffer.WriteInt(ErrorGateSensorDown);
+        buffer.WriteInt(ErrorGateSensorUp);
+        buffer.WriteInt(ErrorMotorBroken);
+        buffer.WriteInt(ErrorMotorOverHeat);
+        buffer.WriteInt(ErrorCloseOverTime);
+        buffer.WriteInt(ErrorOpenOverTime);
+        buffer.WriteInt(ErrorNtpUnConnected);
+        buffer.WriteInt(unix_time_stamp);
+        buffer.WriteInt(packet_loss_rate);
+        buffer.WriteInt(motor_output_momentum);
+        buffer.WriteInt(motor_speed);
+        buffer.WriteInt(motor_temperature);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -767,12 +853,30 @@ public class S1BattleProto2022_SiloStatus : S1ProtoBase
         door_status = buffer.ReadByte();
         floor_status = buffer.ReadByte();
         errorcode = buffer.ReadByte();
+        ErrorBaseBoardSensor = buffer.ReadInt();
+        ErrorBrakeConstNo = buffer.ReadInt();
+        ErrorBrakeConstYes = buffer.ReadInt();
+        ErrorEmergencyStop = buffer.ReadInt();
+        ErrorFacingObstacle = buffer.ReadInt();
+        ErrorGateSensorBoth = buffer.ReadInt();
+        ErrorGateSensorDown = buffer.ReadInt();
+        ErrorGateSensorUp = buffer.ReadInt();
+        ErrorMotorBroken = buffer.ReadInt();
+        ErrorMotorOverHeat = buffer.ReadInt();
+        ErrorCloseOverTime = buffer.ReadInt();
+        ErrorOpenOverTime = buffer.ReadInt();
+        ErrorNtpUnConnected = buffer.ReadInt();
+        unix_time_stamp = buffer.ReadInt();
+        packet_loss_rate = buffer.ReadInt();
+        motor_output_momentum = buffer.ReadInt();
+        motor_speed = buffer.ReadInt();
+        motor_temperature = buffer.ReadInt();
         return this;
     }
 
     public override int GetSize()
     {
-        return 3;
+        return 3 + 72;
     }
 }
 [Description("速度环PID参数结构体-speed_mode_pid_t")]
