@@ -989,35 +989,41 @@ public class S1BattleProto2022RadarRadioStatus : S1ProtoBase
 
 public class S1BattleProto2022Server2RadarRadioAllData : S1ProtoBase
 {
-    public int positionInfo;
-    public int hpInfo;
-    public int bulletsInfo;
-    public int resourceInfo;
-    public int buffInfo;
-    public int secretKeyInfo;
+    // The six parts are the robot message's own structs (the handler copies them field for field),
+    // each carried in its struct layout.
+    public Server2RadarRadioEnemyPosition positionInfo;
+    public Server2RadarRadioEnemyHp hpInfo;
+    public Server2RadarRadioEnemyBullet bulletsInfo;
+    public Server2RadarRadioEnemyResource resourceInfo;
+    public Server2RadarRadioEnemyRobotBuffs buffInfo;
+    public Server2RadarRadioSecretKey secretKeyInfo;
 
     public override void Pack(ByteBuffer buffer)
     {
-        buffer.WriteInt(positionInfo);
-        buffer.WriteInt(hpInfo);
-        buffer.WriteInt(bulletsInfo);
-        buffer.WriteInt(resourceInfo);
-        buffer.WriteInt(buffInfo);
-        buffer.WriteInt(secretKeyInfo);
+        buffer.WriteBytes(ProtoManager.StructToBytes(positionInfo));
+        buffer.WriteBytes(ProtoManager.StructToBytes(hpInfo));
+        buffer.WriteBytes(ProtoManager.StructToBytes(bulletsInfo));
+        buffer.WriteBytes(ProtoManager.StructToBytes(resourceInfo));
+        buffer.WriteBytes(ProtoManager.StructToBytes(buffInfo));
+        buffer.WriteBytes(ProtoManager.StructToBytes(secretKeyInfo));
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
-        positionInfo = buffer.ReadInt();
-        hpInfo = buffer.ReadInt();
-        bulletsInfo = buffer.ReadInt();
-        resourceInfo = buffer.ReadInt();
-        buffInfo = buffer.ReadInt();
-        secretKeyInfo = buffer.ReadInt();
+        positionInfo = Read<Server2RadarRadioEnemyPosition>(buffer);
+        hpInfo = Read<Server2RadarRadioEnemyHp>(buffer);
+        bulletsInfo = Read<Server2RadarRadioEnemyBullet>(buffer);
+        resourceInfo = Read<Server2RadarRadioEnemyResource>(buffer);
+        buffInfo = Read<Server2RadarRadioEnemyRobotBuffs>(buffer);
+        secretKeyInfo = Read<Server2RadarRadioSecretKey>(buffer);
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 4;
+    static T Read<T>(ByteBuffer buffer) => ProtoManager.ByteToStructure<T>(buffer.ReadBytes(Marshal.SizeOf(typeof(T))));
+
+    public override int GetSize() => Marshal.SizeOf(typeof(Server2RadarRadioEnemyPosition)) + Marshal.SizeOf(typeof(Server2RadarRadioEnemyHp))
+        + Marshal.SizeOf(typeof(Server2RadarRadioEnemyBullet)) + Marshal.SizeOf(typeof(Server2RadarRadioEnemyResource))
+        + Marshal.SizeOf(typeof(Server2RadarRadioEnemyRobotBuffs)) + Marshal.SizeOf(typeof(Server2RadarRadioSecretKey));
 }
 
 public class S1BattleProto2022StuTeamRobotsPos : S1ProtoBase
@@ -1336,14 +1342,14 @@ public class S1BattleProto2022TechCoreSetLightEffect : S1ProtoBase
     public int ModuleType;
     public int ModuleID;
     public int LightLen;
-    public List<int> LightCtrls = new List<int>();
+    public List<S1BattleProto2022TechCoreLightCtrl> LightCtrls = new List<S1BattleProto2022TechCoreLightCtrl>();
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteInt(ModuleType);
         buffer.WriteInt(ModuleID);
         buffer.WriteInt(LightLen);
-        foreach (var v in LightCtrls) buffer.WriteInt(v);
+        foreach (var v in LightCtrls) v.Pack(buffer);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -1352,10 +1358,44 @@ public class S1BattleProto2022TechCoreSetLightEffect : S1ProtoBase
         ModuleID = buffer.ReadInt();
         LightLen = buffer.ReadInt();
         LightCtrls.Clear();
+        for (int i = 0; i < LightLen; i++) LightCtrls.Add((S1BattleProto2022TechCoreLightCtrl)new S1BattleProto2022TechCoreLightCtrl().UnPack(header, buffer));
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + LightCtrls.Count * 4;
+    public override int GetSize() => 4 + 4 + 4 + LightCtrls.Sum(v => v.GetSize());
+}
+
+public class S1BattleProto2022TechCoreLightCtrl : S1ProtoBase
+{
+    public int Effect;
+    public int Penrod;
+    public int FlowShiftTimeMs;
+    public int TargetAngel;
+    public int BreathTimeMs;
+    public S1BattleProto2022_LedColor Color = new S1BattleProto2022_LedColor();
+
+    public override void Pack(ByteBuffer buffer)
+    {
+        buffer.WriteInt(Effect);
+        buffer.WriteInt(Penrod);
+        buffer.WriteInt(FlowShiftTimeMs);
+        buffer.WriteInt(TargetAngel);
+        buffer.WriteInt(BreathTimeMs);
+        Color.Pack(buffer);
+    }
+
+    public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
+    {
+        Effect = buffer.ReadInt();
+        Penrod = buffer.ReadInt();
+        FlowShiftTimeMs = buffer.ReadInt();
+        TargetAngel = buffer.ReadInt();
+        BreathTimeMs = buffer.ReadInt();
+        Color.UnPack(header, buffer);
+        return this;
+    }
+
+    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + Color.GetSize();
 }
 
 public class S1BattleProto2022_SiloEnvCameraStatus : S1ProtoBase
@@ -1370,7 +1410,6 @@ public class S1BattleProto2022_SiloEnvCameraStatus : S1ProtoBase
     public int error_timestamp;
     public int error_ntp_unconnected;
     public int temperature;
-    public int time_gap_camera2IOCtrl;
 
     public override void Pack(ByteBuffer buffer)
     {
@@ -1384,7 +1423,6 @@ public class S1BattleProto2022_SiloEnvCameraStatus : S1ProtoBase
         buffer.WriteInt(error_timestamp);
         buffer.WriteInt(error_ntp_unconnected);
         buffer.WriteInt(temperature);
-        buffer.WriteInt(time_gap_camera2IOCtrl);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -1399,11 +1437,10 @@ public class S1BattleProto2022_SiloEnvCameraStatus : S1ProtoBase
         error_timestamp = buffer.ReadInt();
         error_ntp_unconnected = buffer.ReadInt();
         temperature = buffer.ReadInt();
-        time_gap_camera2IOCtrl = buffer.ReadInt();
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4;
+    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4;
 }
 
 public class S1BattleProto2022_SiloEnvCamerasInfo : S1ProtoBase
@@ -1578,17 +1615,26 @@ public class S1BattleProto2023IRArmorSelfCheck : S1ProtoBase
 
 public class S1BattleProto2023IRArmorSelfCheckAck : S1ProtoBase
 {
+    public int State;
+    public int RxIrLedStatusLeft;
+    public int RxIrLedStatusRight;
 
     public override void Pack(ByteBuffer buffer)
     {
+        buffer.WriteInt(State);
+        buffer.WriteInt(RxIrLedStatusLeft);
+        buffer.WriteInt(RxIrLedStatusRight);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
+        State = buffer.ReadInt();
+        RxIrLedStatusLeft = buffer.ReadInt();
+        RxIrLedStatusRight = buffer.ReadInt();
         return this;
     }
 
-    public override int GetSize() => 0;
+    public override int GetSize() => 4 + 4 + 4;
 }
 
 public class S1BattleProto2023LaserDetectRecvLightSetting : S1ProtoBase
@@ -2135,12 +2181,12 @@ public struct SensorTotalEnergy
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct Server2RadarRadioAllData
 {
-    public int positionInfo;
-    public int hpInfo;
-    public int bulletsInfo;
-    public int resourceInfo;
-    public int buffInfo;
-    public int secretKeyInfo;
+    public Server2RadarRadioEnemyPosition positionInfo;
+    public Server2RadarRadioEnemyHp hpInfo;
+    public Server2RadarRadioEnemyBullet bulletsInfo;
+    public Server2RadarRadioEnemyResource resourceInfo;
+    public Server2RadarRadioEnemyRobotBuffs buffInfo;
+    public Server2RadarRadioSecretKey secretKeyInfo;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -2240,9 +2286,9 @@ public struct Server2RadarRadioEnemyRobotBuffs
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct Server2RadarRadioSecretKey
 {
-    public int dataLen;
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-    public int[] SecretKeyASCII;
+    public byte dataLen;
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
+    public byte[] SecretKeyASCII;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -2250,7 +2296,22 @@ public struct SiloEnvCamerasInfo
 {
     public int unix_time_stamp;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-    public int[] siloEnvCameraStatuses;
+    public SiloEnvCameraStatus[] siloEnvCameraStatuses;
+}
+
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public struct SiloEnvCameraStatus
+{
+    public int errorcode;
+    public int frame_rate;
+    public int time_gap_camera2IOCtrl;
+    public int error_offline;
+    public int error_mark_disable;
+    public int error_work_abnormally;
+    public int error_overheat;
+    public int error_timestamp;
+    public int error_ntp_unconnected;
+    public int temperature;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -2329,7 +2390,7 @@ public struct TechCoreLightEffect
     public int FlowShiftTimeMs;
     public int TargetAngel;
     public int BreathTimeMs;
-    public int Color;
+    public LedColor Color;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
