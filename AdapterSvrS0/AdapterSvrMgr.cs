@@ -142,6 +142,15 @@ namespace AdapterSvrS0
         public static void LogError(string msg) => Console.Error.WriteLine($"[ERROR] {msg}");
     }
 
+    /// <summary>The log kind Shell's calls name.</summary>
+    public enum LogType { Log_Other = 0 }
+
+    /// <summary>The debug log the adapter also writes through (as the game server's Shell): into Logger.</summary>
+    public static class Shell
+    {
+        public static void LogInfo_Debug(LogType type, int subid, string fmt, params object[] args) => Logger.LogDebug(args.Length == 0 ? fmt : string.Format(fmt, args));
+    }
+
     /// <summary>The units Common.GetCurrTimeStamp takes (its int argument: 1 is milliseconds).</summary>
     public static class TimeStampType
     {

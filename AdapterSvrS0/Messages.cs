@@ -125,9 +125,11 @@ public struct ExchangeProSetArmRunSpeedAck
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct HMSPushData
 {
-    public int key;
-    public int value;
-    public int timeStamp;
+    // Widths as the server message 001's S1ProtoRobotHMSPushData takes them: a 16-byte key, a double value.
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+    public byte[] key;
+    public double value;
+    public ulong timeStamp;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -303,7 +305,7 @@ public struct RadarRadioStatus
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct RobotArmorLife
 {
-    public int ID;
+    public byte ID;
     public int target_mcu;
     public int periph_version;
     public int sensor_version;
@@ -354,7 +356,9 @@ public struct RobotPathPlanInfo
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct RobotSNCodes
 {
-    public int sn_code;
+    // 14 bytes, as 001's S1ProtoRobotSNCodesAck carries the code.
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 14)]
+    public byte[] sn_code;
 }
 
 public class S1BattleProto2022BaseDartTargetActionFeedBack : S1ProtoBase
@@ -382,34 +386,34 @@ public class S1BattleProto2022BaseDartTargetControl : S1ProtoBase
 {
     public ushort Cmd;
     public int Position;
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(Cmd);
         buffer.WriteInt(Position);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         Cmd = buffer.ReadUShort();
         Position = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 2 + 4 + 4 + 4;
+    public override int GetSize() => 2 + 4 + 1 + 1;
 }
 
 public class S1BattleProto2022BaseDartTargetControlAck : S1ProtoBase
 {
     public int Errorcode;
-    public int ModuleID;
-    public int ModuleType;
+    public byte ModuleID;
+    public byte ModuleType;
     public int RecvTimestamp;
     public int SendTimestamp;
     public ushort Cmd;
@@ -417,8 +421,8 @@ public class S1BattleProto2022BaseDartTargetControlAck : S1ProtoBase
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteInt(Errorcode);
-        buffer.WriteInt(ModuleID);
-        buffer.WriteInt(ModuleType);
+        buffer.WriteByte(ModuleID);
+        buffer.WriteByte(ModuleType);
         buffer.WriteInt(RecvTimestamp);
         buffer.WriteInt(SendTimestamp);
         buffer.WriteUShort(Cmd);
@@ -427,15 +431,15 @@ public class S1BattleProto2022BaseDartTargetControlAck : S1ProtoBase
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         Errorcode = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
+        ModuleID = buffer.ReadByte();
+        ModuleType = buffer.ReadByte();
         RecvTimestamp = buffer.ReadInt();
         SendTimestamp = buffer.ReadInt();
         Cmd = buffer.ReadUShort();
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 2;
+    public override int GetSize() => 4 + 1 + 1 + 4 + 4 + 2;
 }
 
 public class S1BattleProto2022BaseStatus : S1ProtoBase
@@ -681,25 +685,25 @@ public class S1BattleProto2022EnergyArmorLifeInfo : S1ProtoBase
 public class S1BattleProto2022ExchangeProSetArmRunSpeed : S1ProtoBase
 {
     public ushort Speed;
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(Speed);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         Speed = buffer.ReadUShort();
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 2 + 4 + 4;
+    public override int GetSize() => 2 + 1 + 1;
 }
 
 // The arm motor state the exchange, tech core and outpost messages carry alike (the adapter's handlers read the same fields from each).
@@ -717,8 +721,8 @@ public abstract class S1BattleProtoArmMotorState : S1ProtoBase
     public List<int> RealCurrent = new List<int>();
     public int RealOnlineListLen;
     public List<int> OnlineState = new List<int>();
-    public int ModuleId;
-    public int ModuleType;
+    public byte ModuleId;
+    public byte ModuleType;
     public int ErrCode;
     public int SeqAck;
     public int actuator0;
@@ -761,7 +765,7 @@ public abstract class S1BattleProtoArmMotorState : S1ProtoBase
     public int Reserved;
     public ushort Speed;
     public int Seq;
-    public int ModuleID;
+    public byte ModuleID;
     public int LastRecvedCmd;
     public int RunningCmd;
     public int State;
@@ -788,8 +792,8 @@ public abstract class S1BattleProtoArmMotorState : S1ProtoBase
         foreach (var v in RealCurrent) buffer.WriteInt(v);
         buffer.WriteInt(RealOnlineListLen);
         foreach (var v in OnlineState) buffer.WriteInt(v);
-        buffer.WriteInt(ModuleId);
-        buffer.WriteInt(ModuleType);
+        buffer.WriteByte(ModuleId);
+        buffer.WriteByte(ModuleType);
         buffer.WriteInt(ErrCode);
         buffer.WriteInt(SeqAck);
         buffer.WriteInt(actuator0);
@@ -832,7 +836,7 @@ public abstract class S1BattleProtoArmMotorState : S1ProtoBase
         buffer.WriteInt(Reserved);
         buffer.WriteUShort(Speed);
         buffer.WriteInt(Seq);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleID);
         buffer.WriteInt(LastRecvedCmd);
         buffer.WriteInt(RunningCmd);
         buffer.WriteInt(State);
@@ -860,8 +864,8 @@ public abstract class S1BattleProtoArmMotorState : S1ProtoBase
         RealCurrent.Clear();
         RealOnlineListLen = buffer.ReadInt();
         OnlineState.Clear();
-        ModuleId = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
+        ModuleId = buffer.ReadByte();
+        ModuleType = buffer.ReadByte();
         ErrCode = buffer.ReadInt();
         SeqAck = buffer.ReadInt();
         actuator0 = buffer.ReadInt();
@@ -904,7 +908,7 @@ public abstract class S1BattleProtoArmMotorState : S1ProtoBase
         Reserved = buffer.ReadInt();
         Speed = buffer.ReadUShort();
         Seq = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleID = buffer.ReadByte();
         LastRecvedCmd = buffer.ReadInt();
         RunningCmd = buffer.ReadInt();
         State = buffer.ReadInt();
@@ -919,7 +923,7 @@ public abstract class S1BattleProtoArmMotorState : S1ProtoBase
         return this;
     }
 
-    public override int GetSize() => 4 + RealAngles.Count * 4 + 4 + RealPositions.Count * 4 + 4 + RealSpeeds.Count * 4 + 4 + RealTemperatures.Count * 4 + 4 + RealCurrent.Count * 4 + 4 + OnlineState.Count * 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + Dp3AdcVals.Count * 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + Dp2OutVars.Count * 4 + 4 + 4 + 4 + 4 + 4 + 2 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 2 + 4;
+    public override int GetSize() => 4 + RealAngles.Count * 4 + 4 + RealPositions.Count * 4 + 4 + RealSpeeds.Count * 4 + 4 + RealTemperatures.Count * 4 + 4 + RealCurrent.Count * 4 + 4 + OnlineState.Count * 4 + 1 + 1 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + Dp3AdcVals.Count * 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + Dp2OutVars.Count * 4 + 4 + 4 + 4 + 4 + 4 + 2 + 4 + 1 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 2 + 4;
 }
 
 public class S1BattleProto2022ExchangeProSetArmRunSpeedAck : S1BattleProtoArmMotorState { }
@@ -1080,8 +1084,8 @@ public class S1BattleProto2022TechCoreCtrCMD : S1ProtoBase
     public int Command;
     public int Reserved2;
     public int Reserved1;
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
 
     public override void Pack(ByteBuffer buffer)
     {
@@ -1089,8 +1093,8 @@ public class S1BattleProto2022TechCoreCtrCMD : S1ProtoBase
         buffer.WriteInt(Command);
         buffer.WriteInt(Reserved2);
         buffer.WriteInt(Reserved1);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -1099,28 +1103,28 @@ public class S1BattleProto2022TechCoreCtrCMD : S1ProtoBase
         Command = buffer.ReadInt();
         Reserved2 = buffer.ReadInt();
         Reserved1 = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 4;
+    public override int GetSize() => 4 + 4 + 4 + 4 + 1 + 1;
 }
 
 public class S1BattleProto2022TechCoreCtrCMDAck : S1ProtoBase
 {
     public int LastRecvedCmd;
     public int RunningCmd;
-    public int ModuleID;
-    public int ModuleType;
+    public byte ModuleID;
+    public byte ModuleType;
     public int Seq;
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteInt(LastRecvedCmd);
         buffer.WriteInt(RunningCmd);
-        buffer.WriteInt(ModuleID);
-        buffer.WriteInt(ModuleType);
+        buffer.WriteByte(ModuleID);
+        buffer.WriteByte(ModuleType);
         buffer.WriteInt(Seq);
     }
 
@@ -1128,61 +1132,61 @@ public class S1BattleProto2022TechCoreCtrCMDAck : S1ProtoBase
     {
         LastRecvedCmd = buffer.ReadInt();
         RunningCmd = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
+        ModuleID = buffer.ReadByte();
+        ModuleType = buffer.ReadByte();
         Seq = buffer.ReadInt();
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4 + 4;
+    public override int GetSize() => 4 + 4 + 1 + 1 + 4;
 }
 
 public class S1BattleProto2022TechCoreDockingDeviceCtrl : S1ProtoBase
 {
     public ushort cmd;
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(cmd);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         cmd = buffer.ReadUShort();
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 2 + 4 + 4;
+    public override int GetSize() => 2 + 1 + 1;
 }
 
 public class S1BattleProto2022TechCoreDockingDeviceMagnetCtrl : S1ProtoBase
 {
     public ushort cmd;
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(cmd);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         cmd = buffer.ReadUShort();
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 2 + 4 + 4;
+    public override int GetSize() => 2 + 1 + 1;
 }
 
 public class S1BattleProto2022TechCoreDockingDeviceState : S1ProtoBase
@@ -1243,27 +1247,27 @@ public class S1BattleProto2022TechCorePosition : S1ProtoBase
 {
     public int PositionIndex;
     public int Seq;
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteInt(PositionIndex);
         buffer.WriteInt(Seq);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         PositionIndex = buffer.ReadInt();
         Seq = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4;
+    public override int GetSize() => 4 + 4 + 1 + 1;
 }
 
 public class S1BattleProto2022TechCoreRealPosition : S1ProtoBase
@@ -1274,8 +1278,8 @@ public class S1BattleProto2022TechCoreRealPosition : S1ProtoBase
     public int Roll;
     public int Yaw;
     public int Pitch;
-    public int ModuleID;
-    public int ModuleType;
+    public byte ModuleID;
+    public byte ModuleType;
     public int Seq;
 
     public override void Pack(ByteBuffer buffer)
@@ -1286,8 +1290,8 @@ public class S1BattleProto2022TechCoreRealPosition : S1ProtoBase
         buffer.WriteInt(Roll);
         buffer.WriteInt(Yaw);
         buffer.WriteInt(Pitch);
-        buffer.WriteInt(ModuleID);
-        buffer.WriteInt(ModuleType);
+        buffer.WriteByte(ModuleID);
+        buffer.WriteByte(ModuleType);
         buffer.WriteInt(Seq);
     }
 
@@ -1299,70 +1303,70 @@ public class S1BattleProto2022TechCoreRealPosition : S1ProtoBase
         Roll = buffer.ReadInt();
         Yaw = buffer.ReadInt();
         Pitch = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
+        ModuleID = buffer.ReadByte();
+        ModuleType = buffer.ReadByte();
         Seq = buffer.ReadInt();
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4;
+    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 4 + 1 + 1 + 4;
 }
 
 public class S1BattleProto2022TechCoreSetArmRunSpeed : S1ProtoBase
 {
     public ushort Speed;
     public int Seq;
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(Speed);
         buffer.WriteInt(Seq);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         Speed = buffer.ReadUShort();
         Seq = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 2 + 4 + 4 + 4;
+    public override int GetSize() => 2 + 4 + 1 + 1;
 }
 
 public class S1BattleProto2022TechCoreSetArmRunSpeedAck : S1BattleProtoArmMotorState { }
 
 public class S1BattleProto2022TechCoreSetLightEffect : S1ProtoBase
 {
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
     public int LightLen;
     public List<S1BattleProto2022TechCoreLightCtrl> LightCtrls = new List<S1BattleProto2022TechCoreLightCtrl>();
 
     public override void Pack(ByteBuffer buffer)
     {
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
         buffer.WriteInt(LightLen);
         foreach (var v in LightCtrls) v.Pack(buffer);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         LightLen = buffer.ReadInt();
         LightCtrls.Clear();
         for (int i = 0; i < LightLen; i++) LightCtrls.Add((S1BattleProto2022TechCoreLightCtrl)new S1BattleProto2022TechCoreLightCtrl().UnPack(header, buffer));
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + LightCtrls.Sum(v => v.GetSize());
+    public override int GetSize() => 1 + 1 + 4 + LightCtrls.Sum(v => v.GetSize());
 }
 
 public class S1BattleProto2022TechCoreLightCtrl : S1ProtoBase
@@ -1724,8 +1728,8 @@ public class S1BattleProto2023RobotArmorHitedLightSetting : S1ProtoBase
     public int setSmallAttack;
     public int setGolfAttack;
     public int setCollisionAttack;
-    public int ModuleType;
-    public int ModuleID;
+    public byte ModuleType;
+    public byte ModuleID;
 
     public override void Pack(ByteBuffer buffer)
     {
@@ -1733,8 +1737,8 @@ public class S1BattleProto2023RobotArmorHitedLightSetting : S1ProtoBase
         buffer.WriteInt(setSmallAttack);
         buffer.WriteInt(setGolfAttack);
         buffer.WriteInt(setCollisionAttack);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleID);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleID);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -1743,18 +1747,18 @@ public class S1BattleProto2023RobotArmorHitedLightSetting : S1ProtoBase
         setSmallAttack = buffer.ReadInt();
         setGolfAttack = buffer.ReadInt();
         setCollisionAttack = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
-        ModuleID = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleID = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 4;
+    public override int GetSize() => 4 + 4 + 4 + 4 + 1 + 1;
 }
 
 public class S1BattleProto2023RobotArmorLife : S1ProtoBase
 {
-    public int ModuleType;
-    public int ModuleId;
+    public byte ModuleType;
+    public byte ModuleId;
     public int TargetMcu;
     public int AckModuleId;
     public int AckModuleType;
@@ -1766,8 +1770,8 @@ public class S1BattleProto2023RobotArmorLife : S1ProtoBase
 
     public override void Pack(ByteBuffer buffer)
     {
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleId);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleId);
         buffer.WriteInt(TargetMcu);
         buffer.WriteInt(AckModuleId);
         buffer.WriteInt(AckModuleType);
@@ -1780,11 +1784,11 @@ public class S1BattleProto2023RobotArmorLife : S1ProtoBase
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
-        ModuleType = buffer.ReadInt();
-        ModuleId = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleId = buffer.ReadByte();
         TargetMcu = buffer.ReadInt();
-        AckModuleId = buffer.ReadInt();
-        AckModuleType = buffer.ReadInt();
+        AckModuleId = buffer.ReadByte();
+        AckModuleType = buffer.ReadByte();
         PeriphVersion = buffer.ReadInt();
         SensorVersion = buffer.ReadInt();
         ErrorCode = buffer.ReadInt();
@@ -1793,7 +1797,7 @@ public class S1BattleProto2023RobotArmorLife : S1ProtoBase
         return this;
     }
 
-    public override int GetSize() => 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4;
+    public override int GetSize() => 1 + 1 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4;
 }
 
 public class S1BattleProto2023RobotChargeData : S1ProtoBase
@@ -1966,27 +1970,27 @@ public class S1BattleProto2023_OutPostArmorResetReq : S1ProtoBase
 {
     public ushort Cmd;
     public int Seq;
-    public int ModuleType;
-    public int ModuleId;
+    public byte ModuleType;
+    public byte ModuleId;
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(Cmd);
         buffer.WriteInt(Seq);
-        buffer.WriteInt(ModuleType);
-        buffer.WriteInt(ModuleId);
+        buffer.WriteByte(ModuleType);
+        buffer.WriteByte(ModuleId);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         Cmd = buffer.ReadUShort();
         Seq = buffer.ReadInt();
-        ModuleType = buffer.ReadInt();
-        ModuleId = buffer.ReadInt();
+        ModuleType = buffer.ReadByte();
+        ModuleId = buffer.ReadByte();
         return this;
     }
 
-    public override int GetSize() => 2 + 4 + 4 + 4;
+    public override int GetSize() => 2 + 4 + 1 + 1;
 }
 
 public class S1BattleProto2023_OutPostStatus : S1ProtoBase
@@ -2054,29 +2058,31 @@ public class S1BattleProto2024ArmorLightInfoWatch : S1ProtoBase
 
 public class S1BattleProto2024BRIRERELCamera2024Cfg : S1ProtoBase
 {
+    // The three tables' entries come in the robot struct's layout (no file names their fields), ListCnt0 of each.
     public int ListCnt0;
-    public List<int> OfficialGame = new List<int>();
-    public List<int> StudentJapan = new List<int>();
-    public List<int> Reserve = new List<int>();
+    public List<brirerel_match_frequency_info_t> OfficialGame = new List<brirerel_match_frequency_info_t>();
+    public List<brirerel_match_frequency_info_t> StudentJapan = new List<brirerel_match_frequency_info_t>();
+    public List<brirerel_match_frequency_info_t> Reserve = new List<brirerel_match_frequency_info_t>();
 
     public override void Pack(ByteBuffer buffer)
     {
         buffer.WriteInt(ListCnt0);
-        foreach (var v in OfficialGame) buffer.WriteInt(v);
-        foreach (var v in StudentJapan) buffer.WriteInt(v);
-        foreach (var v in Reserve) buffer.WriteInt(v);
+        foreach (var v in OfficialGame.Concat(StudentJapan).Concat(Reserve)) buffer.WriteBytes(ProtoManager.StructToBytes(v));
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         ListCnt0 = buffer.ReadInt();
-        OfficialGame.Clear();
-        StudentJapan.Clear();
-        Reserve.Clear();
+        foreach (var list in new[] { OfficialGame, StudentJapan, Reserve })
+        {
+            list.Clear();
+            for (int i = 0; i < ListCnt0; i++)
+                list.Add(ProtoManager.ByteToStructure<brirerel_match_frequency_info_t>(buffer.ReadBytes(Marshal.SizeOf(typeof(brirerel_match_frequency_info_t)))));
+        }
         return this;
     }
 
-    public override int GetSize() => 4 + OfficialGame.Count * 4 + StudentJapan.Count * 4 + Reserve.Count * 4;
+    public override int GetSize() => 4 + (OfficialGame.Count + StudentJapan.Count + Reserve.Count) * Marshal.SizeOf(typeof(brirerel_match_frequency_info_t));
 }
 
 public class S1BattleProto2024BRIRERELCameraInfoPush : S1ProtoBase
@@ -2484,11 +2490,11 @@ public struct brirerel_mc_camera2024_cfg_table_set_rsp
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct brirerel_mc_camera2024_cfg_table_t
 {
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 22)]
     public brirerel_match_frequency_info_t[] official_game;
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 22)]
     public brirerel_match_frequency_info_t[] student_japan;
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 22)]
     public brirerel_match_frequency_info_t[] reserve;
 }
 

@@ -85,6 +85,27 @@ public enum E_S0_Unit_Type : byte
     artificial_intelligence_challenge_dart_launch_device,
 }
 
+/// <summary>Referee command ids of the student data a robot relays (CommunicationByteData.cmd), as 002's StuComEventID (StuCom.cs, not built here) gives them: 0x0301 interaction, 0x0305 radar data, 0x0307 sentry path plan, 0x0308 custom message.</summary>
+public enum StuCommunicationCmd : ushort
+{
+    SubstanceInteraction = 0x0301,
+    RadarMarkPositionInfo = 0x0305,
+    RobotPathPlanInfo = 0x0307,
+    ClientRobotCustomMessage = 0x0308,
+}
+
+/// <summary>Sub-command ids (Communication.dataid) inside 0x0301: 002's StuComEventID SUBCMD_GUARD_AUTO_DECISION / SUBCMD_RADAR_AUTO_DECISION.</summary>
+public enum StuCommunicationSubCmd : ushort
+{
+    GuardDecision = 0x0120,
+    RadarDecision = 0x0121,
+}
+
+/// <summary>Robot type of an S0 header (m_s0_type) the adapter relays to. No file gives the value: 128 is chosen from the name.</summary>
+public enum ProtoType : byte
+{
+    cid128Robot = 128,
+}
 
 // Namespaces 002's GameDataAndProto.cs names in `using` lines but no file here declares; they hold no types.
 namespace RMServer.DrawTools { }

@@ -110,5 +110,8 @@ namespace AdapterSvrS0
                 return Tuple.Create("", "", "");
             return Tuple.Create(ep.Address.ToString(), ep.Port.ToString(), $"{ep.Address}:{ep.Port}");
         }
+
+        /// <summary>One match-frequency entry of the server's camera table for the robot's table: both are the same layout.</summary>
+        protected static brirerel_match_frequency_info_t ConvertMatchInfo(brirerel_match_frequency_info_t info) => info;
     }
 }
