@@ -1473,26 +1473,26 @@ public class S1BattleProto2022_SiloEnvCamerasInfo : S1ProtoBase
 
 public class S1BattleProto2022_SiloEnvMissleData : S1ProtoBase
 {
-    public int unix_time_stamp;
+    public ulong unix_time_stamp;
     public ushort speed;
     public ushort angle;
 
     public override void Pack(ByteBuffer buffer)
     {
-        buffer.WriteInt(unix_time_stamp);
+        buffer.WriteULong(unix_time_stamp);
         buffer.WriteUShort(speed);
         buffer.WriteUShort(angle);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
-        unix_time_stamp = buffer.ReadInt();
+        unix_time_stamp = buffer.ReadULong();
         speed = buffer.ReadUShort();
         angle = buffer.ReadUShort();
         return this;
     }
 
-    public override int GetSize() => 4 + 2 + 2;
+    public override int GetSize() => 8 + 2 + 2;
 }
 
 public class S1BattleProto2023ClientRobotCustomMessage : S1ProtoBase
@@ -1560,23 +1560,23 @@ public class S1BattleProto2023ClientRobotPathPlanInfo : S1ProtoBase
 
 public class S1BattleProto2023EnergyAngleReport : S1ProtoBase
 {
-    public int UnixTimeMs;
+    public ulong UnixTimeMs;
     public int RotateDeg;
 
     public override void Pack(ByteBuffer buffer)
     {
-        buffer.WriteInt(UnixTimeMs);
+        buffer.WriteULong(UnixTimeMs);
         buffer.WriteInt(RotateDeg);
     }
 
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
-        UnixTimeMs = buffer.ReadInt();
+        UnixTimeMs = buffer.ReadULong();
         RotateDeg = buffer.ReadInt();
         return this;
     }
 
-    public override int GetSize() => 4 + 4;
+    public override int GetSize() => 8 + 4;
 }
 
 public class S1BattleProto2023ExchangeProErrorInfo : S1BattleProtoArmMotorState { }

@@ -818,7 +818,7 @@ public class S1BattleProto2022_SiloStatus : S1ProtoBase
     public int ErrorCloseOverTime;
     public int ErrorOpenOverTime;
     public int ErrorNtpUnConnected;
-    public int unix_time_stamp;
+    public ulong unix_time_stamp;
     public int packet_loss_rate;
     public int motor_output_momentum;
     public int motor_speed;
@@ -841,7 +841,7 @@ public class S1BattleProto2022_SiloStatus : S1ProtoBase
         buffer.WriteInt(ErrorCloseOverTime);
         buffer.WriteInt(ErrorOpenOverTime);
         buffer.WriteInt(ErrorNtpUnConnected);
-        buffer.WriteInt(unix_time_stamp);
+        buffer.WriteULong(unix_time_stamp);
         buffer.WriteInt(packet_loss_rate);
         buffer.WriteInt(motor_output_momentum);
         buffer.WriteInt(motor_speed);
@@ -866,7 +866,7 @@ public class S1BattleProto2022_SiloStatus : S1ProtoBase
         ErrorCloseOverTime = buffer.ReadInt();
         ErrorOpenOverTime = buffer.ReadInt();
         ErrorNtpUnConnected = buffer.ReadInt();
-        unix_time_stamp = buffer.ReadInt();
+        unix_time_stamp = buffer.ReadULong();
         packet_loss_rate = buffer.ReadInt();
         motor_output_momentum = buffer.ReadInt();
         motor_speed = buffer.ReadInt();
@@ -876,7 +876,7 @@ public class S1BattleProto2022_SiloStatus : S1ProtoBase
 
     public override int GetSize()
     {
-        return 3 + 72;
+        return 3 + 76;
     }
 }
 [Description("速度环PID参数结构体-speed_mode_pid_t")]
