@@ -20,6 +20,7 @@ namespace AdapterSvrS0
     {
         public static void Main(string[] args)
         {
+            AdapterSvrMgr.Instance.m_network_handler = new NetworkingInitHandler();
             var translator = new S0RobotTranslator();
             AdapterSvrMgr.Instance.AddTranslator(translator);
             var group = new MultithreadEventLoopGroup();

@@ -26,7 +26,7 @@ public class ServerTests
                 }
             Assert.Equal("{\"error\":\"no room or match instance\"}", answer);
         }
-        finally { p.Kill(); }
+        finally { p.Kill(); p.WaitForExit(); }
     }
 
     [Fact]
