@@ -49,6 +49,32 @@ public class AdapterTests
 		finally { p.Kill(); p.WaitForExit(); }
 	}
 
+	[Fact]
+	public void RobotArmorLifeReachesServerAsItsS1Message()
+	{
+		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe"));
+		var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
+		try
+		{
+			using var server = Connect(40002);
+			Thread.Sleep(500);
+			using var robot = Connect(40001);
+			var body = new byte[25]; // RobotArmorLife, declared in the adapter only: ID 5, target_mcu 9
+			body[0] = 5;
+			body[1] = 9;
+			Send(robot, ProtoManager.StructToBytes(new ProtoV1Header { protoid = (ushort)S0ProtoDef.ArmorLifeNewResult, datalen = 25 }), body);
+
+			var s1 = new S1ProtoHeader();
+			s1.UnPack(null, new ByteBuffer(Read(server, 12)));
+			var msg = new ByteBuffer(Read(server, (int)s1.dataLen));
+			Assert.Equal(10247, s1.protoID);
+			msg.ReadByte();
+			Assert.Equal(5, msg.ReadByte());
+			Assert.Equal(9, msg.ReadInt());
+		}
+		finally { p.Kill(); p.WaitForExit(); }
+	}
+
 	static TcpClient Connect(int port)
 	{
 		for (int i = 0; ; i++)
