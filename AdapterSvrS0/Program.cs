@@ -86,11 +86,11 @@ namespace AdapterSvrS0
                 ev.s1cbody = body;
             else
             {
-                // The adapter's own struct of the name S0ProtoDef records (else of the registered type's name: the adapter's 002 copies stand in for Game's), else the registered type.
+                // The adapter's own struct of the name S0ProtoDef records (else of the registered type's name: the adapter's 002 copies stand in for Game's), else Game's of the recorded name, else the registered type.
                 int protoid = ((ProtoV1Header)ev.s0rheader).protoid;
                 Type t = S0ProtoDef.GetType(protoid);
                 string name = S0ProtoDef.GetTypeName(protoid) ?? t?.FullName;
-                t = (name == null ? null : typeof(PacketDecoder).Assembly.GetType(name)) ?? t;
+                t = (name == null ? null : typeof(PacketDecoder).Assembly.GetType(name) ?? typeof(S0ProtoDef).Assembly.GetType(name)) ?? t;
                 ev.s0rbody = t == null ? null : ProtoManager.BytesToStruct(body, 0, t);
             }
             output.Add(ev);

@@ -1,5 +1,5 @@
 // S0ProtoDef ids the robot adapter (004) uses that S0ProtoDef.cs does not define. No file gives their values: 493 up are chosen, distinct.
-// Where the adapter's handler reads the body, the line names its struct: the adapter declares it (Game cannot reference it), so GetTypeName gives the name and the adapter's decoder looks it up; the type is null.
+// Where the adapter's handler reads the body, the line names its struct: the adapter declares it (Game cannot reference it), so GetTypeName gives the name and the adapter's decoder looks it up (in the adapter, else in Game); the type stays null.
 public static partial class S0ProtoDef
 {
 	private static string[] typeNameArr;
@@ -12,8 +12,11 @@ public static partial class S0ProtoDef
 	private static int DefTypeName(int id, string name)
 	{
 		(typeNameArr ??= new string[MAX_PROTOID])[id] = name;
-		return DefType(id, null);
+		return id;
 	}
+
+	// The adapter reads BaseRobotDevReq's body as its baseStatus (BaseRobotDevStatus), not as the baseShellStatus S0ProtoDef.cs registers.
+	private static int BaseRobotDevReqAdapterType = DefTypeName(58, "BaseRobotDevStatus");
 
 	public static int ArmorHitedLightSetting = DefType(493, null);
 	public static int ArmorLifeNewReq = DefType(494, null);
