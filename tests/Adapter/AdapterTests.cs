@@ -75,6 +75,38 @@ public class AdapterTests
 		finally { p.Kill(); p.WaitForExit(); }
 	}
 
+	[Fact]
+	public void RepeatedSequenceNumberFromRobotIsDroppedOthersPass()
+	{
+		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe"));
+		var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
+		try
+		{
+			using var server = Connect(40002);
+			Thread.Sleep(500);
+			using var robot = Connect(40001);
+			foreach (var (seq, door) in new[] { (5, 1), (5, 2), (6, 3) })
+			{
+				byte[] body = ProtoManager.StructToBytes(new SiloStatus { door_status = (byte)door });
+				var header = new ProtoV1Header { protoid = (ushort)S0ProtoDef.SiloStatusReq, datalen = (ushort)body.Length, seqnum = (ushort)seq };
+				header.robot.id = 3;
+				header.robot.type = 0x10;
+				Send(robot, ProtoManager.StructToBytes(header), body);
+			}
+			var doors = new byte[2];
+			for (int i = 0; i < 2; i++)
+			{
+				var s1 = new S1ProtoHeader();
+				s1.UnPack(null, new ByteBuffer(Read(server, 12)));
+				var silo = new S1BattleProto2022_SiloStatus();
+				silo.UnPack(s1, new ByteBuffer(Read(server, (int)s1.dataLen)));
+				doors[i] = silo.door_status;
+			}
+			Assert.Equal(new byte[] { 1, 3 }, doors);
+		}
+		finally { p.Kill(); p.WaitForExit(); }
+	}
+
 	static TcpClient Connect(int port)
 	{
 		for (int i = 0; ; i++)
