@@ -1165,29 +1165,7 @@ public class S1BattleProto2022TechCoreDockingDeviceCtrl : S1ProtoBase
     public override int GetSize() => 2 + 1 + 1;
 }
 
-public class S1BattleProto2022TechCoreDockingDeviceMagnetCtrl : S1ProtoBase
-{
-    public ushort cmd;
-    public byte ModuleType;
-    public byte ModuleID;
-
-    public override void Pack(ByteBuffer buffer)
-    {
-        buffer.WriteUShort(cmd);
-        buffer.WriteByte(ModuleType);
-        buffer.WriteByte(ModuleID);
-    }
-
-    public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
-    {
-        cmd = buffer.ReadUShort();
-        ModuleType = buffer.ReadByte();
-        ModuleID = buffer.ReadByte();
-        return this;
-    }
-
-    public override int GetSize() => 2 + 1 + 1;
-}
+public class S1BattleProto2022TechCoreDockingDeviceMagnetCtrl : S1BattleProto2022TechCoreDockingDeviceCtrl { }
 
 public class S1BattleProto2022TechCoreDockingDeviceState : S1ProtoBase
 {
