@@ -11,25 +11,15 @@ public class AdapterTests
 	[Fact]
 	public void RobotLoginReachesServerItsAckReachesRobotAndLinkSpeedLandsInRedis()
 	{
-		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe"));
-		var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
-		try
+		var redis = ConnectionMultiplexer.Connect("127.0.0.1:6379").GetDatabase();
+		redis.KeyDelete("robomaster");
+		WithAdapter((server, robot) =>
 		{
-			var redis = ConnectionMultiplexer.Connect("127.0.0.1:6379").GetDatabase();
-			redis.KeyDelete("robomaster");
-			using var server = Connect(40002);
-			Thread.Sleep(500); // the adapter takes the server's link as its S1 channel once it has accepted it
-			using var robot = Connect(40001);
+			SendFromRobot(robot, S0ProtoDef.RobotLoginReq, ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 77 }));
 
-			var header = new ProtoV1Header { protoid = (ushort)S0ProtoDef.RobotLoginReq, datalen = 8 };
-			header.robot.id = 3;
-			header.robot.type = 0x10;
-			Send(robot, ProtoManager.StructToBytes(header), ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 77 }));
-
-			var s1 = new S1ProtoHeader();
-			s1.UnPack(null, new ByteBuffer(Read(server, 12)));
+			var s1 = ReadS1(server, out ByteBuffer body);
 			var req = new S1ProtoLoginReq();
-			req.UnPack(s1, new ByteBuffer(Read(server, (int)s1.dataLen)));
+			req.UnPack(s1, body);
 			Assert.Equal(S1ProtoDef.ID_S1ProtoLoginReq, s1.protoID);
 			Assert.Equal("s0unit_robot_3_16", req.account.TrimEnd('\0'));
 			Assert.Equal(77, req.hash);
@@ -45,66 +35,76 @@ public class AdapterTests
 			RedisValue speed = RedisValue.Null;
 			for (int i = 0; i < 30 && speed.IsNull; i++) { Thread.Sleep(200); speed = redis.HashGet("robomaster", "3_16_wifi_uplink_speed"); }
 			Assert.Equal("0", (string)speed);
-		}
-		finally { p.Kill(); p.WaitForExit(); }
+		});
 	}
 
 	[Fact]
 	public void RobotArmorLifeReachesServerAsItsS1Message()
 	{
-		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe"));
-		var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
-		try
+		WithAdapter((server, robot) =>
 		{
-			using var server = Connect(40002);
-			Thread.Sleep(500);
-			using var robot = Connect(40001);
 			var body = new byte[25]; // RobotArmorLife, declared in the adapter only: ID 5, target_mcu 9
 			body[0] = 5;
 			body[1] = 9;
-			Send(robot, ProtoManager.StructToBytes(new ProtoV1Header { protoid = (ushort)S0ProtoDef.ArmorLifeNewResult, datalen = 25 }), body);
+			SendFromRobot(robot, S0ProtoDef.ArmorLifeNewResult, body);
 
-			var s1 = new S1ProtoHeader();
-			s1.UnPack(null, new ByteBuffer(Read(server, 12)));
-			var msg = new ByteBuffer(Read(server, (int)s1.dataLen));
+			var s1 = ReadS1(server, out ByteBuffer msg);
 			Assert.Equal(10247, s1.protoID);
 			msg.ReadByte();
 			Assert.Equal(5, msg.ReadByte());
 			Assert.Equal(9, msg.ReadInt());
-		}
-		finally { p.Kill(); p.WaitForExit(); }
+		});
 	}
 
 	[Fact]
 	public void RepeatedSequenceNumberFromRobotIsDroppedOthersPass()
+	{
+		WithAdapter((server, robot) =>
+		{
+			foreach (var (seq, door) in new[] { (5, 1), (5, 2), (6, 3) })
+				SendFromRobot(robot, S0ProtoDef.SiloStatusReq, ProtoManager.StructToBytes(new SiloStatus { door_status = (byte)door }), (ushort)seq);
+			var doors = new byte[2];
+			for (int i = 0; i < 2; i++)
+			{
+				var s1 = ReadS1(server, out ByteBuffer body);
+				var silo = new S1BattleProto2022_SiloStatus();
+				silo.UnPack(s1, body);
+				doors[i] = silo.door_status;
+			}
+			Assert.Equal(new byte[] { 1, 3 }, doors);
+		});
+	}
+
+	// Starts AdapterSvrS0.exe and hands the test the match server's link and a robot's link to it.
+	static void WithAdapter(Action<TcpClient, TcpClient> run)
 	{
 		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe"));
 		var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
 		try
 		{
 			using var server = Connect(40002);
-			Thread.Sleep(500);
+			Thread.Sleep(500); // the adapter takes the server's link as its S1 channel once it has accepted it
 			using var robot = Connect(40001);
-			foreach (var (seq, door) in new[] { (5, 1), (5, 2), (6, 3) })
-			{
-				byte[] body = ProtoManager.StructToBytes(new SiloStatus { door_status = (byte)door });
-				var header = new ProtoV1Header { protoid = (ushort)S0ProtoDef.SiloStatusReq, datalen = (ushort)body.Length, seqnum = (ushort)seq };
-				header.robot.id = 3;
-				header.robot.type = 0x10;
-				Send(robot, ProtoManager.StructToBytes(header), body);
-			}
-			var doors = new byte[2];
-			for (int i = 0; i < 2; i++)
-			{
-				var s1 = new S1ProtoHeader();
-				s1.UnPack(null, new ByteBuffer(Read(server, 12)));
-				var silo = new S1BattleProto2022_SiloStatus();
-				silo.UnPack(s1, new ByteBuffer(Read(server, (int)s1.dataLen)));
-				doors[i] = silo.door_status;
-			}
-			Assert.Equal(new byte[] { 1, 3 }, doors);
+			run(server, robot);
 		}
 		finally { p.Kill(); p.WaitForExit(); }
+	}
+
+	// A V1 frame from robot 3 of type 0x10.
+	static void SendFromRobot(TcpClient robot, int protoid, byte[] body, ushort seq = 0)
+	{
+		var header = new ProtoV1Header { protoid = (ushort)protoid, datalen = (ushort)body.Length, seqnum = seq };
+		header.robot.id = 3;
+		header.robot.type = 0x10;
+		Send(robot, ProtoManager.StructToBytes(header), body);
+	}
+
+	static S1ProtoHeader ReadS1(TcpClient server, out ByteBuffer body)
+	{
+		var s1 = new S1ProtoHeader();
+		s1.UnPack(null, new ByteBuffer(Read(server, 12)));
+		body = new ByteBuffer(Read(server, (int)s1.dataLen));
+		return s1;
 	}
 
 	static TcpClient Connect(int port)
