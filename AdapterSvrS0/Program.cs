@@ -53,6 +53,17 @@ namespace AdapterSvrS0
         private readonly bool m_s1;
         public PacketDecoder(bool s1) { m_s1 = s1; }
 
+        // Each robot proto id's body type, looked up once.
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<int, Type> s_bodyTypes = new System.Collections.Concurrent.ConcurrentDictionary<int, Type>();
+
+        // The adapter's own struct of the name S0ProtoDef records (else of the registered type's name: the adapter's 002 copies stand in for Game's), else Game's of the recorded name, else the registered type.
+        private static Type BodyType(int protoid)
+        {
+            Type t = S0ProtoDef.GetType(protoid);
+            string name = S0ProtoDef.GetTypeName(protoid) ?? t?.FullName;
+            return (name == null ? null : typeof(PacketDecoder).Assembly.GetType(name) ?? typeof(S0ProtoDef).Assembly.GetType(name)) ?? t;
+        }
+
         protected override void Decode(IChannelHandlerContext context, IByteBuffer input, List<object> output)
         {
             int headLen = m_s1 ? 12 : System.Runtime.InteropServices.Marshal.SizeOf(typeof(ProtoV1Header));
@@ -86,11 +97,7 @@ namespace AdapterSvrS0
                 ev.s1cbody = body;
             else
             {
-                // The adapter's own struct of the name S0ProtoDef records (else of the registered type's name: the adapter's 002 copies stand in for Game's), else Game's of the recorded name, else the registered type.
-                int protoid = ((ProtoV1Header)ev.s0rheader).protoid;
-                Type t = S0ProtoDef.GetType(protoid);
-                string name = S0ProtoDef.GetTypeName(protoid) ?? t?.FullName;
-                t = (name == null ? null : typeof(PacketDecoder).Assembly.GetType(name) ?? typeof(S0ProtoDef).Assembly.GetType(name)) ?? t;
+                Type t = s_bodyTypes.GetOrAdd(((ProtoV1Header)ev.s0rheader).protoid, BodyType);
                 ev.s0rbody = t == null ? null : ProtoManager.BytesToStruct(body, 0, t);
             }
             output.Add(ev);
