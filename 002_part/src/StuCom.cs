@@ -207,6 +207,7 @@ public static class RobotProtoIDConvertor
 
         m_arr[(int)S0ProtoDef.CommunicationTest] = 0x30;
         m_arr[(int)S0ProtoDef.CheckInTimeStampWrite] = 0x31;
+        m_arr[(int)S0ProtoDef.CommunicationReport] = 0x31; // 001's mapping, kept when 002's table took its place
         // Robot_ArmorConfig_data shares 0x32 with CMD_MARK_DATE_REQ below, and the reverse map
         // keeps only the one with the larger enum value.
         m_arr[(int)S0ProtoDef.Robot_ArmorConfig_data] = 0x32;
