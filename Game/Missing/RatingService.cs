@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 
 // The satisfaction survey SystemRating posts to the rating service as JSON (camel-case names), and its answer.
@@ -85,7 +86,8 @@ public static class GripePointItemText
     };
 }
 
-// One of SystemRating's five rating buttons; it keeps whether it is the chosen rating.
+// One of SystemRating's five rating buttons; it keeps whether it is the chosen rating, and its label shows the rating's name
+// (GripePointItemText.Rating) while it is.
 public class RatingButton : MonoBehaviour
 {
     public bool isChecked;
@@ -93,11 +95,13 @@ public class RatingButton : MonoBehaviour
     public void SetChecked(int rating)
     {
         isChecked = true;
+        GetComponentInChildren<TextMeshProUGUI>(true).text = GripePointItemText.Rating[rating];
     }
 
     public void SetUnchecked(int rating)
     {
         isChecked = false;
+        GetComponentInChildren<TextMeshProUGUI>(true).text = "";
     }
 }
 

@@ -46,6 +46,74 @@ public class ClientTests
 		finally { server.Stop(); }
 	}
 
+	[Fact]
+	public void DartLauncherItemOpensItsPanelWhoseButtonSendsItsGMOrderOnceLoggedIn()
+	{
+		var server = new TcpListener(IPAddress.Loopback, Network.ServerPort);
+		server.Start();
+		try
+		{
+			Program.Main(new[] { "1" });
+			UnityEngine.MonoBehaviour.CallOn(new UnityEngine.GameObject("SpriteManager").AddComponent<SpriteManager>(), "Awake");
+			var control = new UnityEngine.GameObject("EnvDeviceControlPanel").AddComponent<EnvDeviceControlPanel>();
+			foreach (var panelField in typeof(EnvDeviceControlPanel).GetFields())
+				panelField.SetValue(control, new UnityEngine.GameObject(panelField.Name));
+			var panel = control.RedDartWellPanel = Prefab("DartwellPanel", control, "Title", "BaseStationary", "RandomlyStationary", "RandomlyMoving", "EndMoving", "ThrowDart", "DartsHitting", "Close");
+			panel.SetActive(false);
+			panel.AddComponent<DartwellPanel>().Init(0);
+			var item = Prefab("Dartwell", control, "icon", "name", "status").AddComponent<Dartwell>();
+			item.Init(0);
+			App.Instance.CreateUsers();   // the robots' and devices' data (no client file calls it yet)
+			App.Instance.dartwells[0].Online = 1;
+			App.Instance.app_login_time = 1;
+
+			UnityEngine.MonoBehaviour.CallOn(item, "Update");
+			Click(item.gameObject);
+			Assert.True(panel.activeSelf);
+			Assert.Equal("闸门开启", item.transform.Find("status").GetComponent<TMPro.TextMeshProUGUI>().text);
+
+			App.Instance.app_login_time = 0;
+			Click(panel.transform.Find("ThrowDart").gameObject);
+			UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update");
+			Assert.False(server.Pending());
+
+			App.Instance.app_login_time = 1;
+			Click(panel.transform.Find("ThrowDart").gameObject);
+			UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update");
+			var accept = server.AcceptTcpClientAsync();
+			Assert.True(accept.Wait(5000));
+			using var link = accept.Result;
+			var header = new S1ProtoHeader();
+			header.UnPack(null, new ByteBuffer(Read(link, 12)));
+			var gm = new S1BattleProto2022ClientGMCommand();
+			gm.UnPack(header, new ByteBuffer(Read(link, (int)header.dataLen)));
+			Assert.Equal("-basedarttarget 1 3", gm.cmd.TrimEnd((char)0));
+		}
+		finally { server.Stop(); }
+	}
+
+	// A prefab as the stand-in cannot load: a button whose children are labels, images and buttons of the given names.
+	static UnityEngine.GameObject Prefab(string name, UnityEngine.Component parent, params string[] children)
+	{
+		var obj = new UnityEngine.GameObject(name);
+		obj.AddComponent<UnityEngine.UI.Button>();
+		obj.transform.SetParent(parent.transform);
+		foreach (string childName in children)
+		{
+			var child = new UnityEngine.GameObject(childName);
+			child.AddComponent<UnityEngine.UI.Image>();
+			child.AddComponent<TMPro.TextMeshProUGUI>();
+			child.AddComponent<UnityEngine.UI.Button>();
+			child.transform.SetParent(obj.transform);
+		}
+		return obj;
+	}
+
+	static void Click(UnityEngine.GameObject button)
+	{
+		button.GetComponent<UnityEngine.UI.Button>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData());
+	}
+
 	static byte[] Read(TcpClient link, int count)
 	{
 		var data = new byte[count];
