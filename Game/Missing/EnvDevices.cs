@@ -35,6 +35,7 @@ public abstract class EnvDeviceItem : MonoBehaviour
         Name.text = (teamId == 0 ? "红" : "蓝") + DeviceName;
     }
 
+    // Protected, so the host's CallOn finds it on each item as Unity does.
     protected void Update()
     {
         if (teamId == -1) return;
