@@ -4,6 +4,7 @@
  * frames), the packet keys, the sequence filter and the log.
  */
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -33,20 +34,25 @@ namespace AdapterSvrS0
         public NetworkingInitHandler m_network_handler;
 
         private readonly List<Translator> m_translators = new List<Translator>();
-        private readonly Dictionary<IChannel, IChannel> m_s0robot_tcp = new Dictionary<IChannel, IChannel>();
-        private readonly Dictionary<EndPoint, IChannel> m_s0robot_udp_wifi = new Dictionary<EndPoint, IChannel>();
+        // A robot's tcp channel -> its translator's link to the game server; a robot's wifi UDP address -> its tcp channel.
+        private readonly ConcurrentDictionary<IChannel, IChannel> m_s0robot_tcp = new ConcurrentDictionary<IChannel, IChannel>();
+        private readonly ConcurrentDictionary<EndPoint, IChannel> m_s0robot_udp_wifi = new ConcurrentDictionary<EndPoint, IChannel>();
         private readonly HashSet<byte> m_redundant_link_types = new HashSet<byte>();
         private ushort m_seqnum;
 
         public void AddTranslator(Translator t) { lock (m_translators) m_translators.Add(t); }
         public void RemoveTranslator(Translator t) { lock (m_translators) m_translators.Remove(t); }
+        public List<Translator> GetTranslators() { lock (m_translators) return m_translators.ToList(); }
 
         public bool IsSupportRedundantLink(byte robot_type) => m_redundant_link_types.Contains(robot_type);
 
+        public void Add_S0RobotTCP(IChannel ch, IChannel server) => m_s0robot_tcp[ch] = server;
+        public void Remove_S0RobotTCP(IChannel ch) => m_s0robot_tcp.TryRemove(ch, out _);
         public IChannel GetKey_S0RobotTCP(IChannel ch) { IChannel v; m_s0robot_tcp.TryGetValue(ch, out v); return v; }
         public int Count_S0RobotTCP() => m_s0robot_tcp.Count;
         public EndPoint GetKey_S0RobotUDP_Wifi(IChannel ch) => m_s0robot_udp_wifi.FirstOrDefault(kv => kv.Value == ch).Key;
-        public void Remove_S0RobotUDP_Wifi(EndPoint ep) => m_s0robot_udp_wifi.Remove(ep);
+        public void Add_S0RobotUDP_Wifi(EndPoint ep, IChannel ch) => m_s0robot_udp_wifi[ep] = ch;
+        public void Remove_S0RobotUDP_Wifi(EndPoint ep) => m_s0robot_udp_wifi.TryRemove(ep, out _);
         public int Count_S0RobotUDP_Wifi() => m_s0robot_udp_wifi.Count;
 
         public List<Translator> getTranslator_From_S0Id_S0Type_LoginAck(byte s0Id, byte s0Type, e_LoginAck_ResultType result)
@@ -82,10 +88,10 @@ namespace AdapterSvrS0
             __SendS0RobotProto(t, protoId, proto, new RecvInfo { robot_id = t.m_data.m_s0_id, robot_type = t.m_data.m_s0_type }, type, version, ackType, receiverType, receiverId);
         }
 
-        /// <summary>A V1 header (robot from recv, sender the server) and the struct's bytes, to the robot's tcp channel.</summary>
+        /// <summary>A V1 header (robot from recv, sender the server) and the struct's bytes (or the bytes given), to the robot's tcp channel; counted into the wifi downlink (the robot's TCP link runs over its wifi; nothing is sent on its video channel).</summary>
         public void __SendS0RobotProto(Translator t, int protoId, object proto, RecvInfo recv, SendProtoType type, DecoderSelecType version, byte ackType, byte receiverType, byte receiverId)
         {
-            byte[] body = ProtoManager.StructToBytes(proto);
+            byte[] body = proto as byte[] ?? ProtoManager.StructToBytes(proto);
             ProtoV1Header header = new ProtoV1Header();
             header.robot.id = recv.robot_id;
             header.robot.type = recv.robot_type;
@@ -96,7 +102,10 @@ namespace AdapterSvrS0
             header.protoid = (ushort)protoId;
             header.datalen = (ushort)body.Length;
             header.ack_type = ackType;
-            Write(t.m_data.GetServerChannel("tcp"), ProtoManager.StructToBytes(header).Concat(body).ToArray());
+            header.version = (ushort)DecoderSelecType.V1_Decoder;
+            byte[] frame = ProtoManager.StructToBytes(header).Concat(body).ToArray();
+            t.m_data.m_wifi_downlink_speed += frame.Length;
+            Write(t.m_data.GetServerChannel("tcp"), frame);
         }
 
         private static void Write(IChannel ch, byte[] data)

@@ -587,6 +587,7 @@ public class StuRobotCurrentHP
 };
 
 /// <summary>增益点实时占领状态数据 0x0005</summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
 public class StuICRA_Buff_Debuff_Zone_Status
 {
 	public enum ZoneStatus

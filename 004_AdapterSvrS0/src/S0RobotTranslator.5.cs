@@ -541,8 +541,8 @@ public partial class S0RobotTranslator {
     }
 
     /// <summary>
-    /// robot_data is unpacked, and rule_data is sent under ServerToExt with the header's ackType
-    /// and literals 1 and 0.
+    /// robot_data is unpacked and copied into rule_data, which is sent under ServerToExt with the
+    /// header's ackType and literals 1 and 0.
     /// </summary>
     void S1_StuICRABuffDebuffZoneStatus(object header, object body)
     {
@@ -550,6 +550,19 @@ public partial class S0RobotTranslator {
         StuICRA_Buff_Debuff_Zone_Status rule_data = new StuICRA_Buff_Debuff_Zone_Status();
 
         robot_data.UnPack(header as S1ProtoHeader, body as ByteBuffer);
+        rule_data.cmd = robot_data.cmd;
+        rule_data.F1Status = robot_data.F1Status;
+        rule_data.F1StatusInfo = robot_data.F1StatusInfo;
+        rule_data.F2Status = robot_data.F2Status;
+        rule_data.F2StatusInfo = robot_data.F2StatusInfo;
+        rule_data.F3Status = robot_data.F3Status;
+        rule_data.F3StatusInfo = robot_data.F3StatusInfo;
+        rule_data.F4Status = robot_data.F4Status;
+        rule_data.F4StatusInfo = robot_data.F4StatusInfo;
+        rule_data.F5Status = robot_data.F5Status;
+        rule_data.F5StatusInfo = robot_data.F5StatusInfo;
+        rule_data.F6Status = robot_data.F6Status;
+        rule_data.F6StatusInfo = robot_data.F6StatusInfo;
 
         S1ProtoHeader pHeader = header as S1ProtoHeader;
 

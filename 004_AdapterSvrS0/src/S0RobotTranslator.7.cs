@@ -317,7 +317,7 @@ public partial class S0RobotTranslator : TranslatorVistor
     {
         try
         {
-            ProtoV3Header v3Header = header as ProtoV3Header;
+            ProtoV3Header v3Header = header as ProtoV3Header ?? new ProtoV3Header { sender = ((ProtoV1Header)header).sender };
             S1ProtoRobotSNCodesAck proto = new S1ProtoRobotSNCodesAck();
 
             RobotSNCodes RobotSNCodesProto = (RobotSNCodes)body;
@@ -337,7 +337,7 @@ public partial class S0RobotTranslator : TranslatorVistor
             // lands here. The reply is rebuilt with sn_code set to a string of eight '0'
             // characters, keeping the header's sender id and type, and a second log line marked 2
             // is written.
-            ProtoV3Header v3Header = header as ProtoV3Header;
+            ProtoV3Header v3Header = header as ProtoV3Header ?? new ProtoV3Header { sender = ((ProtoV1Header)header).sender };
             S1ProtoRobotSNCodesAck proto = new S1ProtoRobotSNCodesAck();
             RobotSNCodes RobotSNCodesProto = (RobotSNCodes)body;
             proto.sn_code = "00000000";

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using StackExchange.Redis;
@@ -9,32 +12,75 @@ using Xunit;
 public class AdapterTests
 {
 	[Fact]
-	public void RobotLoginReachesServerItsAckReachesRobotAndLinkSpeedLandsInRedis()
+	public void TwoRobotsLoggedInAtOnceEachReachTheirOwnServerLinkAndGetTheirOwnAck()
+	{
+		WithAdapter(link =>
+		{
+			var (serverA, robotA) = link();
+			var (serverB, robotB) = link();
+			SendFromRobot(robotA, S0ProtoDef.RobotLoginReq, ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 77 }));
+			SendFromRobot(robotB, S0ProtoDef.RobotLoginReq, ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 78 }), robotId: 4);
+
+			Assert.Equal("s0unit_robot_4_16", ReadLoginReq(serverB).account.TrimEnd('\0'));
+			var reqA = ReadLoginReq(serverA);
+			Assert.Equal("s0unit_robot_3_16", reqA.account.TrimEnd('\0'));
+			Assert.Equal(77, reqA.hash);
+
+			SendLoginAck(serverB);
+			SendLoginAck(serverA);
+			foreach (var (robot, id) in new[] { (robotB, 4), (robotA, 3) })
+			{
+				var back = ReadFromAdapter(robot, out _);
+				Assert.Equal(S0ProtoDef.RobotLoginAck, back.protoid);
+				Assert.Equal(id, back.robot.id);
+			}
+		});
+	}
+
+	[Fact]
+	public void RobotV3LoginFrameReachesServer()
+	{
+		WithAdapter((server, robot) =>
+		{
+			byte[] body = ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 79 });
+			var header = new ProtoV3Header { protoid = (ushort)S0ProtoDef.RobotLoginReq, datalen = (ushort)body.Length };
+			header.robot.id = 5;
+			header.robot.type = 0x10;
+			Send(robot, ProtoManager.StructToBytes(header), body);
+
+			var req = ReadLoginReq(server);
+			Assert.Equal("s0unit_robot_5_16", req.account.TrimEnd('\0'));
+			Assert.Equal(79, req.hash);
+		});
+	}
+
+	[Fact]
+	public void LinkSpeedAndLossFromUdpPacketsLandInRedis()
 	{
 		var redis = ConnectionMultiplexer.Connect("127.0.0.1:6379").GetDatabase();
 		redis.KeyDelete("robomaster");
 		WithAdapter((server, robot) =>
 		{
-			SendFromRobot(robot, S0ProtoDef.RobotLoginReq, ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 77 }));
+			SendFromRobot(robot, S0ProtoDef.RobotLoginReq, ProtoManager.StructToBytes(new RobotLoginReq()));
+			ReadLoginReq(server);
+			SendLoginAck(server);
+			ReadFromAdapter(robot, out _);
 
-			var s1 = ReadS1(server, out ByteBuffer body);
-			var req = new S1ProtoLoginReq();
-			req.UnPack(s1, body);
-			Assert.Equal(S1ProtoDef.ID_S1ProtoLoginReq, s1.protoID);
-			Assert.Equal("s0unit_robot_3_16", req.account.TrimEnd('\0'));
-			Assert.Equal(77, req.hash);
-
-			var ack = new ByteBuffer();
-			new S1ProtoLoginAck { resultID = e_LoginAck_ResultType.elrt_成功, token = "" }.Pack(ack);
-			var ackHeader = new ByteBuffer();
-			new S1ProtoHeader { protoID = (ushort)S1ProtoDef.ID_S1ProtoLoginAck, dataLen = (uint)ack.ToBytes().Length }.Pack(ackHeader);
-			Send(server, ackHeader.ToBytes(), ack.ToBytes());
-			var back = (ProtoV1Header)ProtoManager.BytesToStruct(Read(robot, System.Runtime.InteropServices.Marshal.SizeOf(typeof(ProtoV1Header))), 0, typeof(ProtoV1Header));
-			Assert.Equal(S0ProtoDef.RobotLoginAck, back.protoid);
-
-			RedisValue speed = RedisValue.Null;
-			for (int i = 0; i < 30 && speed.IsNull; i++) { Thread.Sleep(200); speed = redis.HashGet("robomaster", "3_16_wifi_uplink_speed"); }
-			Assert.Equal("0", (string)speed);
+			using var udp = new UdpClient();
+			var keys = new RedisValue[] { "3_16_wifi_uplink_speed", "3_16_wifi_uplink_PLR", "3_16_video_uplink_speed", "3_16_vt_uplink_PLR", "3_16_wifi_downlink_speed" };
+			var expected = new RedisValue[] { "57", "25", "76", "0", "20" }; // frames of 15 + 4 bytes; wifi lost 3 of 1-4; a heartbeat reply of 15 + 5 bytes
+			RedisValue[] values = null;
+			for (int i = 0; i < 10 && !(values ?? keys).SequenceEqual(expected); i++)
+			{
+				foreach (ushort seq in new ushort[] { 1, 2, 4 })
+					udp.Send(Frame(0, new byte[4], seq, senderType: 1), 19, "127.0.0.1", 40003);
+				foreach (ushort seq in new ushort[] { 1, 2, 3, 4 })
+					udp.Send(Frame(0, new byte[4], seq, senderType: 1), 19, "127.0.0.1", 40004);
+				SendToAdapter(server, S1ProtoDef.ID_S1ProtoHeartBeatAck, new byte[0]);
+				Thread.Sleep(1100); // one timer tick
+				values = redis.HashGet("robomaster", keys);
+			}
+			Assert.Equal(expected.Select(v => (string)v), values.Select(v => (string)v));
 		});
 	}
 
@@ -75,28 +121,101 @@ public class AdapterTests
 		});
 	}
 
-	// Starts AdapterSvrS0.exe and hands the test the match server's link and a robot's link to it.
-	static void WithAdapter(Action<TcpClient, TcpClient> run)
+	[Fact]
+	public void ServerModuleQueryReachesRobotAsEmptyQueryInfo()
 	{
-		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe"));
-		var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
-		try
+		WithAdapter((server, robot) =>
 		{
-			using var server = Connect(40002);
-			Thread.Sleep(500); // the adapter takes the server's link as its S1 channel once it has accepted it
-			using var robot = Connect(40001);
-			run(server, robot);
-		}
-		finally { p.Kill(); p.WaitForExit(); }
+			var query = new ByteBuffer();
+			new S1BattleProto2022QueryRobotInfo { ModuleType = 6, ModuleId = 2 }.Pack(query);
+			SendToAdapter(server, 10142, query.ToBytes());
+
+			var header = ReadFromAdapter(robot, out byte[] body);
+			Assert.Equal(S0ProtoDef.QueryInfo, header.protoid);
+			Assert.Equal("6_2", $"{header.receiver.type}_{header.receiver.id}");
+			Assert.Empty(body);
+		});
 	}
 
-	// A V1 frame from robot 3 of type 0x10.
-	static void SendFromRobot(TcpClient robot, int protoid, byte[] body, ushort seq = 0)
+	[Fact]
+	public void ServerBuffZoneStatusReachesRobotWithItsValues()
 	{
-		var header = new ProtoV1Header { protoid = (ushort)protoid, datalen = (ushort)body.Length, seqnum = seq };
-		header.robot.id = 3;
+		WithAdapter((server, robot) =>
+		{
+			var zones = new ByteBuffer();
+			new S1BattleProto2022StuICRABuffDebuffZoneStatus { cmd = 0xA019, F1Status = 1, F1StatusInfo = 5, F6StatusInfo = 3 }.Pack(zones);
+			SendToAdapter(server, 10165, zones.ToBytes());
+
+			ReadFromAdapter(robot, out byte[] body);
+			Assert.Equal(new byte[] { 0x19, 0xA0, 1 | 5 << 1, 0, 3 << 5 }, body);
+		});
+	}
+
+	// Starts AdapterSvrS0.exe with a listener playing the game server's S1 gate; the test links robots
+	// to the adapter, each with the server link the adapter opened for it.
+	static void WithAdapter(Action<Func<(TcpClient server, TcpClient robot)>> run)
+	{
+		var gate = new TcpListener(IPAddress.Loopback, 54998);
+		gate.Start();
+		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe"));
+		var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
+		var links = new List<TcpClient>();
+		try
+		{
+			run(() =>
+			{
+				links.Add(Connect(40001));
+				var accept = gate.AcceptTcpClientAsync();
+				Assert.True(accept.Wait(10000), "the adapter opened no link to the server's S1 gate");
+				links.Add(accept.Result);
+				return (accept.Result, links[links.Count - 2]);
+			});
+		}
+		finally { gate.Stop(); links.ForEach(l => l.Dispose()); if (!p.HasExited) p.Kill(); p.WaitForExit(); }
+	}
+
+	static void WithAdapter(Action<TcpClient, TcpClient> run) => WithAdapter(link => { var (server, robot) = link(); run(server, robot); });
+
+	// A V1 frame from robot robotId of type 0x10.
+	static byte[] Frame(int protoid, byte[] body, ushort seq = 0, byte robotId = 3, byte senderType = 0)
+	{
+		var header = new ProtoV1Header { protoid = (ushort)protoid, datalen = (ushort)body.Length, seqnum = seq, version = 1 };
+		header.robot.id = robotId;
 		header.robot.type = 0x10;
-		Send(robot, ProtoManager.StructToBytes(header), body);
+		header.sender.type = senderType;
+		return ProtoManager.StructToBytes(header).Concat(body).ToArray();
+	}
+
+	static void SendFromRobot(TcpClient robot, int protoid, byte[] body, ushort seq = 0, byte robotId = 3) => Send(robot, Frame(protoid, body, seq, robotId), new byte[0]);
+
+	static ProtoV1Header ReadFromAdapter(TcpClient robot, out byte[] body)
+	{
+		var header = (ProtoV1Header)ProtoManager.BytesToStruct(Read(robot, System.Runtime.InteropServices.Marshal.SizeOf(typeof(ProtoV1Header))), 0, typeof(ProtoV1Header));
+		body = Read(robot, header.datalen);
+		return header;
+	}
+
+	static void SendToAdapter(TcpClient server, int protoId, byte[] body)
+	{
+		var header = new ByteBuffer();
+		new S1ProtoHeader { protoID = (ushort)protoId, dataLen = (uint)body.Length }.Pack(header);
+		Send(server, header.ToBytes(), body);
+	}
+
+	static void SendLoginAck(TcpClient server)
+	{
+		var ack = new ByteBuffer();
+		new S1ProtoLoginAck { resultID = e_LoginAck_ResultType.elrt_成功, token = "" }.Pack(ack);
+		SendToAdapter(server, S1ProtoDef.ID_S1ProtoLoginAck, ack.ToBytes());
+	}
+
+	static S1ProtoLoginReq ReadLoginReq(TcpClient server)
+	{
+		var s1 = ReadS1(server, out ByteBuffer body);
+		Assert.Equal(S1ProtoDef.ID_S1ProtoLoginReq, s1.protoID);
+		var req = new S1ProtoLoginReq();
+		req.UnPack(s1, body);
+		return req;
 	}
 
 	static S1ProtoHeader ReadS1(TcpClient server, out ByteBuffer body)
