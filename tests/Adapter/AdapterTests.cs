@@ -38,6 +38,17 @@ public class AdapterTests
 	}
 
 	[Fact]
+	public void ClosedRobotLinkClosesItsServerLink()
+	{
+		WithAdapter((server, robot) =>
+		{
+			robot.Close();
+			server.ReceiveTimeout = 5000;
+			Assert.Equal(0, server.GetStream().Read(new byte[1], 0, 1));
+		});
+	}
+
+	[Fact]
 	public void RobotV3LoginFrameReachesServer()
 	{
 		WithAdapter((server, robot) =>
