@@ -133,6 +133,21 @@ public class AdapterTests
 	}
 
 	[Fact]
+	public void RobotV1SNCodesReachServerWithTheirModule()
+	{
+		WithAdapter((server, robot) =>
+		{
+			Send(robot, Frame(S0ProtoDef.RobotSNCodes_Rsp, System.Text.Encoding.ASCII.GetBytes("SN0123456789AB"), senderType: 6), new byte[0]);
+
+			var s1 = ReadS1(server, out ByteBuffer body);
+			var ack = new S1ProtoRobotSNCodesAck();
+			ack.UnPack(s1, body);
+			Assert.Equal(S1ProtoDef.ID_S1ProtoRobotSNCodesAck, s1.protoID);
+			Assert.Equal(("SN0123456789AB", 6), (ack.sn_code.TrimEnd('\0'), (int)ack.ModuleType));
+		});
+	}
+
+	[Fact]
 	public void ServerModuleQueryReachesRobotAsEmptyQueryInfo()
 	{
 		WithAdapter((server, robot) =>
