@@ -1,4 +1,4 @@
-// Client host: plays Unity's part for the first scene (one GameObject holding App and its Canvas), calling Awake, Start and Update like the engine, for a number of frames.
+// Client host: plays Unity's part for the first scene (one GameObject holding App and its Canvas), calling Awake, Start and Update like the engine, for a number of frames, then OnApplicationQuit and OnDestroy as on exit.
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
@@ -37,6 +37,13 @@ public static class Program
             Time.time = now;
             Time.frameCount = frame + 1;
         }
+        // On exit Unity tells every component OnApplicationQuit, then destroys them (OnDestroy).
+        foreach (var mb in scene.GetComponentsInChildren<MonoBehaviour>(true))
+            MonoBehaviour.CallOn(mb, "OnApplicationQuit");
+        foreach (var mb in scene.GetComponentsInChildren<MonoBehaviour>(true))
+            MonoBehaviour.CallOn(mb, "OnDestroy");
+        // The engine's shutdown outlasts a log write interval (LogOutput's thread: 200 ms), so such threads see the quit and close their files.
+        Thread.Sleep(500);
         return 0;
     }
 }

@@ -204,6 +204,20 @@ public class EventLoop
 		}
 	}
 
+	public void PostEventAtHead(BaseEvent ev)
+	{
+		lock (m_event_lock)
+		{
+			BaseEvent[] waiting = m_events.ToArray();
+			m_events.Clear();
+			m_events.Enqueue(ev);
+			foreach (BaseEvent e in waiting)
+			{
+				m_events.Enqueue(e);
+			}
+		}
+	}
+
 	public BaseEvent GetEvent()
 	{
 		lock (m_event_lock)

@@ -110,6 +110,12 @@ public class NewGameMgr : NewGameServiceObject
             GSHall.Instance.Update();
         }
 
+        {
+            //room & match
+            Room.CurrInstance?.Update();
+            Match.CurrInstance?.Update();
+        }
+
         UpdateTimers();
 
         ProcessGMCommand();

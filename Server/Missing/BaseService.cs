@@ -28,10 +28,10 @@ public abstract class BaseService
         ServiceManager.GetService(svrID)?.m_eventLoop.PostEvent(ev);
     }
 
-    // EventLoop keeps one queue behind its own lock, so a head post goes to its end like any other
+    // the event is handled before those already waiting
     public void PostEventAtHead(int svrID, BaseEvent ev)
     {
-        PostEvent(svrID, ev);
+        ServiceManager.GetService(svrID)?.m_eventLoop.PostEventAtHead(ev);
     }
 }
 

@@ -14,6 +14,12 @@ public class ToGameSvr_AddSessionEvent : BaseEvent
     public ToGameSvr_AddSessionEvent() : base(10004) { }
 }
 
+public class ToGameSvr_RemoveSessionEvent : BaseEvent
+{
+    public int network_session;
+    public ToGameSvr_RemoveSessionEvent() : base(10010) { }
+}
+
 public class ToGameSvr_RecvProtoEvent : BaseEvent
 {
     public int network_session;

@@ -1,7 +1,10 @@
+extern alias game;
 using System;
 using System.Collections.Concurrent;
+using System.Net;
 using System.Threading;
 using DotNetty.Buffers;
+using DotNetty.Codecs;
 using DotNetty.Transport.Channels;
 using DotNetty.Transport.Channels.Sockets;
 
@@ -58,15 +61,26 @@ public class NewGateService : BaseService
         AddEvent(10008, new Action<ToGateSvr_RedisSetEvent>(ev => NewGateMgr.Instance.m_network_handler?.RedisSet(ev.key, ev.val)), false);
     }
 
+    // An S1 frame is its header and body; an S0 one the client header (datalen = body bytes) and the body struct.
     void OnSendProto(ToGateSvr_SendProtoEvent ev)
     {
         IChannel c = NewGateMgr.Instance.Find(ev.network_session);
-        if (c == null || ev.s1cheader == null)
+        if (c == null)
             return;
         var bb = new ByteBuffer();
-        ev.s1cheader.Pack(bb);
-        if (ev.s1cbody != null)
-            bb.WriteBytes(ev.s1cbody.ToBytes());
+        if (ev.s1cheader != null)
+        {
+            ev.s1cheader.Pack(bb);
+            if (ev.s1cbody != null)
+                bb.WriteBytes(ev.s1cbody.ToBytes());
+        }
+        else
+        {
+            byte[] body = ev.s0cbody as byte[] ?? game::ProtoManager.StructToBytes(ev.s0cbody);
+            ev.s0cheader.datalen = (ushort)body.Length;
+            bb.WriteBytes(game::ProtoManager.StructToBytes(ev.s0cheader));
+            bb.WriteBytes(body);
+        }
         c.WriteAndFlushAsync(Unpooled.WrappedBuffer(bb.ToBytes()));
         Common.g_send_packets_count++;
     }
@@ -86,33 +100,50 @@ public class NewGateService : BaseService
     }
 }
 
-// A client's bytes go to the game service as a received proto of its session.
-public class ClientHandler : ChannelHandlerAdapter
+// A client's frames, cut by their S1ProtoHeader (dataLen at byte 4, 4 header bytes after it), go to the game service one by one as received protos of its session; a closed channel leaves the gate and the game kicks its user.
+public class ClientHandler : LengthFieldBasedFrameDecoder
 {
-    public override void ChannelRead(IChannelHandlerContext ctx, object msg)
+    public ClientHandler() : base(ByteOrder.LittleEndian, int.MaxValue, 4, 4, 4, 0, true) { }
+
+    protected override object Decode(IChannelHandlerContext ctx, IByteBuffer input)
     {
-        var buf = msg as IByteBuffer;
+        var frame = base.Decode(ctx, input) as IByteBuffer;
+        if (frame == null)
+            return null;
         var ev = new ToGameSvr_RecvProtoEvent();
         ev.network_session = ctx.Channel.Id.GetHashCode();
-        if (buf != null)
-        {
-            ev.data = new byte[buf.ReadableBytes];
-            buf.ReadBytes(ev.data);
-            buf.Release();
-        }
+        ev.data = new byte[frame.ReadableBytes];
+        frame.ReadBytes(ev.data);
+        frame.Release();
         NewGateService.CurrInstance.PostEvent((int)EventCategory.EventCategory_GM, ev);
+        return null;
+    }
+
+    public override void ChannelInactive(IChannelHandlerContext ctx)
+    {
+        var ev = new ToGameSvr_RemoveSessionEvent();
+        ev.network_session = ctx.Channel.Id.GetHashCode();
+        NewGateMgr.Instance.Remove_S0TCP(ev.network_session);
+        NewGateMgr.Instance.Remove_S1TCP(ev.network_session);
+        NewGateService.CurrInstance.PostEvent((int)EventCategory.EventCategory_GM, ev);
+        base.ChannelInactive(ctx);
     }
 }
 
 public class S0ClientTcpHandler : ClientHandler { }
 public class S1ClientTcpHandler : ClientHandler { }
 
+// A datagram is a proto of its sender's session; a sender's first one makes the session first.
 public class UdpClientHandler : SimpleChannelInboundHandler<DatagramPacket>
 {
+    static readonly ConcurrentDictionary<int, EndPoint> s_senders = new ConcurrentDictionary<int, EndPoint>();
+
     protected override void ChannelRead0(IChannelHandlerContext ctx, DatagramPacket msg)
     {
         var ev = new ToGameSvr_RecvProtoEvent();
         ev.network_session = msg.Sender.GetHashCode();
+        if (s_senders.TryAdd(ev.network_session, msg.Sender))
+            NewGateService.CurrInstance.PostEvent((int)EventCategory.EventCategory_GM, new ToGameSvr_AddSessionEvent { network_session = ev.network_session });
         ev.data = new byte[msg.Content.ReadableBytes];
         msg.Content.ReadBytes(ev.data);
         NewGateService.CurrInstance.PostEvent((int)EventCategory.EventCategory_GM, ev);

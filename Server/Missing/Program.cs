@@ -3,7 +3,7 @@ global using File = System.IO.File;
 using System.Configuration;
 using System.Threading;
 
-// The server's start: the gate and game services, the networking handler and (through NewGameMgr) the script manager; HTTP on the port of the setting WebPort.
+// The server's start: the gate and game services, the networking handler, (through NewGameMgr) the script manager and the room with its script; HTTP on the port of the setting WebPort.
 public static class Program
 {
     public static void Main()
@@ -21,6 +21,8 @@ public static class Program
         var game = new NewGameService();
         ServiceManager.AddService(1, game);
         game.Init();
+        Room.CurrInstance = new Room();
+        Room.CurrInstance.Init();
         NewGateMgr.Instance.m_network_handler = new NetworkingInitHandler();
         NewGateMgr.Instance.m_network_handler.InitNetworking();
         new Thread(gate.RunUpdateLoop) { IsBackground = true }.Start();

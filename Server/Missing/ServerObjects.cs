@@ -27,10 +27,16 @@ public class User : Role
             m_packets.Clear();
     }
 
+    // The gate takes login and heartbeat; a logged-in user's other packets go to the scripts as (uid, protoID, body).
     protected override void ProcessPacket()
     {
         for (object p = DequeuePacket(); p != null; p = DequeuePacket())
-            GSScriptMgr.Instance.DispatchPacket_Scene(p);
+        {
+            var body = new ByteBuffer(((ToGameSvr_RecvProtoEvent)p).data);
+            var header = (S1ProtoHeader)new S1ProtoHeader().UnPack(null, body);
+            if (!GSGate.Instance.ProcessPacket(this, header, body) && m_data.m_curr_location != e_Role_Location.ecl_Gate)
+                GSScriptMgr.Instance.DispatchPacket_Scene(new { uid = m_data.m_uid, protoID = header.protoID, body });
+        }
     }
 }
 

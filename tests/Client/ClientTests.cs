@@ -12,6 +12,7 @@ public class ClientTests
 		Assert.Equal("127.0.0.1", ServerIPConfig.Instance.ServerIP);
 		Assert.Equal(1, MCConfig.Instance.MCFlag);
 		Assert.Contains(App.Instance.transform.Cast<UnityEngine.Transform>(), t => t.name.StartsWith("splashpage"));
+		Assert.True(new System.IO.FileInfo(LogOutput.GetOutPath()).Length > 0);
 	}
 
 	[Fact]
@@ -27,6 +28,10 @@ public class ClientTests
 			var accept = server.AcceptTcpClientAsync();
 			Assert.True(accept.Wait(5000));
 			using var link = accept.Result;
+			var login = new S1ProtoHeader();
+			login.UnPack(null, new ByteBuffer(Read(link, 12)));
+			Read(link, (int)login.dataLen);
+			Assert.Equal(S1ProtoDef.ID_S1ProtoLoginReq, login.protoID);
 			var header = new S1ProtoHeader();
 			header.UnPack(null, new ByteBuffer(Read(link, 12)));
 			var gm = new S1BattleProto2022ClientGMCommand();
@@ -42,6 +47,27 @@ public class ClientTests
 			link.GetStream().Write(reply.ToBytes(), 0, reply.ToBytes().Length);
 			for (int i = 0; i < 100 && got == null; i++) { System.Threading.Thread.Sleep(20); UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update"); }
 			Assert.Equal(header.dataLen, (uint)got.body.Length);
+		}
+		finally { server.Stop(); }
+	}
+
+	[Fact]
+	public void ClosedLinkPostsDisconnectAndALaterSendIsDropped()
+	{
+		var server = new TcpListener(IPAddress.Loopback, Network.ServerPort);
+		server.Start();
+		try
+		{
+			Program.Main(new[] { "1" });
+			bool disconnected = false;
+			App.Instance.AddEvent<DisConnectSuccessEvent>(7, ev => disconnected = true);
+			Assert.True(App.Instance.m_net.Connect());
+			server.AcceptTcpClient().Close();
+			server.Stop();
+			for (int i = 0; i < 100 && !disconnected; i++) { System.Threading.Thread.Sleep(20); UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update"); }
+			Assert.True(disconnected);
+			Utility.SendGMOrder("pause {0}", 1);
+			UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update");
 		}
 		finally { server.Stop(); }
 	}
