@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -12,29 +11,29 @@ using Xunit;
 public class AdapterTests
 {
 	[Fact]
-	public void TwoRobotsLoggedInAtOnceEachReachTheirOwnServerLinkAndGetTheirOwnAck()
+	public void TwoRobotsLoggedInAtOnceLogInToTheGameServerAndEachGetsItsOwnAck()
 	{
-		WithAdapter(link =>
+		var server = Start("Server/bin/Debug/net48/GameServer.exe");
+		var adapter = null as Process;
+		try
 		{
-			var (serverA, robotA) = link();
-			var (serverB, robotB) = link();
+			Assert.NotNull(QueryServer(_ => true)); // the game server is up
+			adapter = Start("AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe");
+			using var robotA = Connect(40001);
+			using var robotB = Connect(40001);
 			SendFromRobot(robotA, S0ProtoDef.RobotLoginReq, ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 77 }));
 			SendFromRobot(robotB, S0ProtoDef.RobotLoginReq, ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 78 }), robotId: 4);
 
-			Assert.Equal("s0unit_robot_4_16", ReadLoginReq(serverB).account.TrimEnd('\0'));
-			var reqA = ReadLoginReq(serverA);
-			Assert.Equal("s0unit_robot_3_16", reqA.account.TrimEnd('\0'));
-			Assert.Equal(77, reqA.hash);
-
-			SendLoginAck(serverB);
-			SendLoginAck(serverA);
 			foreach (var (robot, id) in new[] { (robotB, 4), (robotA, 3) })
 			{
-				var back = ReadFromAdapter(robot, out _);
+				var back = ReadFromAdapter(robot, out byte[] body);
 				Assert.Equal(S0ProtoDef.RobotLoginAck, back.protoid);
 				Assert.Equal(id, back.robot.id);
+				Assert.Equal(0u, ((RobotLoginAck)ProtoManager.BytesToStruct(body, 0, typeof(RobotLoginAck))).result);
 			}
-		});
+			Assert.Contains("\"players\":2", QueryServer(answer => answer.Contains("\"players\":2")));
+		}
+		finally { foreach (var p in new[] { adapter, server }.Where(p => p != null)) { if (!p.HasExited) p.Kill(); p.WaitForExit(); } }
 	}
 
 	[Fact]
@@ -177,30 +176,44 @@ public class AdapterTests
 		});
 	}
 
-	// Starts AdapterSvrS0.exe with a listener playing the game server's S1 gate; the test links robots
-	// to the adapter, each with the server link the adapter opened for it.
-	static void WithAdapter(Action<Func<(TcpClient server, TcpClient robot)>> run)
+	// Starts AdapterSvrS0.exe with a listener playing the game server's S1 gate (for the adapter's own translation);
+	// the test links a robot to the adapter, with the server link the adapter opened for it.
+	static void WithAdapter(Action<TcpClient, TcpClient> run)
 	{
 		var gate = new TcpListener(IPAddress.Loopback, 54998);
 		gate.Start();
-		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe"));
-		var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
-		var links = new List<TcpClient>();
+		var p = Start("AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe");
+		TcpClient robot = null, server = null;
 		try
 		{
-			run(() =>
-			{
-				links.Add(Connect(40001));
-				var accept = gate.AcceptTcpClientAsync();
-				Assert.True(accept.Wait(10000), "the adapter opened no link to the server's S1 gate");
-				links.Add(accept.Result);
-				return (accept.Result, links[links.Count - 2]);
-			});
+			robot = Connect(40001);
+			var accept = gate.AcceptTcpClientAsync();
+			Assert.True(accept.Wait(10000), "the adapter opened no link to the server's S1 gate");
+			server = accept.Result;
+			run(server, robot);
 		}
-		finally { gate.Stop(); links.ForEach(l => l.Dispose()); if (!p.HasExited) p.Kill(); p.WaitForExit(); }
+		finally { gate.Stop(); robot?.Dispose(); server?.Dispose(); if (!p.HasExited) p.Kill(); p.WaitForExit(); }
 	}
 
-	static void WithAdapter(Action<TcpClient, TcpClient> run) => WithAdapter(link => { var (server, robot) = link(); run(server, robot); });
+	static Process Start(string program)
+	{
+		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../..", program));
+		return Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
+	}
+
+	// The game server room's answer to /api/query once done(answer), else its last answer (null while it never answered).
+	static string QueryServer(Func<string, bool> done)
+	{
+		string answer = null;
+		using var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(8) };
+		for (int i = 0; i < 30 && (answer == null || !done(answer)); i++)
+		{
+			try { answer = http.GetStringAsync("http://127.0.0.1:55000/api/query").Result; }
+			catch (AggregateException) { }
+			if (answer == null || !done(answer)) Thread.Sleep(500);
+		}
+		return answer;
+	}
 
 	// A V1 frame from robot robotId of type 0x10.
 	static byte[] Frame(int protoid, byte[] body, ushort seq = 0, byte robotId = 3, byte senderType = 0)
