@@ -1052,6 +1052,10 @@ namespace RMServerLog
         {
             if (rule == null)
                 return;
+            rule.m_checkbox_state_errorrr = m_checkbox_state_errorrr;
+            rule.m_checkbox_state_warning = m_checkbox_state_warning;
+            rule.m_checkbox_state_success = m_checkbox_state_success;
+            rule.m_checkbox_state_normall = m_checkbox_state_normall;
 
             Filter_DataList.Clear();
 

@@ -1,7 +1,12 @@
+extern alias game;
 using System;
 using System.Collections.Concurrent;
+using System.Configuration;
+using System.Net;
+using System.Text;
 using System.Threading;
 using DotNetty.Buffers;
+using DotNetty.Transport.Bootstrapping;
 using DotNetty.Transport.Channels;
 using DotNetty.Transport.Channels.Sockets;
 
@@ -122,14 +127,94 @@ public class UdpClientHandler : SimpleChannelInboundHandler<DatagramPacket>
 public class S0ClientUdpHandler : UdpClientHandler { }
 public class S1ClientUdpHandler : UdpClientHandler { }
 
-// The log service (id 2): prints the logs the scripts send.
+// The log service (id 2): the log windows (003) log in on its UDP port (setting LogPort) and get each line posted to it (event 10009: the Shell's lines, the scripts' CSAPI_Common_Log_Pro).
 public class NewLogService : BaseService
 {
     static NewLogService s_curr;
     public static NewLogService CurrInstance { get { return s_curr; } }
     public NewLogService() { s_curr = this; }
+
+    // logged-in windows by address, with their user id (150-155)
+    readonly ConcurrentDictionary<EndPoint, byte> m_windows = new ConcurrentDictionary<EndPoint, byte>();
+    IChannel m_udp;
+
+    public override void Init()
+    {
+        base.Init();
+        AddEvent(10009, new Action<ToLogSvr_RecvLogEvent>(OnRecvLog), false);
+        var bootstrap = new Bootstrap();
+        bootstrap.Group(new MultithreadEventLoopGroup(1));
+        bootstrap.Channel<SocketDatagramChannel>();
+        bootstrap.Handler(new ActionChannelInitializer<IChannel>(c => c.Pipeline.AddLast(new LogWindowUdpHandler())));
+        m_udp = bootstrap.BindAsync(int.Parse(ConfigurationManager.AppSettings["LogPort"])).Result;
+        Shell.LogInfo_Debug(LogType.Log_Other, 0, "UDP LogSvr Listen in " + ConfigurationManager.AppSettings["LogPort"]);
+    }
+
+    // A script's line (ToLua_Common_Log_Pro) has no bytes yet: its text is Base64 of gb2312, as ToLua_Common_Log's.
+    void OnRecvLog(ToLogSvr_RecvLogEvent ev)
+    {
+        ServerLogNotify sc = ev.proto;
+        try
+        {
+            if (sc.log == null)
+                sc.log = Encoding.UTF8.GetBytes(Encoding.GetEncoding("gb2312").GetString(Convert.FromBase64String(ev.strLog)));
+        }
+        catch (Exception e)
+        {
+            Shell.LogWarning_Debug(LogType.Log_Other, 0, String.Format("LogSvr log error {0}", e.Message));
+            return;
+        }
+        Array.Resize(ref sc.log, ServerLogNotify.size);
+        sc.timestamp = Common.GetCurrTimeStamp(1);
+        foreach (EndPoint window in m_windows.Keys)
+            Send(window, S0ProtoDef.ServerLogNotify, sc);
+    }
+
+    // A window's login (101) is answered with result 0 (102), its heartbeat (119) while logged in with 120.
+    public void OnWindowProto(EndPoint window, byte[] data)
+    {
+        var header = (ProtoClientHeader)game::ProtoManager.BytesToStruct(data, 0, typeof(ProtoClientHeader));
+        if (header.protoid == S0ProtoDef.LoginClientReq)
+        {
+            m_windows[window] = header.sender_id;
+            Send(window, S0ProtoDef.LoginClientAck, new ClientLoginAck { result = 0 });
+        }
+        else if (header.protoid == S0ProtoDef.ClientHeartBeat && m_windows.ContainsKey(window))
+            Send(window, S0ProtoDef.ClientHeartBeatAck, new ClientHeartBeatDataAck { clientid = header.sender_id });
+    }
+
+    void Send(EndPoint window, int protoid, object body)
+    {
+        byte[] data = game::ProtoManager.StructToBytes(body);
+        byte user_id;
+        m_windows.TryGetValue(window, out user_id);
+        var header = new ProtoClientHeader { prefix = 0xF1, receiver_id = user_id, protoid = (ushort)protoid, datalen = (ushort)data.Length };
+        m_udp.WriteAndFlushAsync(new DatagramPacket(Unpooled.WrappedBuffer(game::ProtoManager.StructToBytes(header), data), window));
+    }
+
     public override void OnCloseService() { }
-    public override void RunUpdateLoop() { }
+
+    public override void RunUpdateLoop()
+    {
+        while (true)
+        {
+            BaseEvent ev = m_eventLoop.GetEvent();
+            if (ev == null)
+                Thread.Sleep(1);
+            else
+                m_eventLoop.ProcessEvent(ev);
+        }
+    }
+}
+
+public class LogWindowUdpHandler : SimpleChannelInboundHandler<DatagramPacket>
+{
+    protected override void ChannelRead0(IChannelHandlerContext ctx, DatagramPacket msg)
+    {
+        byte[] data = new byte[msg.Content.ReadableBytes];
+        msg.Content.ReadBytes(data);
+        NewLogService.CurrInstance.OnWindowProto(msg.Sender, data);
+    }
 }
 
 public class ToLogSvr_RecvLogEvent : BaseEvent

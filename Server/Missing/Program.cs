@@ -3,7 +3,7 @@ global using File = System.IO.File;
 using System.Configuration;
 using System.Threading;
 
-// The server's start: the gate and game services, the networking handler and (through NewGameMgr) the script manager; HTTP on the port of the setting WebPort.
+// The server's start: the gate, game and log services, the networking handler and (through NewGameMgr) the script manager; HTTP on the port of the setting WebPort.
 public static class Program
 {
     public static void Main()
@@ -21,9 +21,13 @@ public static class Program
         var game = new NewGameService();
         ServiceManager.AddService(1, game);
         game.Init();
+        var log = new NewLogService();
+        ServiceManager.AddService(2, log);
+        log.Init();
         NewGateMgr.Instance.m_network_handler = new NetworkingInitHandler();
         NewGateMgr.Instance.m_network_handler.InitNetworking();
         new Thread(gate.RunUpdateLoop) { IsBackground = true }.Start();
+        new Thread(log.RunUpdateLoop) { IsBackground = true }.Start();
         game.RunUpdateLoop();
     }
 }

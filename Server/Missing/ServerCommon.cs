@@ -1,4 +1,6 @@
 extern alias game;
+global using LogType = ServerLog.LogType;
+global using LogMode = ServerLog.LogMode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -80,10 +82,7 @@ public static class Common
     }
 }
 
-public enum LogType { Log_Other = 0 }
-public enum LogMode { Debug = 0, Game = 1 }
-
-// The server's console log.
+// The server's console log; each line also goes to the log service (id 2), which sends it to the log windows.
 public static class Shell
 {
     public static void LogDispatcher(ConsoleColor color, LogType type, int subid, LogMode mode, string str)
@@ -94,6 +93,8 @@ public static class Shell
             Console.WriteLine("[{0}] {1}", mode, str);
             Console.ResetColor();
         }
+        var sc = new ServerLogNotify { colorID = (byte)color, logType = (int)type, subTypeId = subid, logmode = (int)mode, log = Encoding.UTF8.GetBytes(str) };
+        NewLogService.CurrInstance?.PostEvent(2, new ToLogSvr_RecvLogEvent { strLog = str, proto = sc });
     }
 
     static void Log(ConsoleColor c, LogType t, int subid, LogMode m, string fmt, object[] args)
