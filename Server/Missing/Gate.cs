@@ -142,12 +142,19 @@ public class NewLogService : BaseService
     {
         base.Init();
         AddEvent(10009, new Action<ToLogSvr_RecvLogEvent>(OnRecvLog), false);
-        var bootstrap = new Bootstrap();
-        bootstrap.Group(new MultithreadEventLoopGroup(1));
-        bootstrap.Channel<SocketDatagramChannel>();
-        bootstrap.Handler(new ActionChannelInitializer<IChannel>(c => c.Pipeline.AddLast(new LogWindowUdpHandler())));
-        m_udp = bootstrap.BindAsync(int.Parse(ConfigurationManager.AppSettings["LogPort"])).Result;
-        Shell.LogInfo_Debug(LogType.Log_Other, 0, "UDP LogSvr Listen in " + ConfigurationManager.AppSettings["LogPort"]);
+        try
+        {
+            var bootstrap = new Bootstrap();
+            bootstrap.Group(new MultithreadEventLoopGroup(1));
+            bootstrap.Channel<SocketDatagramChannel>();
+            bootstrap.Handler(new ActionChannelInitializer<IChannel>(c => c.Pipeline.AddLast(new LogWindowUdpHandler())));
+            m_udp = bootstrap.BindAsync(int.Parse(ConfigurationManager.AppSettings["LogPort"])).Result;
+            Shell.LogInfo_Debug(LogType.Log_Other, 0, "UDP LogSvr Listen in " + ConfigurationManager.AppSettings["LogPort"]);
+        }
+        catch (Exception e)
+        {
+            Utility.PrintException(e);
+        }
     }
 
     // A script's line (ToLua_Common_Log_Pro) has no bytes yet: its text is Base64 of gb2312, as ToLua_Common_Log's.
