@@ -15,6 +15,19 @@ local function decode(s)
     return (bits:gsub('%d%d%d%d%d%d%d%d', function(byte) return string.char(tonumber(byte, 2)) end))
 end
 
+-- A log line goes back the same way: the log service decodes it.
+local function encode(s)
+    return ((s:gsub('.', function(c)
+        local r, byte = '', c:byte()
+        for i = 7, 0, -1 do r = r .. ((byte >> i) & 1) end
+        return r
+    end) .. '0000'):gsub('%d%d?%d?%d?%d?%d?', function(bits)
+        if #bits < 6 then return '' end
+        local v = tonumber(bits, 2)
+        return b64:sub(v + 1, v + 1)
+    end) .. ({ '', '==', '=' })[#s % 3 + 1])
+end
+
 function room.Init(script_obj_id)
     CSAPI_ScriptMgr_ListenEvent(script_obj_id, 10014)
     CSAPI_ScriptMgr_ListenEvent(script_obj_id, 10016)
@@ -41,7 +54,7 @@ function room.Scene_ProcessPacket(packet)
         CSAPI_ByteBuffer_Read_Byte(packet.body)
         local order = CSAPI_ByteBuffer_Read_String(packet.body, 128):match('^[^\0]*')
         table.insert(room.gm_orders, order)
-        CSAPI_Common_Log_Pro(7, 0, 0, 1, 'GM order from ' .. tostring(packet.uid) .. ': ' .. order, 1)
+        CSAPI_Common_Log_Pro(7, 4, 0, 1, encode('GM order from ' .. tostring(packet.uid) .. ': ' .. order), 1)
     end
 end
 
