@@ -590,6 +590,7 @@ public partial class S0RobotTranslator : TranslatorVistor
 
         if(resp.resultID == e_LoginAck_ResultType.elrt_成功){
             m_data.m_login_ack = resp;
+            m_data.m_uid = resp.uid;
         }
 
         RobotLoginAck ack = new RobotLoginAck();
