@@ -191,7 +191,8 @@ public class RoomState : AppState
         var selectMatch = Addressables.InstantiateAsync("ServerUI", UIRoot.FindUIRoot().transform, false, true);
         selectMatch.WaitForCompletion();
         page = selectMatch.Result;
-        // The judge ids are set before the room state: log in to the game server with them.
+        // The robots' and devices' data the pages read; then the login with the judge ids set before the room state.
+        App.Instance.CreateUsers();
         App.Instance.m_net.Connect();
         Debuger.Log(DebugLogEnum.COMMON, "进入具体页面");
     }

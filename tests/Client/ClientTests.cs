@@ -89,7 +89,7 @@ public class ClientTests
 			panel.AddComponent<DartwellPanel>().Init(0);
 			var item = Prefab("Dartwell", control, "icon", "name", "status").AddComponent<Dartwell>();
 			item.Init(0);
-			App.Instance.CreateUsers();   // the robots' and devices' data (no client file calls it yet)
+			App.Instance.CreateUsers();   // the robots' and devices' data, as the room state makes them
 			App.Instance.dartwells[0].Online = 1;
 			App.Instance.app_login_time = 1;
 
