@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 // A service: its event loop (events posted to it by service id) and the objects it ticks; RunUpdateLoop is its thread's loop.
 public abstract class BaseService
@@ -13,7 +14,18 @@ public abstract class BaseService
     protected virtual void Awake() { }
     protected virtual void Start() { }
     public abstract void OnCloseService();
-    public abstract void RunUpdateLoop();
+    // The gate's and the log service's loop: their events, one at a time; the game service has its own.
+    public virtual void RunUpdateLoop()
+    {
+        while (true)
+        {
+            BaseEvent ev = m_eventLoop.GetEvent();
+            if (ev == null)
+                Thread.Sleep(1);
+            else
+                m_eventLoop.ProcessEvent(ev);
+        }
+    }
 
     public void AddEvent(int id, Delegate del, bool combine)
     {

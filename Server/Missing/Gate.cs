@@ -89,18 +89,6 @@ public class NewGateService : BaseService
     }
 
     public override void OnCloseService() { }
-
-    public override void RunUpdateLoop()
-    {
-        while (true)
-        {
-            BaseEvent ev = m_eventLoop.GetEvent();
-            if (ev == null)
-                Thread.Sleep(1);
-            else
-                m_eventLoop.ProcessEvent(ev);
-        }
-    }
 }
 
 // A client's frames, cut by their S1ProtoHeader (dataLen at byte 4, 4 header bytes after it), go to the game service one by one as received protos of its session; a closed channel leaves the gate and the game kicks its user.
@@ -229,18 +217,6 @@ public class NewLogService : BaseService
     }
 
     public override void OnCloseService() { }
-
-    public override void RunUpdateLoop()
-    {
-        while (true)
-        {
-            BaseEvent ev = m_eventLoop.GetEvent();
-            if (ev == null)
-                Thread.Sleep(1);
-            else
-                m_eventLoop.ProcessEvent(ev);
-        }
-    }
 }
 
 public class LogWindowUdpHandler : SimpleChannelInboundHandler<DatagramPacket>

@@ -25,17 +25,9 @@ public class ClientTests
 			Program.Main(new[] { "1" });
 			Utility.SendGMOrder("pause {0}", 1);
 			UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update");
-			var accept = server.AcceptTcpClientAsync();
-			Assert.True(accept.Wait(5000));
-			using var link = accept.Result;
-			var login = new S1ProtoHeader();
-			login.UnPack(null, new ByteBuffer(Read(link, 12)));
-			Read(link, (int)login.dataLen);
-			Assert.Equal(S1ProtoDef.ID_S1ProtoLoginReq, login.protoID);
+			using var link = AcceptLink(server);
 			var header = new S1ProtoHeader();
-			header.UnPack(null, new ByteBuffer(Read(link, 12)));
-			var gm = new S1BattleProto2022ClientGMCommand();
-			gm.UnPack(header, new ByteBuffer(Read(link, (int)header.dataLen)));
+			var gm = ReadGMOrder(link, header);
 			Assert.Equal(10064, header.protoID);
 			Assert.Equal("pause 1", gm.cmd.TrimEnd((char)0));
 
@@ -106,16 +98,8 @@ public class ClientTests
 			App.Instance.app_login_time = 1;
 			Click(panel.transform.Find("ThrowDart").gameObject);
 			UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update");
-			var accept = server.AcceptTcpClientAsync();
-			Assert.True(accept.Wait(5000));
-			using var link = accept.Result;
-			var login = new S1ProtoHeader();
-			login.UnPack(null, new ByteBuffer(Read(link, 12)));
-			Read(link, (int)login.dataLen);
-			var header = new S1ProtoHeader();
-			header.UnPack(null, new ByteBuffer(Read(link, 12)));
-			var gm = new S1BattleProto2022ClientGMCommand();
-			gm.UnPack(header, new ByteBuffer(Read(link, (int)header.dataLen)));
+			using var link = AcceptLink(server);
+			var gm = ReadGMOrder(link, new S1ProtoHeader());
 			Assert.Equal("-basedarttarget 1 3", gm.cmd.TrimEnd((char)0));
 		}
 		finally { server.Stop(); }
@@ -141,6 +125,26 @@ public class ClientTests
 	static void Click(UnityEngine.GameObject button)
 	{
 		button.GetComponent<UnityEngine.UI.Button>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData());
+	}
+
+	static TcpClient AcceptLink(TcpListener server)
+	{
+		var accept = server.AcceptTcpClientAsync();
+		Assert.True(accept.Wait(5000));
+		return accept.Result;
+	}
+
+	// The client's first frame is its login; the next, read into header, a GM order.
+	static S1BattleProto2022ClientGMCommand ReadGMOrder(TcpClient link, S1ProtoHeader header)
+	{
+		var login = new S1ProtoHeader();
+		login.UnPack(null, new ByteBuffer(Read(link, 12)));
+		Read(link, (int)login.dataLen);
+		Assert.Equal(S1ProtoDef.ID_S1ProtoLoginReq, login.protoID);
+		header.UnPack(null, new ByteBuffer(Read(link, 12)));
+		var gm = new S1BattleProto2022ClientGMCommand();
+		gm.UnPack(header, new ByteBuffer(Read(link, (int)header.dataLen)));
+		return gm;
 	}
 
 	static byte[] Read(TcpClient link, int count)
