@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -13,12 +12,12 @@ public class AdapterTests
 	[Fact]
 	public void TwoRobotsLoggedInAtOnceLogInToTheGameServerAndEachGetsItsOwnAck()
 	{
-		var server = Start("Server/bin/Debug/net48/GameServer.exe");
+		var server = Programs.Start(Programs.GameServer);
 		var adapter = null as Process;
 		try
 		{
-			Assert.NotNull(QueryServer(_ => true)); // the game server is up
-			adapter = Start("AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe");
+			Assert.NotNull(Programs.Query("/api/query", _ => true)); // the game server is up
+			adapter = Programs.Start(Programs.Adapter);
 			using var robotA = Connect(40001);
 			using var robotB = Connect(40001);
 			SendFromRobot(robotA, S0ProtoDef.RobotLoginReq, ProtoManager.StructToBytes(new RobotLoginReq { robotIdentifier = 77 }));
@@ -31,7 +30,7 @@ public class AdapterTests
 				Assert.Equal(id, back.robot.id);
 				Assert.Equal(0u, ((RobotLoginAck)ProtoManager.BytesToStruct(body, 0, typeof(RobotLoginAck))).result);
 			}
-			Assert.Contains("\"players\":2", QueryServer(answer => answer.Contains("\"players\":2")));
+			Assert.Contains("\"players\":2", Programs.Query("/api/query", answer => answer.Contains("\"players\":2")));
 		}
 		finally { foreach (var p in new[] { adapter, server }.Where(p => p != null)) { if (!p.HasExited) p.Kill(); p.WaitForExit(); } }
 	}
@@ -182,7 +181,7 @@ public class AdapterTests
 	{
 		var gate = new TcpListener(IPAddress.Loopback, 54998);
 		gate.Start();
-		var p = Start("AdapterSvrS0/bin/Debug/net48/AdapterSvrS0.exe");
+		var p = Programs.Start(Programs.Adapter);
 		TcpClient robot = null, server = null;
 		try
 		{
@@ -193,26 +192,6 @@ public class AdapterTests
 			run(server, robot);
 		}
 		finally { gate.Stop(); robot?.Dispose(); server?.Dispose(); if (!p.HasExited) p.Kill(); p.WaitForExit(); }
-	}
-
-	static Process Start(string program)
-	{
-		string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../..", program));
-		return Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
-	}
-
-	// The game server room's answer to /api/query once done(answer), else its last answer (null while it never answered).
-	static string QueryServer(Func<string, bool> done)
-	{
-		string answer = null;
-		using var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(8) };
-		for (int i = 0; i < 30 && (answer == null || !done(answer)); i++)
-		{
-			try { answer = http.GetStringAsync("http://127.0.0.1:55000/api/query").Result; }
-			catch (AggregateException) { }
-			if (answer == null || !done(answer)) Thread.Sleep(500);
-		}
-		return answer;
 	}
 
 	// A V1 frame from robot robotId of type 0x10.

@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -17,8 +15,7 @@ public class LogWindowTests
     [Fact]
     public void ScriptLogLineOfTheRunningServerReachesALoggedInWindow()
     {
-        string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../Server/bin/Debug/net48/GameServer.exe"));
-        var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false });
+        var p = Programs.Start(Programs.GameServer);
         try
         {
             IChannel channel = null;

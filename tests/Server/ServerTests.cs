@@ -1,8 +1,5 @@
 extern alias server;
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net.Http;
 using System.Threading;
 using Xunit;
 using GSScriptMgr = server::GSScriptMgr;
@@ -10,31 +7,13 @@ using NewGameService = server::NewGameService;
 
 public class ServerTests
 {
-    static Process StartServer()
-    {
-        string exe = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../Server/bin/Debug/net48/GameServer.exe"));
-        return Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false, RedirectStandardOutput = true });
-    }
-
-    // Waits for the server's HTTP port; null when it never answers.
-    static string Get(string path)
-    {
-        using (var http = new HttpClient { Timeout = TimeSpan.FromSeconds(8) })
-            for (int i = 0; i < 30; i++)
-            {
-                try { return http.GetStringAsync("http://127.0.0.1:55000" + path).Result; }
-                catch (AggregateException) { Thread.Sleep(500); }
-            }
-        return null;
-    }
-
     [Fact]
     public void UnknownWebCommandIsAnsweredByTheRoomScriptWithAnError()
     {
-        var p = StartServer();
+        var p = Programs.Start(Programs.GameServer);
         try
         {
-            Assert.Equal("{\"error\":\"unknown command\",\"command\":\"/api/status\"}", Get("/api/status"));
+            Assert.Equal("{\"error\":\"unknown command\",\"command\":\"/api/status\"}", Programs.Query("/api/status", _ => true));
         }
         finally { p.Kill(); p.WaitForExit(); }
     }
@@ -42,10 +21,10 @@ public class ServerTests
     [Fact]
     public void ClientLogsInAndItsGMOrderReachesTheRoomScriptWhichAnswersTheWebQuery()
     {
-        var p = StartServer();
+        var p = Programs.Start(Programs.GameServer);
         try
         {
-            Assert.NotNull(Get("/api/status"));
+            Assert.NotNull(Programs.Query("/api/status", _ => true));
             Program.Main(new[] { "1" });
             App.Instance.ClientTid = 10006;
             App.Instance.ClientTeamId = 2;
@@ -56,7 +35,7 @@ public class ServerTests
             Utility.JudgeSendGMOrder("pause {0}", 1);
             UnityEngine.MonoBehaviour.CallOn(App.Instance, "Update");
             string answer = null;
-            for (int i = 0; i < 50 && (answer == null || !answer.Contains("pause 1")); i++) { Thread.Sleep(100); answer = Get("/api/query"); }
+            for (int i = 0; i < 50 && (answer == null || !answer.Contains("pause 1")); i++) { Thread.Sleep(100); answer = Programs.Query("/api/query", _ => true); }
             Assert.Equal("{\"players\":1,\"gm_orders\":1,\"last_gm_order\":\"pause 1\"}", answer);
         }
         finally { p.Kill(); p.WaitForExit(); App.Instance.m_net.Disconnect(); }
