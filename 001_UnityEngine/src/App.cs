@@ -558,7 +558,7 @@ public class App : MonoBehaviour
         // 禁用数据统计
         Analytics.enabled = false;
         Analytics.deviceStatsEnabled = false;
-        Analytics.limitUserTracking = false;
+        Analytics.limitUserTracking = true;
         //Performance Report数据隐私
         PerformanceReporting.enabled = false;
 
