@@ -13,16 +13,23 @@ using UnityEngine.AddressableAssets;
 public class SplashState : AppState
 {
     private GameObject page;
+    private bool released;
     
     public override void Init()
     {
         base.Init();
+        released = false;
 
         // Parent is the UI root's transform, false keeps local placement rather than world
         // position, and true lets Addressables track the handle; page stays null until the
         // Completed callback runs, which is after Init has returned.
         Addressables.InstantiateAsync("splashpage", UIRoot.FindUIRoot().transform, false, true).Completed += ( (obj) =>
         {
+            if (released)
+            {
+                GameObject.Destroy(obj.Result);
+                return;
+            }
             page = obj.Result;
             Debuger.Log(DebugLogEnum.COMMON,"初始化启动界面，检查更新");
         });
@@ -31,6 +38,7 @@ public class SplashState : AppState
     public override void Release()
     {
         base.Release();
+        released = true;
         // Destroys whatever page holds at this moment.
         GameObject.Destroy(page);
     }
