@@ -16,6 +16,17 @@ public class ClientFilesTests
 	}
 
 	[Fact]
+	public void CsvToolKeepsALastRowWithoutLineBreakAndReadsGbkText()
+	{
+		string path = Path.GetTempFileName();
+		File.WriteAllText(path, "key,text\r\nhello,", new UTF8Encoding(false));
+		Assert.Equal(new[] { "hello", "" }, CSVTool.LoadCsv2WithPath(path)[1]);
+		// GBK text whose last character reads as the start of a UTF-8 sequence
+		File.WriteAllBytes(path, Encoding.GetEncoding("GBK").GetBytes("key,text\r\nhello,岐"));
+		Assert.Equal(new[] { "hello", "岐" }, CSVTool.LoadCsv2WithPath(path)[1]);
+	}
+
+	[Fact]
 	public void ServerIPConfigLoadsItsFile()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

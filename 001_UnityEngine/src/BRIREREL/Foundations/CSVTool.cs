@@ -113,9 +113,9 @@ namespace BRIREREL.Foundations
                 stringBuilder.Append(c);
             }
             string text = stringBuilder.ToString();
-            // The last row is added only when its final field is non-empty, so a trailing CR LF
-            // adds no empty row.
-            if (!string.IsNullOrEmpty(text))
+            // The last row is added only when it holds any field text or earlier fields, so a
+            // trailing CR LF adds no empty row.
+            if (!string.IsNullOrEmpty(text) || list2.Count > 0)
             {
                 list2.Add(text);
                 list.Add(list2);
@@ -138,15 +138,15 @@ namespace BRIREREL.Foundations
             // UTF-8, since IsUTF8Bytes returns true on no bytes and the index checks are skipped.
             // Only when that check fails are the first three bytes matched against the fixed
             // signatures.
-            if (IsUTF8Bytes(data) || (data[0] == array3[0] && data[1] == array3[1] && data[2] == array3[2]))
+            if (IsUTF8Bytes(data) || (data.Length >= 3 && data[0] == array3[0] && data[1] == array3[1] && data[2] == array3[2]))
             {
                 result = Encoding.UTF8.ToString();
             }
-            else if (data[0] == array2[0] && data[1] == array2[1] && data[2] == array2[2])
+            else if (data.Length >= 3 && data[0] == array2[0] && data[1] == array2[1] && data[2] == array2[2])
             {
                 result = Encoding.BigEndianUnicode.ToString();
             }
-            else if (data[0] == array[0] && data[1] == array[1] && data[2] == array[2])
+            else if (data.Length >= 3 && data[0] == array[0] && data[1] == array[1] && data[2] == array[2])
             {
                 result = Encoding.Unicode.ToString();
             }
@@ -186,11 +186,10 @@ namespace BRIREREL.Foundations
                 }
                 i--;
             }
-            // Input that ends mid-sequence throws instead of returning false, and the exception
-            // reaches LoadCsv2WithPath's caller.
+            // Input that ends mid-sequence returns false, so the caller falls back to GBK.
             if (i > 1)
             {
-                throw new Exception("非预期的byte格式");
+                return false;
             }
             return true;
         }
