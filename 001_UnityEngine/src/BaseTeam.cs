@@ -231,6 +231,11 @@ public class BaseTeam : MonoBehaviour {
                 }
             }
             BaseIcon.sprite = curStatus == 0 ? SpriteManager.Get("ServerUI_BlueBase") : SpriteManager.Get("ServerUI_BlueBaseOpen");
+            if (blueBaseBloodMax != 0.0f) {
+                Separator.transform.localPosition = new Vector3(372*App.Instance.OpenShellHpThredshold/blueBaseBloodMax,0,0);
+            } else {
+                Separator.transform.localPosition = new Vector3(149,0,0);
+            }
             if (App.Instance.baseShield.blueHasShield == 1) {
                 ShieldBloodNumber.text = "[" + ((int)blueShieldBlood).ToString() + "]";
                 ShieldBlood.rectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, 372.0f * blueShieldBlood / blueBaseBloodMax);
