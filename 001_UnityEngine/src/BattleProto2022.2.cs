@@ -375,7 +375,7 @@ public class S1BattleProto2022RobotSystemStatus : S1ProtoBase
         buffer.WriteInt(reservedCount);
         for(int i=0;i<reservedCount;i++)
         {
-            buffer.WriteByte(ReservedList[i]);
+            buffer.WriteByte(i < ReservedList.Count ? ReservedList[i] : (byte)0);
         }
     }
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
@@ -565,32 +565,32 @@ public class S1BattleProto2022RobotVTMSettingFull : S1ProtoBase
 
         for (int i = 0; i < ListLen; i++)
         {
-            buffer.WriteByte(tds1[i]);
+            buffer.WriteByte(i < tds1.Count ? tds1[i] : (byte)0);
         }
 
         for (int i = 0; i < ListLen; i++)
         {
-            buffer.WriteByte(tds2[i]);
+            buffer.WriteByte(i < tds2.Count ? tds2[i] : (byte)0);
         }
 
         for (int i = 0; i < ListLen; i++)
         {
-            buffer.WriteByte(tds3[i]);
+            buffer.WriteByte(i < tds3.Count ? tds3[i] : (byte)0);
         }
 
         for (int i = 0; i < ListLen; i++)
         {
-            buffer.WriteByte(tds4[i]);
+            buffer.WriteByte(i < tds4.Count ? tds4[i] : (byte)0);
         }
 
         for (int i = 0; i < ListLen; i++)
         {
-            buffer.WriteByte(tds5[i]);
+            buffer.WriteByte(i < tds5.Count ? tds5[i] : (byte)0);
         }
 
         for (int i = 0; i < ListLen; i++)
         {
-            buffer.WriteByte(tds6[i]);
+            buffer.WriteByte(i < tds6.Count ? tds6[i] : (byte)0);
         }
     }
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
