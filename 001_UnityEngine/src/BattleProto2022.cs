@@ -952,7 +952,7 @@ public class S1BattleProto2022IOCtrSetVal : S1ProtoBase {
 		buffer.WriteInt(Dp2OutputValsLen);
 		for (int i = 0; i < Dp2OutputValsLen; i++)
 		{
-			buffer.WriteUShort(Dp2OutputVal[i]);
+			buffer.WriteUShort(i < Dp2OutputVal.Count ? Dp2OutputVal[i] : (ushort)0);
 		}
 		buffer.WriteByte(OutDp1Io0);
 		buffer.WriteByte(OutDp1Io1);
