@@ -116,7 +116,7 @@ public class ByteBuffer
 	{
 		byte[] bytes = Encoding.UTF8.GetBytes(v);
 		byte[] buffer = new byte[byteLen];
-		Array.Copy(bytes, 0, buffer, 0, bytes.Length);
+		Array.Copy(bytes, 0, buffer, 0, Math.Min(bytes.Length, byteLen));
 		this.writer.Write(buffer);
 	}
 
