@@ -227,12 +227,14 @@ public class ChassisPowerCurve : MonoBehaviour
         lineRenderer.positionCount = count;
         Vector3[] pointPos = new Vector3[count];
         Int32 k = 0;
+        float lastPower = 0;
         foreach (Vector2 data in robot.m_data.robotPower)
         {
             if (k >= count) break;
 
             float x = 122 / 10f * k;
             float y = data.y * 0.8f;
+            lastPower = data.y;
             if (y < 0) y = 0;
             if (y > 200) y = 200;
             pointPos[k] = new Vector3(x, y, -5);
@@ -259,8 +261,8 @@ public class ChassisPowerCurve : MonoBehaviour
         }
 
         // 设置当前功率数据
-        curPower = (float)Math.Round(pointPos[pointPos.Length - 1].y / 0.8, 1);
-        CurPowerNum.text = string.Format("{0}W", (pointPos[pointPos.Length - 1].y / 0.8).ToString("F1"));
+        curPower = (float)Math.Round(lastPower, 1);
+        CurPowerNum.text = string.Format("{0}W", lastPower.ToString("F1"));
     }
 
     // 释放资源
