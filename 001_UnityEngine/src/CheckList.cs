@@ -77,7 +77,7 @@ public class CheckList : MonoBehaviour
             var _effect = obj.Result;
             _effect.transform.SetParent(Content);
 
-            _effect.GetComponent<ToggleItem>().Init(curlabel);
+            _effect.GetComponent<ToggleItem>().Init(lable);
             _effect.GetComponent<ToggleItem>().SetIsOn(false);
 
             Check.Add(_effect);
@@ -90,7 +90,7 @@ public class CheckList : MonoBehaviour
     {
         if (Check.Count > num && Check[num] != null)
         {
-            UnityEngine.Object.Destroy(Check[num]);
+            Addressables.ReleaseInstance(Check[num]);
             Check.RemoveAt(num);
 
         }
@@ -144,7 +144,7 @@ public class CheckList : MonoBehaviour
         {
             if (Check[i] != null)
             {
-                UnityEngine.Object.Destroy(Check[i]);
+                Addressables.ReleaseInstance(Check[i]);
 
             }
         }

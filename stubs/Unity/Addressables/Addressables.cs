@@ -65,5 +65,13 @@ namespace UnityEngine.AddressableAssets
             object asset = obj is AsyncOperationHandle h ? h.Asset : obj;
             if (asset is Object o) Object.Destroy(o);
         }
+
+        // Every instance here comes from InstantiateAsync, so releasing one destroys it.
+        public static bool ReleaseInstance(GameObject instance)
+        {
+            if (instance == null) return false;
+            Object.Destroy(instance);
+            return true;
+        }
     }
 }
