@@ -134,7 +134,7 @@ public class Common
 		T value = default(T);
 		for (int i = 0; i < sources.Count; i++)
 		{
-			num = random.Next(0, sources.Count - 1);
+			num = random.Next(i, sources.Count);
 			if (num != i)
 			{
 				value = sources[i];
@@ -202,6 +202,10 @@ public class Common
 			}
 			catch (InvalidOperationException)
 			{
+			}
+			finally
+			{
+				process.Dispose();
 			}
 		}
 	}
