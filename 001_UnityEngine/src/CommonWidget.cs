@@ -119,7 +119,7 @@ public class CommonWidget : MonoBehaviour
             FullScreen.GetComponentInChildren<TMP_Text>().color = Color.white;
             UnityEngine.Resolution resolution = UnityEngine.Screen.resolutions[UnityEngine.Screen.resolutions.Length - 1];
             Screen.SetResolution(resolution.width, resolution.height, true);
-            string fullScreen = Screen.fullScreen ? "true" : "false";
+            string fullScreen = "true";
             PlayerPrefs.SetString("isFullScreen", fullScreen);
         }
         else
@@ -138,7 +138,7 @@ public class CommonWidget : MonoBehaviour
             Windowing.GetComponentInChildren<TMP_Text>().color = Color.white;
             UnityEngine.Resolution resolution = UnityEngine.Screen.resolutions[UnityEngine.Screen.resolutions.Length - 1];
             Screen.SetResolution(resolution.width, resolution.height, false);
-            string fullScreen = Screen.fullScreen ? "true" : "false";
+            string fullScreen = "false";
             PlayerPrefs.SetString("isFullScreen", fullScreen);
         }
         else
