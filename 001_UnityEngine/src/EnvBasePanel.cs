@@ -57,6 +57,7 @@ public class EnvBasePanel : MonoBehaviour
         {
             queryOverTime = -1;
             ArmorQueryWait.SetActive(false);
+            ManualQuery.interactable = true;
             return;
         }
         
