@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
+using UnityEngine.ResourceManagement.AsyncOperations;
 
 public class EnvDeviceControlPanel : MonoBehaviour
 {
@@ -43,6 +45,8 @@ public class EnvDeviceControlPanel : MonoBehaviour
     [HideInInspector] public GameObject RedBroadcastPanel = null;
     [HideInInspector] public GameObject BlueBroadcastPanel = null;
 
+    private List<AsyncOperationHandle<GameObject>> loadedHandles = new List<AsyncOperationHandle<GameObject>>();
+
     // Start is called before the first frame update
     void Start()
     {
@@ -52,6 +56,15 @@ public class EnvDeviceControlPanel : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+    }
+
+    private void OnDestroy()
+    {
+        foreach (var h in loadedHandles)
+        {
+            Addressables.Release(h);
+        }
+        loadedHandles.Clear();
     }
 
     private void InitGameObject()
@@ -214,7 +227,7 @@ public class EnvDeviceControlPanel : MonoBehaviour
         var handle = Addressables.LoadAssetAsync<GameObject>(prefabName);
         var prefab = handle.WaitForCompletion();
         GameObject obj = GameObject.Instantiate(prefab);
-        Addressables.Release(prefab);
+        loadedHandles.Add(handle);
         obj.transform.SetParent(transform);
         return obj;
     }
@@ -234,5 +247,7 @@ public class EnvDeviceControlPanel : MonoBehaviour
         BlueExchangePanel.SetActive(false);
         RedTechCorePanel.SetActive(false);
         BlueTechCorePanel.SetActive(false);
+        RedBroadcastPanel.SetActive(false);
+        BlueBroadcastPanel.SetActive(false);
     }
 }
