@@ -29,6 +29,7 @@ public class EnvOutpostPanel : MonoBehaviour
     private int robotid;    // 前哨站机器人ID
     private float queryOverTime = -1; //查询基地装甲板的时间，-1代表当前没有基地装甲板的查询，若大于0，则表明正在查询过程中
     private List<GameObject> ArmorStatusObj; //装甲板的状态对象
+    private GameObject armorStatusPrefab; //装甲板状态预制体（销毁时释放）
 
     public void Init(int team_id) 
     {
@@ -42,6 +43,11 @@ public class EnvOutpostPanel : MonoBehaviour
     void OnDestroy()
     {
         App.Instance.RemoveEvent(10245, OnOutpostArmorLifeQueryResult);
+        if(armorStatusPrefab != null)
+        {
+            Addressables.Release(armorStatusPrefab);
+            armorStatusPrefab = null;
+        }
     }
 
     void Update()
@@ -55,6 +61,7 @@ public class EnvOutpostPanel : MonoBehaviour
         {
             queryOverTime = -1;
             ArmorQueryWait.SetActive(false);
+            ManualQuery.interactable = true;
             return;
         }
 
@@ -206,7 +213,7 @@ public class EnvOutpostPanel : MonoBehaviour
                 GameObject obj = Addressables.LoadAssetAsync<GameObject>("ServerUI/ArmorStatus").WaitForCompletion();
     
                 GameObject childObj = GameObject.Instantiate(obj);
-                Addressables.Release(obj);
+                if(armorStatusPrefab == null) armorStatusPrefab = obj; else Addressables.Release(obj);
                 childObj.transform.SetParent(Content);
                 childObj.transform.GetComponent<ArmorStatus>().Init(msg.lifeInfos[i].moduleId, msg.lifeInfos[i].lifeState);
                 ArmorStatusObj.Add(childObj);
@@ -235,7 +242,7 @@ public class EnvOutpostPanel : MonoBehaviour
         GameObject obj = Addressables.LoadAssetAsync<GameObject>("ServerUI/ArmorStatus").WaitForCompletion();
         
         GameObject childObj = GameObject.Instantiate(obj);
-        Addressables.Release(obj);
+        if(armorStatusPrefab == null) armorStatusPrefab = obj; else Addressables.Release(obj);
         childObj.transform.SetParent(Content);
         childObj.transform.GetComponent<ArmorStatus>().Init(0, 0);
         ArmorStatusObj.Add(childObj);
