@@ -141,7 +141,7 @@ public class EnvTechCorePanel : MonoBehaviour
         }
         else if (App.Instance.techcoreInfo[teamId].status == TechCore2026StatusFromServer.ResetedToOtherSide)
         {
-            ArmStatusValue.text = "去复位点";
+            ArmStatusValue.text = "已到复位点";
         }
         else if (App.Instance.techcoreInfo[teamId].status == TechCore2026StatusFromServer.ResetingToOtherSide)
         {
