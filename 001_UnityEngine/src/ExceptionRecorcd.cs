@@ -246,9 +246,12 @@ public class ExceptionRecorcd
         }
         pergame_filename = path + "/ExceptionRecorcd-" + hostCollegeName + "-" + guestCollegeName + "-" + System.DateTime.Now.ToString("yyyy年-MM月-dd日_HH时-mm分-ss秒", CultureInfo.InvariantCulture) + ".csv";
 
-        if (sm_logBufferPerGame.Length > 0)
+        lock (sm_logBufferPerGameLock)
         {
-            sm_logBufferPerGame.Clear();
+            if (sm_logBufferPerGame.Length > 0)
+            {
+                sm_logBufferPerGame.Clear();
+            }
         }
     }
 
