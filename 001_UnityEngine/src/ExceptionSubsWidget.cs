@@ -30,7 +30,7 @@ public class ExceptionSubsWidget : MonoBehaviour
     string detailSelectFilePath;
 
     //异常项目和type对象映射
-    private Dictionary<int, GameObject> exSelect = null;
+    private Dictionary<int, GameObject> exSelect = new Dictionary<int, GameObject>();
     public void Init()
     {
         InitGameObject();
@@ -408,10 +408,12 @@ public class ExceptionSubsWidget : MonoBehaviour
                 if (int.TryParse(values[0], out int id) == false)
                 {
                     Debuger.Warning(DebugLogEnum.JUDGE, "ExSubs文件id读取异常：{0}", values[0]);
+                    continue;
                 }
                 if (int.TryParse(values[2], out int val) == false)
                 {
                     Debuger.Warning(DebugLogEnum.JUDGE, "ExSubs文件id读取异常：{0}", values[2]);
+                    continue;
                 }
                 bool Toggle = val == 1;
                 //更新异常订阅数据
