@@ -16,6 +16,17 @@ public class ExceptionTip : MonoBehaviour
     private void Update()
     {
     }
+    private void OnDestroy()
+    {
+        if (m_ContentPrefab == null)
+        {
+            return;
+        }
+        for (int i = 0; i < tipList.Count; i++)
+        {
+            Addressables.Release(m_ContentPrefab);
+        }
+    }
     public void Init()
     {
         InitGameObject();
@@ -115,7 +126,7 @@ public class ExceptionTip : MonoBehaviour
         {
             GameObject prefab = Addressables.LoadAssetAsync<GameObject>("ServerUI/ExceptionContentTip").WaitForCompletion();
             GameObject tmp = UnityEngine.Object.Instantiate(prefab);
-            Addressables.Release(prefab);
+            m_ContentPrefab = prefab;
             tmp.transform.SetParent(transform, false);
             tmp.GetComponent<ExceptionContentItem>().Init(content, id);
             tipList.Add(id, tmp);
@@ -149,6 +160,7 @@ public class ExceptionTip : MonoBehaviour
         {
             Destroy(tipList[exceptionId]);
             tipList.Remove(exceptionId);
+            Addressables.Release(m_ContentPrefab);
             m_Title.text = string.Format(title, tipList.Count);
 
             SortTipList();
@@ -391,6 +403,7 @@ public class ExceptionTip : MonoBehaviour
     private Button btnExpand;
 
     private string title;
+    private GameObject m_ContentPrefab;
     public Dictionary<int, GameObject> tipList = new Dictionary<int, GameObject>();
     private bool isExpand = true;
     private bool isIgnore = false;
