@@ -4012,7 +4012,7 @@ public class ExceptionWidget : MonoBehaviour
             return;
         }
 
-        string strTeam = teamid == 0 ? "红方" : "蓝方";
+        string strTeam = teamid == 0 ? "红" : "蓝";
         string strTip = string.Format("{0}，{1}方科技核心急停，{1}方工程进入装配流程失败，请于{1}方机器人模块下方确认相关信息", timeStr, strTeam);
 
         CreateExceptionTip(2, ExceptionID.TechCoreAssemblyBlocked, curTechCoreAssemblyBlockedID, "工程进入装配流程失败({0})", strTip, ExceptionType.Mechanism, false);
@@ -4064,7 +4064,7 @@ public class ExceptionWidget : MonoBehaviour
         }
 
         string exchangingStr = exchangingTeamid == 0 ? "红方" : "蓝方";
-        string stoppedStr = stoppedTeamid == 0 ? "蓝方" : "红方";
+        string stoppedStr = stoppedTeamid == 0 ? "红方" : "蓝方";
         string strTip = string.Format("{0}请手动处理{2}科技核心（{1}四级装配中触发急停）",
             timeStr, exchangingStr, stoppedStr);
 
