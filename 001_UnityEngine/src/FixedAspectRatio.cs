@@ -48,7 +48,7 @@ public class FixedAspectRatio : MonoBehaviour
 
     // 配置CanvasScaler
     var scaler = canvasGO.AddComponent<CanvasScaler>();
-    scaler.uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
+    scaler.uiScaleMode = CanvasScaler.ScaleMode.ConstantPixelSize;
     scaler.referenceResolution = new Vector2(Screen.width, Screen.height);  // 严格匹配屏幕
 
     // 添加GraphicRaycaster（可选）
