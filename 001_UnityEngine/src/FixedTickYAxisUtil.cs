@@ -72,6 +72,7 @@ public static class FixedTickYAxisUtil
         tickInterval = Mathf.Ceil(tickInterval / 10) * 10;
 
         // 10. 基于「最终刻度间隔」重新计算终点
+        yMin = Mathf.Floor(yMin / 10)*10; // 先对起点向下取整，使终点基于最终起点计算
         yMax = yMin + tickInterval * targetTicks;
         //为了防止数据超过坐标轴最大值，进行兜底处理
         if (maxVal > yMax)
