@@ -16,6 +16,7 @@ public class GameEngineNeedUpdate : MonoBehaviour
     {
         tip = transform.Find("Tip").GetComponent<TextMeshProUGUI>();
         GoUpdate = transform.Find("UpdateBtn").GetComponent<Button>();
+        GoUpdate.onClick.RemoveListener(OnGoUpdateBtn);
         GoUpdate.onClick.AddListener(OnGoUpdateBtn);
     }
 
