@@ -58,9 +58,16 @@ public class GameMonitorHeader : MonoBehaviour
         {
             OnItemClick(0);
         }
+    }
 
+    void OnDestroy()
+    {
         // 释放异步加载句柄
-        Addressables.Release(gridItemPrefab);
+        if (gridItemPrefab != null)
+        {
+            Addressables.Release(gridItemPrefab);
+            gridItemPrefab = null;
+        }
     }
 
     void OnItemClick(int index)
