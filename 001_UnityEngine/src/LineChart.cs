@@ -192,7 +192,7 @@ public class LineChart : Image, ICanvasRaycastFilter
             {
                 for (int i = 0; i < pointCount - 1; i++)
                 {
-                    float w = Mathf.Sqrt(Mathf.Pow(Mathf.Abs((pointLists[j][i + 1] - pointLists[j][i]) / xwidth) + 1, 2)) * linewidth / 2;
+                    float w = Mathf.Sqrt(Mathf.Pow(Mathf.Abs((pointLists[j][i + 1] - pointLists[j][i]) / xwidth), 2) + 1) * linewidth / 2;
                     w = Mathf.Abs(w);
                     UIVertex[] verts = new UIVertex[4];
                     verts[0].position = new Vector3(xwidth * i + initPosx, pointLists[j][i] - w / 2 + bottomBlank);
