@@ -61,7 +61,7 @@ public class LoadConfig
                     App.Instance.module_state_error_info[cnt] = strPropertys[2];
                 }
             }
-            else
+            else if (strPropertys.Length > 1)
             {
                 App.Instance.module_state_error_info[cnt] = strPropertys[1];
             }
