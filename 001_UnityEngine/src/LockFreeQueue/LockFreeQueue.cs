@@ -68,7 +68,7 @@ namespace LockFreeQueue
                     // default value.
                     return default(T);
                 }
-                flag = Interlocked.CompareExchange(ref head, node2, node) != node2;
+                flag = Interlocked.CompareExchange(ref head, node2, node) == node;
             }
             while (!flag);
             Interlocked.Decrement(ref count);
