@@ -44,7 +44,11 @@ public class LogOutput : MonoSingleton<LogOutput>
             }
             else
             {
-                writer.WriteLine(logs);
+                lock (_logLock)
+                {
+                    writer.WriteLine(logs);
+                    logs.Clear();
+                }
                 Application.logMessageReceivedThreaded -= HandleLog;
                 writer.Close();
             }
@@ -108,6 +112,10 @@ public class LogOutput : MonoSingleton<LogOutput>
     private void OnApplicationQuit()
     {
         threadFlag = false;
+        if (thread != null)
+        {
+            thread.Join();
+        }
     }
 
     /// <summary>
@@ -117,6 +125,8 @@ public class LogOutput : MonoSingleton<LogOutput>
     {
         const int chunkSize = 8192; // 每次写入的最大字符数
 
+        try
+        {
         while (threadFlag)
         {
             if (IsWrite)
@@ -136,6 +146,8 @@ public class LogOutput : MonoSingleton<LogOutput>
                             int charsToWrite = Math.Min(chunkSize, logLength - i);
                             writer.Write(logContent.Substring(i, charsToWrite));
                         }
+                        writer.Write("\r\n");
+                        writer.Flush();
 
                         currentSize += logLength;
 
@@ -156,7 +168,11 @@ public class LogOutput : MonoSingleton<LogOutput>
             }
             Thread.Sleep(WriteTimeSpan);//日志写入停200ms
         }
-        IsWrite = false;
+        }
+        finally
+        {
+            IsWrite = false;
+        }
     }
 
     private void HandleLog(string logString, string stackTrace, LogType type)
