@@ -23,7 +23,9 @@ public class LoginPage : MonoBehaviour
 
     void OnBtnLogin()
     {
-        LoginUser record = new LoginUser(username.text, pwd.text);
+        string nameText = gameObject.transform.Find("UserName").GetComponent<TMP_InputField>().text;
+        string pwdText = gameObject.transform.Find("PassWord").GetComponent<TMP_InputField>().text;
+        LoginUser record = new LoginUser(nameText, pwdText);
         LoginWebAsync(record);
 
         Debuger.Log(DebugLogEnum.COMMON, "login web game system");
@@ -34,20 +36,27 @@ public class LoginPage : MonoBehaviour
         string json = JsonConvert.SerializeObject(user);
         var jsonContent = new StringContent(json, Encoding.UTF8, "application/json");
         string loginStr = "https://edu.example/api/rm/login";
-        using (var client = new HttpClient())
+        try
         {
-            var response = await client.PostAsync(loginStr, jsonContent);
-            string responseString = response.Content.ReadAsStringAsync().Result;
-            LoginResult loginResult = JsonConvert.DeserializeObject<LoginResult>(responseString);
-            if (loginResult.error_code == 0)
+            using (var client = new HttpClient())
             {
-                Debuger.Log(DebugLogEnum.COMMON, "login web game system result:success");
-                App.Instance.SetState(eAppState.SelectMatch);
+                var response = await client.PostAsync(loginStr, jsonContent);
+                string responseString = await response.Content.ReadAsStringAsync();
+                LoginResult loginResult = JsonConvert.DeserializeObject<LoginResult>(responseString);
+                if (loginResult != null && loginResult.error_code == 0)
+                {
+                    Debuger.Log(DebugLogEnum.COMMON, "login web game system result:success");
+                    App.Instance.SetState(eAppState.SelectMatch);
+                }
+                else
+                {
+                    Debuger.Log(DebugLogEnum.COMMON, "login web game system result:error");
+                }
             }
-            else
-            {
-                Debuger.Log(DebugLogEnum.COMMON, "login web game system result:error");
-            }
+        }
+        catch (System.Exception e)
+        {
+            Debuger.Log(DebugLogEnum.COMMON, "login web game system result:error " + e.Message);
         }
     }
     // Update is called once per frame
