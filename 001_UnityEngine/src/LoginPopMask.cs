@@ -87,8 +87,11 @@ public class LoginPopMask : MonoBehaviour {
         ConnectQR = Popup.transform.Find("ConnectQR").GetComponent<Button>();
         Close = Popup.transform.Find("Close").GetComponent<Button>();
 
+        ConnectQR.onClick.RemoveListener(OnConnectQR);
         ConnectQR.onClick.AddListener(OnConnectQR);
+        CloseButton.onClick.RemoveListener(OnClose);
         CloseButton.onClick.AddListener(OnClose);
+        Close.onClick.RemoveListener(OnClose);
         Close.onClick.AddListener(OnClose);
         ContentText.gameObject.SetActive(true);
         QRImage.gameObject.SetActive(false);
