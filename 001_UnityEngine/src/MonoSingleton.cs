@@ -37,10 +37,10 @@ public abstract class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
     protected virtual void Awake()
     {
         var instances = FindObjectsOfType(typeof(T));
-        isSingle = instances.Length == 1;
+        isSingle = instance == null || instance == this;
         if (isSingle)
         {
-            instance = (T)instances[0];
+            instance = this as T;
             Initlize();
         }
         else
