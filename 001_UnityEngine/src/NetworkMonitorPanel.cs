@@ -12,6 +12,7 @@ public class NetworkMonitorPanel : MonoBehaviour {
     Transform redItemGrid;
     Transform blueItemGrid;
     private static string prefabName = "ServerUI/NetworkMonitorItem";
+    private GameObject loadedItemPrefab;
 
     Transform serverFrameMonitor;
     void Start()
@@ -46,6 +47,7 @@ public class NetworkMonitorPanel : MonoBehaviour {
     {
         //检索上场的机器人
         var prefab = Addressables.LoadAssetAsync<GameObject>(NetworkMonitorPanel.prefabName).WaitForCompletion();
+        loadedItemPrefab = prefab;
         foreach (var item in App.Instance.RobotWithClientIDList)
         {
             var gameObject = UnityEngine.Object.Instantiate(prefab);
@@ -55,12 +57,19 @@ public class NetworkMonitorPanel : MonoBehaviour {
                 gameObject.transform.SetParent(blueItemGrid, false);
             gameObject.AddComponent<NetworkMonitorItem>().Init(item);
         }
-        Addressables.Release(prefab);
-
     }
 
     private void OnClose()
     {
         gameObject.SetActive(false);
+    }
+
+    private void OnDestroy()
+    {
+        if (loadedItemPrefab != null)
+        {
+            Addressables.Release(loadedItemPrefab);
+            loadedItemPrefab = null;
+        }
     }
 }
