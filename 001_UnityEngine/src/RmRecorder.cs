@@ -53,6 +53,11 @@ public class RmRecorder : MonoSingleton<RmRecorder>
     [DllImport("ffmpeg_writer")]
     public static extern void Regist_Log_Outpu_INFO(Output_INFO callback);
 
+    // Delegates handed to the native library are held here so they stay alive while it uses them.
+    static readonly Output_ERRO outputErroCallback = OutputERRO;
+    static readonly Output_WARNING outputWarningCallback = OutputWarning;
+    static readonly Output_INFO outputInfoCallback = OutputLog;
+
     /// <summary>
     /// Must be set before StartRecord, which refuses to begin while it is null.
     /// </summary>
@@ -101,9 +106,9 @@ public class RmRecorder : MonoSingleton<RmRecorder>
         Debuger.Log(DebugLogEnum.VIDEORECORD, "显卡类型：" + graphicsDeviceVendor);
         // Routes the library's error, warning and info messages into Debuger under the VIDEORECORD
         // channel.
-        Regist_Log_Outpu_ERRO(OutputERRO);
-        Regist_Log_Outpu_WARNING(OutputWarning);
-        Regist_Log_Outpu_INFO(OutputLog);
+        Regist_Log_Outpu_ERRO(outputErroCallback);
+        Regist_Log_Outpu_WARNING(outputWarningCallback);
+        Regist_Log_Outpu_INFO(outputInfoCallback);
     }
 
     public void StartRecord(string name )
@@ -137,11 +142,14 @@ public class RmRecorder : MonoSingleton<RmRecorder>
         if (done ==false)
         {
             Debuger.Error(DebugLogEnum.VIDEORECORD, "ffmpeg_writer_Init error");//录制视频的初始化
+            return;
         }
         done = ffmpeg_writer_Start();//开始录制
         if (done == false)
         {
             Debuger.Error(DebugLogEnum.VIDEORECORD, "ffmpeg_writer_Start error");
+            ffmpeg_writer_Release();
+            return;
         }
         record = true;
         Debuger.Log(DebugLogEnum.VIDEORECORD, "开始录屏");
@@ -184,6 +192,7 @@ public class RmRecorder : MonoSingleton<RmRecorder>
                     }
                     return req.done;
                 });
+                if (!record) yield break;
 
 
                 if (!req.hasError)
@@ -205,6 +214,7 @@ public class RmRecorder : MonoSingleton<RmRecorder>
                 if (frame_timer < FPS30DELTATIME)
                 {
                     yield return 1;
+                    if (!record) yield break;
                 }
                 // Writes one copy for each 1/30 s accumulated and keeps the remainder. Example: a
                 // deltaTime of 0.05 writes once and leaves about 0.017; the next such frame
@@ -225,6 +235,7 @@ public class RmRecorder : MonoSingleton<RmRecorder>
                 // active just above.
                 readbackBuffer.ReadPixels(new Rect(0f, 0f, frameBuffer.width, frameBuffer.height), 0, 0, false);
                 readbackBuffer.GetRawTextureData<byte>().CopyTo(pixelBuffer);
+                RenderTexture.active = prevActive;
 
                 // Uses the same pacing as the async branch, but the delta is added directly
                 // because this path does not wait across frames first.
@@ -238,13 +249,13 @@ public class RmRecorder : MonoSingleton<RmRecorder>
                 if (frame_timer < FPS30DELTATIME)
                 {
                     yield return 1;
+                    if (!record) yield break;
                 }
                 while (frame_timer > FPS30DELTATIME)
                 {
                     ffmpeg_writer_FeedIMG(pixelBuffer);
                     frame_timer -= FPS30DELTATIME;
                 }
-                RenderTexture.active = prevActive;
             }
         }
     }
