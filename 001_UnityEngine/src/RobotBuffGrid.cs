@@ -8,6 +8,7 @@ public class RobotBuffGrid : MonoBehaviour
     int m_id;
     List<RobotBuffItem> bufflist;
     private float updateTimeSpan;
+    private AsyncOperationHandle<GameObject> buffItemHandle;
     // Start is called before the first frame update
     void Start()
     {
@@ -29,9 +30,11 @@ public class RobotBuffGrid : MonoBehaviour
         {
             if (ev.buffdata.m_visible == 1)
             {
-                var asyncOperationHandle = Addressables.LoadAssetAsync<GameObject>("ServerUI/BuffItem");
-                var buffitem = Instantiate(asyncOperationHandle.WaitForCompletion());
-                Addressables.Release(asyncOperationHandle);
+                if (!buffItemHandle.IsValid())
+                {
+                    buffItemHandle = Addressables.LoadAssetAsync<GameObject>("ServerUI/BuffItem");
+                }
+                var buffitem = Instantiate(buffItemHandle.WaitForCompletion());
 
                 buffitem.transform.SetParent(transform);
                 var ritem = buffitem.GetComponent<RobotBuffItem>();
@@ -112,6 +115,14 @@ public class RobotBuffGrid : MonoBehaviour
         if (App.Instance.app_login_time <= 0 || m_id == 0)
         {
             DestroyAllBuff();
+        }
+    }
+
+    private void OnDestroy()
+    {
+        if (buffItemHandle.IsValid())
+        {
+            Addressables.Release(buffItemHandle);
         }
     }
 

@@ -48,4 +48,13 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
             remove { }
         }
     }
+
+    // A handle field that was never loaded holds no handle.
+    public static class AsyncOperationHandleExtensions
+    {
+        public static bool IsValid(this AsyncOperationHandle handle)
+        {
+            return handle != null;
+        }
+    }
 }
