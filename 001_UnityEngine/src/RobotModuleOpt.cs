@@ -121,6 +121,7 @@ public class RobotModuleOpt : MonoBehaviour
             UWBOnlineStatusText.text = "安装不规范";
             UWBOnlineStatusText.color = yellow_color;
             UWBKickOff.interactable = false;
+            UWBKickOff.gameObject.SetActive(true);
             if(UWBCancel.gameObject.activeSelf)
             {
                 UWBCancel.gameObject.SetActive(false);
@@ -181,6 +182,7 @@ public class RobotModuleOpt : MonoBehaviour
                 LDOnlineStatusText.text = "安装不规范";
                 LDOnlineStatusText.color = yellow_color;
                 LDKickOff.interactable = false;
+                LDKickOff.gameObject.SetActive(true);
 
                 if (LDCancel.gameObject.activeSelf)
                 {
@@ -216,6 +218,7 @@ public class RobotModuleOpt : MonoBehaviour
                 ShootOnlineStatusText.text = "安装不规范";
                 ShootOnlineStatusText.color = yellow_color;
                 ShootKickOff.interactable = false;
+                ShootKickOff.gameObject.SetActive(true);
 
                 if (ShootCancel.gameObject.activeSelf)
                 {
@@ -242,6 +245,7 @@ public class RobotModuleOpt : MonoBehaviour
                 ShootOnlineStatusText.text = "安装不规范";
                 ShootOnlineStatusText.color = yellow_color;
                 ShootKickOff.interactable = false;
+                ShootKickOff.gameObject.SetActive(true);
 
                 if (ShootCancel.gameObject.activeSelf)
                 {
