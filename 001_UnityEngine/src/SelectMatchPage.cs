@@ -27,8 +27,19 @@ public class SelectMatchPage : MonoBehaviour
         LoadGameTypeConfig();
         // 初始化游戏类型
         string gameType = PlayerPrefs.GetString("GameType","");
-        int idx = gameTypeList.IndexOf(gameType);
+        int idx = gameTypeList.IndexOf(SavedGameTypeToOption(gameType));
         game_dp.SetValueWithoutNotify(idx);
+    }
+
+    private static string SavedGameTypeToOption(string saved)
+    {
+        switch (saved)
+        {
+            case "RMUC_TORBERO": return "RMUC交流赛";
+            case "RMUCCheckin": return "RMUC检录";
+            case "MELMETORCheckin": return "RMUL检录";
+            default: return saved;
+        }
     }
 
     void LoadGameTypeConfig()
