@@ -219,6 +219,7 @@ public class SettingPanelWidget : MonoBehaviour
         }
         MaskCloseButton.onClick.AddListener(OnClose);
         Close.onClick.AddListener(OnClose);
+        SyncToServerBtn.onClick.AddListener(OnSyncToServer);
     }
 
     private void OnWidgetBtn(int index)
