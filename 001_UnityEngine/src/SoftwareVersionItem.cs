@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.AddressableAssets;
+using UnityEngine.ResourceManagement.AsyncOperations;
 using TMPro;
 
 public class SoftwareVersionItem : MonoBehaviour
@@ -12,6 +13,7 @@ public class SoftwareVersionItem : MonoBehaviour
     private int clientID;
     private string displayName;
     private bool isInited;
+    private AsyncOperationHandle<TMP_FontAsset> fontHandle;
 
     void Start()
     {
@@ -22,9 +24,18 @@ public class SoftwareVersionItem : MonoBehaviour
         if (isInited && labelText != null)
             labelText.text = displayName;
 
-        var fontAsset = Addressables.LoadAssetAsync<TMP_FontAsset>("Fonts/NotoSansCJKsc-Medium SDF").WaitForCompletion();
-        if (fontAsset != null && labelText != null)
-            labelText.font = fontAsset;
+        fontHandle = Addressables.LoadAssetAsync<TMP_FontAsset>("Fonts/NotoSansCJKsc-Medium SDF");
+        fontHandle.Completed += h =>
+        {
+            if (h.Status == AsyncOperationStatus.Succeeded && h.Result != null && labelText != null)
+                labelText.font = h.Result;
+        };
+    }
+
+    void OnDestroy()
+    {
+        if (fontHandle.IsValid())
+            Addressables.Release(fontHandle);
     }
 
     public void Init(int id, string name)
