@@ -20,6 +20,11 @@ public class SoftwareVersionPanel : MonoBehaviour
     // 内容容器
     Transform contentGrid;
 
+    // 条目预制体
+    GameObject itemPrefab;
+    // 字体（销毁时释放）
+    TMP_FontAsset font;
+
     // 系统状态
     bool isStarted = false;
     float queryOverTime = -1f;
@@ -37,7 +42,7 @@ public class SoftwareVersionPanel : MonoBehaviour
         queryButton.onClick.AddListener(OnQueryButtonClick);
 
         // 加载字体
-        TMP_FontAsset font = Addressables.LoadAssetAsync<TMP_FontAsset>("Fonts/NotoSansCJKsc-Medium SDF").WaitForCompletion();
+        font = Addressables.LoadAssetAsync<TMP_FontAsset>("Fonts/NotoSansCJKsc-Medium SDF").WaitForCompletion();
         if (font != null)
         {
             TextMeshProUGUI textMeshProUGUI = transform.Find("ModuleVersionQuery").GetComponentInChildren<TextMeshProUGUI>();
@@ -64,6 +69,12 @@ public class SoftwareVersionPanel : MonoBehaviour
     {
         isStarted = false;
         App.Instance.RemoveEvent((int)URtcProto.ServerMessageType.AppMsgEngineVersionState, OnEngineVersionState);
+        if (itemPrefab != null)
+        {
+            Addressables.Release(itemPrefab);
+            itemPrefab = null;
+        }
+        if (font != null) Addressables.Release(font);
     }
 
     // Update is called once per frame
@@ -117,7 +128,7 @@ public class SoftwareVersionPanel : MonoBehaviour
         // Software
         AddItem(prefab, 80, "服务器");
 
-        Addressables.Release(prefab);
+        itemPrefab = prefab;
     }
 
     // 添加条目
