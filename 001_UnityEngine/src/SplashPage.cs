@@ -101,6 +101,8 @@ public class SplashPage : MonoBehaviour
                 if (updateHandle.Status != AsyncOperationStatus.Succeeded)
                 {
                     Debug.LogErrorFormat("Update Catalog Error\n {0}", updateHandle.OperationException);
+                    Addressables.Release(updateHandle);
+                    Addressables.Release(checkHandle);
                     yield break;
                 }
                 var locators = updateHandle.Result;
@@ -108,14 +110,18 @@ public class SplashPage : MonoBehaviour
                 {
                     List<object> keys = new List<object>();
                     keys.AddRange(locator.Keys);
-                    var sizeHandle = Addressables.GetDownloadSizeAsync("Remote");
+                    var sizeHandle = Addressables.GetDownloadSizeAsync(keys);
                     yield return sizeHandle;
                     if (sizeHandle.Status != AsyncOperationStatus.Succeeded)
                     {
                         Debug.LogErrorFormat("GetDownloadSizeAsync Error \n {0}", sizeHandle.OperationException);
+                        Addressables.Release(sizeHandle);
+                        Addressables.Release(updateHandle);
+                        Addressables.Release(checkHandle);
                         yield break;
                     }
                     var size = sizeHandle.Result;
+                    Addressables.Release(sizeHandle);
                     tip.text += "\ndownload size: " + size.ToString();
 
                     Debug.LogFormat("download size: {0}", size);
@@ -128,6 +134,9 @@ public class SplashPage : MonoBehaviour
                             if (downloadHandle.Status == AsyncOperationStatus.Failed)
                             {
                                 Debug.LogErrorFormat("DownloadDependenciesAsync Error\n {0}", downloadHandle.OperationException);
+                                Addressables.Release(downloadHandle);
+                                Addressables.Release(updateHandle);
+                                Addressables.Release(checkHandle);
                                 yield break;
                             }
                             float percentage = downloadHandle.GetDownloadStatus().Percent;
@@ -140,8 +149,10 @@ public class SplashPage : MonoBehaviour
                             Debug.Log("下载完毕！");
                             tip.text += "\n下载完毕";
                         }
+                        Addressables.Release(downloadHandle);
                     }
                 }
+                Addressables.Release(updateHandle);
             }
             else
             {
