@@ -141,11 +141,13 @@ public class StartPage : MonoBehaviour
             }
             ProcessStartInfo psi = new ProcessStartInfo();
             psi.FileName=bat_path;
-            Process process = new Process
+            using (Process process = new Process
             {
                 StartInfo = psi
-            };
-            process.Start();
+            })
+            {
+                process.Start();
+            }
         }
         catch (Exception e)
         {
@@ -253,7 +255,7 @@ public class StartPage : MonoBehaviour
                 {
                     UseShellExecute = true
                 };
-                Process.Start(psi);
+                Process.Start(psi)?.Dispose();
             }
             else
             {
