@@ -194,7 +194,7 @@ public class SystemRating : MonoBehaviour
 
         EngineEvaluation engineEvaluation = new EngineEvaluation
         {
-            Question = "请对“裁判系统赛事引擎(选手端/服务器/裁判端)”进行评价",
+            Question = GameEngineChecked ? "请对“裁判系统赛事引擎(选手端/服务器/裁判端)”进行评价" : "请对“裁判系统机载端(主控/电管/图传等模块)”进行评价",
             Rating = GripePointItemText.Rating[current_rating],
             RatingsAvailable = GripePointItemText.Rating
         };
@@ -232,7 +232,7 @@ public class SystemRating : MonoBehaviour
                 ContractResolver = new Newtonsoft.Json.Serialization.CamelCasePropertyNamesContractResolver()
             });
 
-        UnityWebRequest request = new UnityWebRequest("https://feedback.example/api/upload_feedback", "POST");
+        using UnityWebRequest request = new UnityWebRequest("https://feedback.example/api/upload_feedback", "POST");
         byte[] bodyRaw = Encoding.UTF8.GetBytes(jsonPayload);
         request.uploadHandler = new UploadHandlerRaw(bodyRaw);
         request.downloadHandler = new DownloadHandlerBuffer();
@@ -487,13 +487,25 @@ public class SystemRating : MonoBehaviour
         }
     }
     //基于地址加载资源
+    private Dictionary<string, GameObject> loadedPrefabs = new Dictionary<string, GameObject>();
     private GameObject AbInstantiate(string prefabName, Transform parent)
     {
-        var handle = UnityEngine.AddressableAssets.Addressables.LoadAssetAsync<GameObject>(prefabName);
-        var obj = GameObject.Instantiate(handle.WaitForCompletion());
-        UnityEngine.AddressableAssets.Addressables.Release(handle);
+        if (!loadedPrefabs.TryGetValue(prefabName, out GameObject prefab))
+        {
+            prefab = UnityEngine.AddressableAssets.Addressables.LoadAssetAsync<GameObject>(prefabName).WaitForCompletion();
+            loadedPrefabs[prefabName] = prefab;
+        }
+        var obj = GameObject.Instantiate(prefab);
         obj.transform.SetParent(parent);
         return obj;
+    }
+    private void OnDestroy()
+    {
+        foreach (GameObject prefab in loadedPrefabs.Values)
+        {
+            UnityEngine.AddressableAssets.Addressables.Release(prefab);
+        }
+        loadedPrefabs.Clear();
     }
     public void ClearGripePointItem()
     {
