@@ -17,7 +17,6 @@ public class Utility : MonoBehaviour
         var result = handle.WaitForCompletion();
         var child = Instantiate(result);
         child.transform.SetParent(parent);
-        Addressables.Release(result);
         return child;
     }
 
@@ -44,6 +43,10 @@ public class Utility : MonoBehaviour
                 Debuger.Warning(DebugLogEnum.COMMON, "杀死进程失败:{0}", processName);
                 Debuger.Warning(DebugLogEnum.COMMON, ex.Message);
                 Debuger.Warning(DebugLogEnum.COMMON, ex.StackTrace);
+            }
+            finally
+            {
+                process.Dispose();
             }
         }
     }
