@@ -15,6 +15,9 @@ using System.Runtime.CompilerServices;
 public class WebViewFor2D : MonoBehaviour
 {
     private static readonly HttpClient s_httpClient = new HttpClient(new HttpClientHandler()) { Timeout = TimeSpan.FromSeconds(10) };
+    // Both login servers answer: the first that accepts logs in, and a refusal counts once both have answered.
+    private int loginReplies;
+    private bool loginDone;
 
 
     Browser browser;
@@ -103,6 +106,8 @@ public class WebViewFor2D : MonoBehaviour
 
         string jsonStr = JsonConvert.SerializeObject(loginInfoData);
         Debug.Log($"login_info memberId: {loginInfoData.memberId}");
+        loginReplies = 0;
+        loginDone = false;
         PostRequestLogin("https://account.vendor-events.example/api/account_open_api/login_info", jsonStr);   // 正式服务器
 
         PostRequestLogin("https://edu.vendor.example/api/rm/login", jsonStr); // 技术部测试服务器
@@ -154,9 +159,11 @@ public class WebViewFor2D : MonoBehaviour
             Debug.Log($"Http Get Response: {responseString}");
 
             BRIRERELUserCenter.CommomResponseData commonResponse = JsonUtility.FromJson<BRIRERELUserCenter.CommomResponseData>(responseString);
+            if (loginDone || ++loginReplies < 2 && commonResponse.status != 200) return;
             if (commonResponse.status == 200)
             {
                 Debuger.Log(DebugLogEnum.JUDGE, "login_info 提交报文成功");
+                loginDone = true;
                 LoginSuccess();
             }
             else if (commonResponse.status == 481)
@@ -179,6 +186,7 @@ public class WebViewFor2D : MonoBehaviour
         catch (Exception ex)
         {
             Debug.LogError($"PostRequestLogin Error: {ex.Message}");
+            if (loginDone || ++loginReplies < 2) return;
             LoginFailed("服务器错误");
         }
     }
