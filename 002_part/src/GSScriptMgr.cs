@@ -64,6 +64,10 @@ public class GSScriptMgr
     /// </summary>
     private WriteApi m_InfluxDBwriteApi;
     /// <summary>
+    /// The background reconnect loop; set by the first Init and reused by later calls.
+    /// </summary>
+    private Task m_influxLoop;
+    /// <summary>
     /// Queue for SQL sent by scripts; on each Init the previous service is shut down before a new
     /// one is created.
     /// </summary>
@@ -319,9 +323,9 @@ public class GSScriptMgr
         // has to carry any port number itself.
         if (!"".Equals(GameSystemManagerConfig.HmsIP))
             url = "http://" + GameSystemManagerConfig.HmsIP;
-        // The reconnect loop is started and not awaited; it runs for the life of the process and
-        // checks the connection every three seconds.
-        _ = Task.Run(async () =>
+        // The reconnect loop is started once and not awaited; it runs for the life of the process
+        // and checks the connection every three seconds.
+        if (m_influxLoop == null) m_influxLoop = Task.Run(async () =>
         {
             while (true)
             {
@@ -1650,16 +1654,16 @@ public class GSScriptMgr
             try
             {
                 var client = m_httpClient;
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
                 string _gtok = GameSystemManagerConfig.GToken;
-                // The token becomes the scheme of the Authorization header with no parameter, and
-                // because the header belongs to the shared client it stays set for later requests
-                // from any caller.
+                // The token becomes the scheme of the Authorization header with no parameter, set
+                // on this request only.
                 if (_gtok != null && _gtok.Length > 0)
                 {
-                    client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue(_gtok);
+                    request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue(_gtok);
                 }
                 Shell.LogInfo_Debug(LogType.Log_Other, 0, String.Format("ToLua Common HttpGet step 1 {0}", url));
-                var response = await client.GetAsync(url);
+                var response = await client.SendAsync(request);
                 Shell.LogInfo_Debug(LogType.Log_Other, 0, String.Format("ToLua Common HttpGet step 2 {0}", url));
                 var content = await response.Content.ReadAsStringAsync();
                 // A status other than 200 is logged, but the body is still passed to the callback
@@ -1725,13 +1729,14 @@ public class GSScriptMgr
                 }
                 var client = m_httpClient;
                 var content = new System.Net.Http.StringContent(json, System.Text.Encoding.UTF8, "application/json");
+                var request = new HttpRequestMessage(HttpMethod.Post, url) { Content = content };
                 string _gtok = GameSystemManagerConfig.GToken;
                 if (_gtok != null && _gtok.Length > 0)
                 {
-                    client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue(_gtok);
+                    request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue(_gtok);
                 }
                 Shell.LogInfo_Debug(LogType.Log_Other, 0, String.Format("ToLua Common HttpPost step 1 {0}", url));
-                var response = await client.PostAsync(url, content);
+                var response = await client.SendAsync(request);
                 Shell.LogInfo_Debug(LogType.Log_Other, 0, String.Format("ToLua Common HttpPost step 2 {0}", url));
                 var ret = await response.Content.ReadAsStringAsync();
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
@@ -1962,15 +1967,22 @@ public class GSScriptMgr
     {
         _ = Task.Run(async () =>
         {
-            byte[] decodebytes = Convert.FromBase64String(url);
-            url = System.Text.Encoding.GetEncoding("gb2312").GetString(decodebytes);
-            while (retry-- > 0)
+            try
             {
-                int threadId1 = Thread.CurrentThread.ManagedThreadId;
-                bool result = await NewGameMgr.Instance.m_http_handler.AsyncDownloadFile(url, dfile);
-                int threadId2 = Thread.CurrentThread.ManagedThreadId;
-                Shell.LogWarning_Debug(LogType.Log_Other, 0, String.Format($"outside async function ---> id1:{threadId1}, id2:{threadId2} retry:{retry} <---"));
-                if (result) break;
+                byte[] decodebytes = Convert.FromBase64String(url);
+                url = System.Text.Encoding.GetEncoding("gb2312").GetString(decodebytes);
+                while (retry-- > 0)
+                {
+                    int threadId1 = Thread.CurrentThread.ManagedThreadId;
+                    bool result = await NewGameMgr.Instance.m_http_handler.AsyncDownloadFile(url, dfile);
+                    int threadId2 = Thread.CurrentThread.ManagedThreadId;
+                    Shell.LogWarning_Debug(LogType.Log_Other, 0, String.Format($"outside async function ---> id1:{threadId1}, id2:{threadId2} retry:{retry} <---"));
+                    if (result) break;
+                }
+            }
+            catch (Exception e)
+            {
+                Shell.LogWarning_Debug(LogType.Log_Other, 0, String.Format("ToLua Common AsyncDownloadFile error {0}", e));
             }
         });
     }
@@ -2038,10 +2050,8 @@ public class GSScriptMgr
                             File.Delete(tempZipPath);
                             return;
                         }
-                        // The hash is stored before extraction, so if extraction throws, a later
-                        // download with the same content is treated as already applied.
-                        m_sncodes_md5 = newMd5;
-                        Shell.LogSuc_Debug(LogType.Log_Other, 0, "SNCode MD5 updated: " + m_sncodes_md5);
+                        // The hash is stored only after extraction, so if extraction throws, a
+                        // later download with the same content is extracted again.
                         // The old folder is deleted as a whole, so files missing from the new
                         // package do not remain.
                         if (Directory.Exists(extractPath))
@@ -2049,6 +2059,8 @@ public class GSScriptMgr
                             Directory.Delete(extractPath, true);
                         }
                         ExtractZipWithinFolder(tempZipPath, extractPath);
+                        m_sncodes_md5 = newMd5;
+                        Shell.LogSuc_Debug(LogType.Log_Other, 0, "SNCode MD5 updated: " + m_sncodes_md5);
                         Shell.LogSuc_Debug(LogType.Log_Other, 0, String.Format("Extract success to: {0}", extractPath));
                         File.Delete(tempZipPath);
                         // Runs after the temp zip is deleted; it only reports whether the folder
@@ -2703,7 +2715,7 @@ public class GSScriptMgr
     public OfficeOpenXml.ExcelPackage ToLua_GetExcelHandler(string path)
     {
         // The path is Base64 gb2312 text. The file is opened with FileShare.None and the stream is
-        // not closed here, so other attempts to open the file fail while the package holds it. An
+        // closed once the package has been built from it. An
         // open failure returns null; a package failure is rethrown to the script.
         path = EncodeFromBase64(path);
         FileStream file=null;
@@ -2730,6 +2742,10 @@ public class GSScriptMgr
             
             Shell.LogError_Game(LogType.Log_Other, 0, "获取Excel操作Handler失败，exception：{0}", e);
             throw;
+        }
+        finally
+        {
+            file.Dispose();
         }
     }
 
