@@ -124,7 +124,7 @@ public class NetworkingInitHandler
             bootstrap.Channel<SocketDatagramChannel>();
             bootstrap.Option(ChannelOption.SoBroadcast, true);
             bootstrap.Handler(new ActionChannelInitializer<IChannel>(OnS0ClientUdpInitComplete));
-            bootstrap.BindAsync(52102);
+            bootstrap.BindAsync(52102).Wait();
             Shell.LogInfo_Debug(LogType.Log_Other, 0, "S0 UDP GateSvr Listen in " + 52102.ToString());
         }
         catch (Exception e)
@@ -143,7 +143,7 @@ public class NetworkingInitHandler
             bootstrap.Channel<SocketDatagramChannel>();
             bootstrap.Option(ChannelOption.SoBroadcast, true);
             bootstrap.Handler(new ActionChannelInitializer<IChannel>(OnS1ClientUdpInitComplete));
-            bootstrap.BindAsync(54999);
+            bootstrap.BindAsync(54999).Wait();
             Shell.LogInfo_Debug(LogType.Log_Other, 0, "S1 UDP GateSvr Listen in " + 54999.ToString());
         }
         catch (Exception e)
@@ -159,9 +159,12 @@ public class NetworkingInitHandler
             HttpListenerContext ctx = await listener.GetContextAsync();
             HttpListenerRequest req = ctx.Request;
             HttpListenerResponse resp = ctx.Response;
+            try
+            {
 
             // CORS 支持
-            resp.AddHeader("Access-Control-Allow-Origin", "*");
+            if (!req.Url.AbsolutePath.StartsWith("/api/query") && !req.Url.AbsolutePath.StartsWith("/api/gm"))
+                resp.AddHeader("Access-Control-Allow-Origin", "*");
             resp.AddHeader("Access-Control-Allow-Methods", "GET, POST, OPTIONS");
             resp.AddHeader("Access-Control-Allow-Headers", "Content-Type");
 
@@ -183,7 +186,7 @@ public class NetworkingInitHandler
             // API 路由
             if (req.Url.AbsolutePath.StartsWith("/api/"))
             {
-                await HandleApiRequest(req, resp);
+                _ = HandleApiRequest(req, resp);
                 continue;
             }
 
@@ -213,6 +216,12 @@ public class NetworkingInitHandler
             resp.ContentLength64 = data.LongLength;
             await resp.OutputStream.WriteAsync(data, 0, data.Length);
             resp.Close();
+            }
+            catch (Exception e)
+            {
+                Utility.PrintException(e);
+                resp.Abort();
+            }
         }
     }
 
@@ -397,7 +406,8 @@ public class NetworkingInitHandler
                     {
                         continue;
                     }
-                    var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                    using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                    {
                     socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
                     socket.Bind(new IPEndPoint(IPAddress.Parse(ip_arr[i]), 0));
                     int num = 0;
@@ -417,6 +427,7 @@ public class NetworkingInitHandler
                     byte[] bRTBC = Encoding.UTF8.GetBytes(RTBC);
                     socket.SendTo(bRTBC, new IPEndPoint(IPAddress.Broadcast, port));
                     socket.Close();
+                    }
                 }
             }
             catch (Exception e)
@@ -470,6 +481,7 @@ public class NetworkingInitHandler
                 ConfigurationOptions config = new ConfigurationOptions();
                 config.EndPoints.Add(GameSystemManagerConfig.GRedisAddr);
                 config.SyncTimeout = 50;
+                config.AbortOnConnectFail = false;
                 this.redis_connection = ConnectionMultiplexer.Connect(config);
                 Shell.LogSuc_Debug(LogType.Log_Other, 0, "Redis connection success");
                 return true;
