@@ -419,8 +419,8 @@ public static class RobotProtoIDConvertor
     /// <summary>
     /// Walks the array in ascending index order and records wire number to index, so a later index
     /// overwrites an earlier one with the same wire number. Index 0 is not visited, which matches
-    /// GetRobotCmdID rejecting 0. Slots still at 0 are not skipped: each of them writes key 0,
-    /// leaving key 0 mapped to the highest such index apart from 15.
+    /// GetRobotCmdID rejecting 0. Slots still at 0 are skipped, so key 0 never enters the
+    /// reverse map.
     /// </summary>
     static void ConvertProtoCmdId()
     {
@@ -430,6 +430,8 @@ public static class RobotProtoIDConvertor
             // whatever number slot 15 holds maps back to some other index or to nothing.
             if (i == 15)
                 continue;
+            if (m_arr[i] == 0)
+                continue;
             // Assigning through the indexer rather than Add means repeated wire numbers replace
             // the old entry instead of throwing ArgumentException; for 0x28, for example, the
             // index visited last survives.
@@ -438,8 +440,8 @@ public static class RobotProtoIDConvertor
     }
 
     /// <summary>
-    /// Returns the S0ProtoDef value, as an int, for a wire number. Querying 0 itself returns the
-    /// index that ConvertProtoCmdId recorded for key 0, not 0.
+    /// Returns the S0ProtoDef value, as an int, for a wire number. Querying 0 itself returns 0,
+    /// because ConvertProtoCmdId never records key 0.
     /// </summary>
     public static int GetProtoDefCmdID(int robotCmdID)
     {
