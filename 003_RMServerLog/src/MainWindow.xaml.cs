@@ -537,7 +537,7 @@ namespace RMServerLog
             // 3. 在下一次渲染循环中跳转
             Dispatcher.BeginInvoke((Action)(() =>
             {
-                if (selectOne.num < this.Filter_DataList.Count)
+                if (this.Filter_DataList.Contains(selectOne))
                 {
                     MessageDataGRID.ScrollIntoView(selectOne);
                     MessageDataGRID.SelectedItem = selectOne;
@@ -1425,7 +1425,7 @@ namespace RMServerLog
                     // 先杀上一个同名进程，避免重复启动多个实例
                     KillProcess("RMUploadTool");
                     var currentDir = Directory.GetCurrentDirectory();
-                    Process.Start(psi);
+                    Process.Start(psi)?.Dispose();
                     Thread.Sleep(100);
                 }
                 catch (Exception e1)
@@ -1692,7 +1692,19 @@ namespace RMServerLog
         {
             try
             {
-                var coder = ConnectionMultiplexer.Connect((string) (this.ipAddr + ":6379"));
+                ConnectionMultiplexer coder = null;
+                while (coder == null)
+                {
+                    try
+                    {
+                        coder = ConnectionMultiplexer.Connect((string) (this.ipAddr + ":6379"));
+                    }
+                    catch (Exception ce)
+                    {
+                        System.Console.WriteLine(ce);
+                        Thread.Sleep(3000);
+                    }
+                }
 
                 //然后获取一个订阅者
                 ISubscriber sub = coder.GetSubscriber();
@@ -1854,6 +1866,10 @@ namespace RMServerLog
                 catch (InvalidOperationException)
                 {
                     // 进程已经退出
+                }
+                finally
+                {
+                    proc.Dispose();
                 }
             }
         }
