@@ -140,7 +140,8 @@ public partial class S0RobotTranslator : TranslatorVistor
                         if (queue.Count > 100)
                         {
                             int rm_seq = queue.Dequeue();
-                            m_seqnums_timestamp_dic[key].Remove(rm_seq);
+                            if (!queue.Contains(rm_seq))
+                                m_seqnums_timestamp_dic[key].Remove(rm_seq);
                             Logger.LogDebug($"{key}_{seq};移除{rm_seq} update_time:{nowTime}");
                         }
                         queue.Enqueue(seq);
@@ -159,7 +160,8 @@ public partial class S0RobotTranslator : TranslatorVistor
                     if (queue.Count > 100)
                     {
                         int rm_seq = queue.Dequeue();
-                        m_seqnums_timestamp_dic[key].Remove(rm_seq);
+                        if (!queue.Contains(rm_seq))
+                            m_seqnums_timestamp_dic[key].Remove(rm_seq);
                         Logger.LogDebug($"{key}_{seq};移除{rm_seq} update_time:{nowTime}");
                     }
                     queue.Enqueue(seq);
