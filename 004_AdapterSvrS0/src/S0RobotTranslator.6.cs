@@ -1018,9 +1018,9 @@ public partial class S0RobotTranslator : TranslatorVistor
         // The unix timestamp is copied once for the whole batch, and the per-camera entries
         // follow.
         out_body.unixtimeStamp = in_body.unix_time_stamp;
-        // The loop count is out_body.listLen, so in_body.siloEnvCameraStatuses must hold at least
-        // that many entries. Output entry i is always built from input entry i, which preserves
-        // camera order.
+        // The loop count is out_body.listLen, the number of entries in in_body.siloEnvCameraStatuses.
+        // Output entry i is always built from input entry i, which preserves camera order.
+        out_body.listLen = in_body.siloEnvCameraStatuses.Length;
         for (int i = 0; i < out_body.listLen; i++)
         {
             S1BattleProto2022_SiloEnvCameraStatus siloEnvCamera = new S1BattleProto2022_SiloEnvCameraStatus();

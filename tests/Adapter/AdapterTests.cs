@@ -112,6 +112,27 @@ public class AdapterTests
 	}
 
 	[Fact]
+	public void SiloCameraInfoReachesServerWithItsCameras()
+	{
+		WithAdapter((server, robot) =>
+		{
+			var body = new byte[4 + 8 * 40]; // SiloEnvCamerasInfo, declared in the adapter only: time stamp, then eight cameras of ten ints
+			body[0] = 1;
+			body[4] = 7; // camera 0's errorcode
+			body[4 + 40 + 36] = 40; // camera 1's temperature
+			SendFromRobot(robot, S0ProtoDef.SiloEnvCamerasInfo, body);
+
+			var s1 = ReadS1(server, out ByteBuffer msg);
+			Assert.Equal(10280, s1.protoID);
+			var ints = Enumerable.Range(0, (int)s1.dataLen / 4).Select(_ => msg.ReadInt()).ToArray();
+			Assert.Equal(8 * 10 + 2, ints.Length);
+			Assert.Equal(7, ints[0]);
+			Assert.Equal(40, ints[19]);
+			Assert.Equal(new[] { 1, 8 }, ints.Skip(80));
+		});
+	}
+
+	[Fact]
 	public void RepeatedSequenceNumberFromRobotIsDroppedOthersPass()
 	{
 		WithAdapter((server, robot) =>
