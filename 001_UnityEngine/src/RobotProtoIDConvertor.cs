@@ -240,6 +240,9 @@ public static class RobotProtoIDConvertor
             if (i == 59)
             { continue; }
 
+            if (id == 0)
+            { continue; }
+
             m_dic[id] = i;
         }
     }
