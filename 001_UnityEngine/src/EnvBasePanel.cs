@@ -36,6 +36,7 @@ public class EnvBasePanel : MonoBehaviour
     private BaseRobotDevStatus baseStatus;
     private float queryOverTime = -1f;
     private List<GameObject> ArmorStatusObj;
+    private GameObject armorStatusPrefab; //装甲板状态预制体（销毁时释放）
     public void Init(int team_id)
     {
         teamId = team_id;
@@ -47,6 +48,11 @@ public class EnvBasePanel : MonoBehaviour
     void OnDestroy()
     {
         App.Instance.RemoveEvent(10245, OnBaseArmorLifeQueryResult);
+        if(armorStatusPrefab != null)
+        {
+            Addressables.Release(armorStatusPrefab);
+            armorStatusPrefab = null;
+        }
     }
     private void Update()
     {
@@ -274,7 +280,7 @@ public class EnvBasePanel : MonoBehaviour
             {
                 GameObject tempObj = Addressables.LoadAssetAsync<GameObject>("ServerUI/ArmorStatus").WaitForCompletion();
                 GameObject obj =  Instantiate(tempObj);
-                Addressables.Release(tempObj);
+                if(armorStatusPrefab == null) armorStatusPrefab = tempObj; else Addressables.Release(tempObj);
                 obj.transform.SetParent(Content);
                 obj.transform.GetComponent<ArmorStatus>().Init(result.lifeInfos[i].moduleId,result.lifeInfos[i].lifeState);
                 ArmorStatusObj.Add(obj);
@@ -297,7 +303,7 @@ public class EnvBasePanel : MonoBehaviour
         ManualQuery.interactable = true;
         GameObject tempObj = Addressables.LoadAssetAsync<GameObject>("ServerUI/ArmorStatus").WaitForCompletion();
         GameObject obj =  Instantiate(tempObj);
-        Addressables.Release(tempObj);
+        if(armorStatusPrefab == null) armorStatusPrefab = tempObj; else Addressables.Release(tempObj);
         obj.transform.SetParent(Content);
         obj.transform.GetComponent<ArmorStatus>().Init(0,0);
         ArmorStatusObj.Add(obj);
