@@ -156,6 +156,7 @@ public class EnvRunePanel : MonoBehaviour
 {
     private Transform Content;
     private List<GameObject> ArmorStatusObj = new List<GameObject>();
+    private GameObject armorStatusPrefab; // released at destroy, as the rows use it
 
     public void Init()
     {
@@ -167,6 +168,11 @@ public class EnvRunePanel : MonoBehaviour
     void OnDestroy()
     {
         App.Instance.RemoveEvent(10245, OnRuneArmorLifeQueryResult);
+        if (armorStatusPrefab != null)
+        {
+            Addressables.Release(armorStatusPrefab);
+            armorStatusPrefab = null;
+        }
     }
 
     // Asks the judge server for the rune armors' life, as RuneControlItem does when the rune logs in.
@@ -187,7 +193,7 @@ public class EnvRunePanel : MonoBehaviour
         {
             GameObject tempObj = Addressables.LoadAssetAsync<GameObject>("ServerUI/ArmorStatus").WaitForCompletion();
             GameObject obj = Instantiate(tempObj);
-            Addressables.Release(tempObj);
+            if (armorStatusPrefab == null) armorStatusPrefab = tempObj; else Addressables.Release(tempObj);
             obj.transform.SetParent(Content);
             obj.transform.GetComponent<ArmorStatus>().Init(result.lifeInfos[i].moduleId, result.lifeInfos[i].lifeState);
             ArmorStatusObj.Add(obj);
