@@ -10,6 +10,7 @@ public class RCPackageVersion : MonoBehaviour
     Transform redItemGrid;
     Transform blueItemGrid;
     string prefabName;
+    private GameObject loadedItemPrefab;
     GameObject QueryWait;
     Button ModuleVersionQuery;
     TextMeshProUGUI QueryTime;
@@ -44,6 +45,11 @@ public class RCPackageVersion : MonoBehaviour
     private void OnDestroy()
     {
         App.Instance.RemoveEvent(10290, ModuleQueryResult);
+        if (loadedItemPrefab != null)
+        {
+            Addressables.Release(loadedItemPrefab);
+            loadedItemPrefab = null;
+        }
     }
 
     void ModuleQueryResult(RecvProtoEvent ev)
@@ -111,6 +117,7 @@ public class RCPackageVersion : MonoBehaviour
     {
         //检索上场的机器人
         var prefab = Addressables.LoadAssetAsync<GameObject>(prefabName).WaitForCompletion();
+        loadedItemPrefab = prefab;
         foreach (var item in App.Instance.RobotWithClientIDList)
         {
             var gameObject = UnityEngine.Object.Instantiate(prefab);
@@ -120,7 +127,6 @@ public class RCPackageVersion : MonoBehaviour
                 gameObject.transform.SetParent(blueItemGrid, false);
             gameObject.AddComponent<RCPackageVersionItem>().Init(item);
         }
-        Addressables.Release(prefab);
     }
 
 }
