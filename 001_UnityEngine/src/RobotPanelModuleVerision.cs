@@ -46,9 +46,15 @@ public class RobotPanelModuleVerision : MonoBehaviour
     private void OnDestroy()
     {
         App.Instance.RemoveEvent(10262, ModuleQueryResult);
+        if (moduleVersionStatusPrefab != null)
+        {
+            Addressables.Release(moduleVersionStatusPrefab);
+            moduleVersionStatusPrefab = null;
+        }
     }
 
     private float queryOverTime = -1.0f;
+    private GameObject moduleVersionStatusPrefab; // released at destroy, as the rows use it
     
     // Update is called once per frame
     void Update()
@@ -116,7 +122,7 @@ public class RobotPanelModuleVerision : MonoBehaviour
                 //以prefab方式生成目标函数label
                 GameObject pre = Addressables.LoadAssetAsync<GameObject>("ServerUI/ModuleVersionStatus").WaitForCompletion();
                 GameObject tip = Instantiate(pre);
-                Addressables.Release(pre);
+                if (moduleVersionStatusPrefab == null) moduleVersionStatusPrefab = pre; else Addressables.Release(pre);
                 //首先设置模块名和ID以及状态
                 SetModuleNameAndID(tip, packet.ModuleVersion[i].moudleID, packet.ModuleVersion[i].moudleType, packet.ModuleVersion[i].moudleSubType, packet.ModuleVersion[i].curMoudleVersion, packet.ModuleVersion[i].versionState);
                 if (packet.ModuleVersion[i].moudleIsImportant == 1)
@@ -200,13 +206,13 @@ public class RobotPanelModuleVerision : MonoBehaviour
         //以prefab方式生成目标函数label
         GameObject pre = Addressables.LoadAssetAsync<GameObject>("ServerUI/ModuleVersionStatus").WaitForCompletion();
         GameObject tip = Instantiate(pre);
-        Addressables.Release(pre);
+        if (moduleVersionStatusPrefab == null) moduleVersionStatusPrefab = pre; else Addressables.Release(pre);
         tip.transform.SetParent(mainModuleRect);
         tip.transform.GetComponent<ModuleVersionStatus>().Init("", "模块查询失败", 0,0);
         MainModuleVersionObj.Add(tip);
         GameObject pre2 = Addressables.LoadAssetAsync<GameObject>("ServerUI/ModuleVersionStatus").WaitForCompletion();
         GameObject tip2 = Instantiate(pre2);
-        Addressables.Release(pre2);
+        if (moduleVersionStatusPrefab == null) moduleVersionStatusPrefab = pre2; else Addressables.Release(pre2);
         tip2.transform.SetParent(otherModuleRect);
         tip2.transform.GetComponent<ModuleVersionStatus>().Init("", "模块查询失败", 0,0);
         OtherModuleVersionObj.Add(tip2);
