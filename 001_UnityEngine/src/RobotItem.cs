@@ -79,6 +79,7 @@ public class RobotItem : MonoBehaviour, IPointerClickHandler
     protected float rfid_leave_timer = 0f;
 
     private Dictionary<RobotExceptionType, GameObject> errorShowList;
+    private GameObject robotExceptionPrefab; // released at destroy, as the rows use it
     [HideInInspector]
     public UnityEvent rightClick;
 
@@ -98,6 +99,11 @@ public class RobotItem : MonoBehaviour, IPointerClickHandler
         App.Instance.RemoveEvent(ProtocalDefine.SRC_UI_BUFF_CHANGE, OnUIBuffChange);
         App.Instance.RemoveEvent(ProtocalDefine.proto_sim_rfid_notify, OnRFIDNotify);
         App.Instance.RemoveEvent(ProtocalDefine.proto_sim_robot_resurgence_notify, OnRobotResurgenceNotify);
+        if (robotExceptionPrefab != null)
+        {
+            UnityEngine.AddressableAssets.Addressables.Release(robotExceptionPrefab);
+            robotExceptionPrefab = null;
+        }
     }
 
     public virtual void Update()
@@ -721,7 +727,7 @@ public class RobotItem : MonoBehaviour, IPointerClickHandler
         {
             GameObject resGo  = UnityEngine.AddressableAssets.Addressables.LoadAssetAsync<GameObject>("ServerUI/RobotException").WaitForCompletion();
             var go = Instantiate(resGo);
-            UnityEngine.AddressableAssets.Addressables.Release(resGo);
+            if (robotExceptionPrefab == null) robotExceptionPrefab = resGo; else UnityEngine.AddressableAssets.Addressables.Release(resGo);
             go.transform.SetParent(ErrorInfoPanelContent.transform); //设置Panel层级关系
             go.GetComponent<RobotException>().Init(errorText);
             if (errorShowList.ContainsKey(type))
