@@ -101,6 +101,9 @@ public class ExceptionWidget : MonoBehaviour
     private int curTechCoreAssemblyBlockedID = 0;
     private int curTechCoreL4EmergencyStopID = 0;
     private Dictionary<int, int> techCoreL4EmergencyStopTeamMap = new Dictionary<int, int>();
+    // The tips' prefabs stay loaded while tips use them and are released at destroy.
+    private AsyncOperationHandle<GameObject> serverExceptionHandle;
+    private AsyncOperationHandle<GameObject> exceptionTipHandle;
     private bool[] prevTechCoreIsStop = new bool[2];
     private List<string> chassisMoveAnomalyLog = new List<string>();
     private List<string> shooterPowerOffFireLog = new List<string>();
@@ -286,6 +289,8 @@ public class ExceptionWidget : MonoBehaviour
         App.Instance.RemoveEvent(10242, OnSeverAlertNotify);
         App.Instance.RemoveEvent(9, OnGameProgressNotify);
         App.Instance.RemoveEvent(10110, OnShowMessage);
+        if (serverExceptionHandle.IsValid()) Addressables.Release(serverExceptionHandle);
+        if (exceptionTipHandle.IsValid()) Addressables.Release(exceptionTipHandle);
     }
 
 
@@ -4234,7 +4239,7 @@ public class ExceptionWidget : MonoBehaviour
     {
         var handle = Addressables.LoadAssetAsync<GameObject>("ServerUI/ServerException");
         GameObject ExceptionObj = Instantiate<GameObject>(handle.WaitForCompletion());
-        Addressables.Release(handle);
+        if (!serverExceptionHandle.IsValid()) serverExceptionHandle = handle; else Addressables.Release(handle);
         ExceptionObj.transform.SetParent(Content.transform, false);
         ExceptionObj.SetActive(true);
 
@@ -4286,7 +4291,7 @@ public class ExceptionWidget : MonoBehaviour
 
             var handle = Addressables.LoadAssetAsync<GameObject>("ServerUI/ExceptionTip");
             GameObject ExceptionObj = Instantiate<GameObject>(handle.WaitForCompletion());
-            Addressables.Release(handle);
+            if (!exceptionTipHandle.IsValid()) exceptionTipHandle = handle; else Addressables.Release(handle);
             ExceptionObj.transform.SetParent(Content.transform, false);
             if (exceptionTypes.Contains(type))
             {
@@ -4354,7 +4359,7 @@ public class ExceptionWidget : MonoBehaviour
             ExceptionRecorcd.Instance.AddExceptionRecordBegin(id, sub_exceptionId, title, contenttext, type);
             var handle = Addressables.LoadAssetAsync<GameObject>("ServerUI/ExceptionTip");
             GameObject ExceptionObj = Instantiate<GameObject>(handle.WaitForCompletion());
-            Addressables.Release(handle);
+            if (!exceptionTipHandle.IsValid()) exceptionTipHandle = handle; else Addressables.Release(handle);
 
             ExceptionObj.transform.SetParent(Content.transform, false);
             if (exceptionTypes.Contains(type))
