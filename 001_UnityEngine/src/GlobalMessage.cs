@@ -21,7 +21,9 @@ public class GlobalMessage : MonoBehaviour
         Content = transform.Find("Content").GetComponent<TMP_Text>();
         Close = transform.Find("Close").GetComponent<Button>();
         CloseButton = transform.Find("CloseButton").GetComponent<Button>();
+        Close.onClick.RemoveListener(OnClose);
         Close.onClick.AddListener(OnClose);
+        CloseButton.onClick.RemoveListener(OnClose);
         CloseButton.onClick.AddListener(OnClose);
     }
 
