@@ -22,7 +22,9 @@ public class JudgeSystemNeedUpdate : MonoBehaviour
         Content = transform.Find("MainModuleRect/Viewport/Text").GetComponent<TMP_Text>();
         Close = transform.Find("Close").GetComponent<Button>();
         CloseButton = transform.Find("CloseButton").GetComponent<Button>();
+        Close.onClick.RemoveListener(OnClose);
         Close.onClick.AddListener(OnClose);
+        CloseButton.onClick.RemoveListener(OnClose);
         CloseButton.onClick.AddListener(OnClose);
     }
 
