@@ -6,6 +6,7 @@ public class ClientOpWidget : MonoBehaviour
 {
     GameObject redteam;
     GameObject blueteam;
+    GameObject itemPrefab; // released at destroy, as the items use it
 
     void Start()
     {
@@ -18,7 +19,7 @@ public class ClientOpWidget : MonoBehaviour
             {
                 GameObject asset = Addressables.LoadAssetAsync<GameObject>("ServerUI/ClientOptItem").WaitForCompletion();
                 GameObject item_child = Object.Instantiate(asset, redteam.transform,false);
-                Addressables.Release(asset);
+                if (itemPrefab == null) itemPrefab = asset; else Addressables.Release(asset);
                 item_child.GetComponent<ClientTeamOptItem>().SetRobotID(i);
             }
         }
@@ -29,7 +30,7 @@ public class ClientOpWidget : MonoBehaviour
             {
                 GameObject asset = Addressables.LoadAssetAsync<GameObject>("ServerUI/ClientOptItem").WaitForCompletion();
                 GameObject item_child = Object.Instantiate(asset, blueteam.transform, false);
-                Addressables.Release(asset);
+                if (itemPrefab == null) itemPrefab = asset; else Addressables.Release(asset);
                 item_child.GetComponent<ClientTeamOptItem>().SetRobotID(i);
             }
         }
@@ -39,5 +40,10 @@ public class ClientOpWidget : MonoBehaviour
     void Update()
     {
 
+    }
+
+    void OnDestroy()
+    {
+        if (itemPrefab != null) Addressables.Release(itemPrefab);
     }
 }
