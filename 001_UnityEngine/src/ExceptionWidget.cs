@@ -101,6 +101,9 @@ public class ExceptionWidget : MonoBehaviour
     private int curTechCoreAssemblyBlockedID = 0;
     private int curTechCoreL4EmergencyStopID = 0;
     private Dictionary<int, int> techCoreL4EmergencyStopTeamMap = new Dictionary<int, int>();
+    // The tips' prefabs stay loaded while tips use them and are released at destroy.
+    private AsyncOperationHandle<GameObject> serverExceptionHandle;
+    private AsyncOperationHandle<GameObject> exceptionTipHandle;
     private bool[] prevTechCoreIsStop = new bool[2];
     private List<string> chassisMoveAnomalyLog = new List<string>();
     private List<string> shooterPowerOffFireLog = new List<string>();
@@ -286,6 +289,8 @@ public class ExceptionWidget : MonoBehaviour
         App.Instance.RemoveEvent(10242, OnSeverAlertNotify);
         App.Instance.RemoveEvent(9, OnGameProgressNotify);
         App.Instance.RemoveEvent(10110, OnShowMessage);
+        if (serverExceptionHandle.IsValid()) Addressables.Release(serverExceptionHandle);
+        if (exceptionTipHandle.IsValid()) Addressables.Release(exceptionTipHandle);
     }
 
 
@@ -4012,7 +4017,7 @@ public class ExceptionWidget : MonoBehaviour
             return;
         }
 
-        string strTeam = teamid == 0 ? "红方" : "蓝方";
+        string strTeam = teamid == 0 ? "红" : "蓝";
         string strTip = string.Format("{0}，{1}方科技核心急停，{1}方工程进入装配流程失败，请于{1}方机器人模块下方确认相关信息", timeStr, strTeam);
 
         CreateExceptionTip(2, ExceptionID.TechCoreAssemblyBlocked, curTechCoreAssemblyBlockedID, "工程进入装配流程失败({0})", strTip, ExceptionType.Mechanism, false);
@@ -4064,7 +4069,7 @@ public class ExceptionWidget : MonoBehaviour
         }
 
         string exchangingStr = exchangingTeamid == 0 ? "红方" : "蓝方";
-        string stoppedStr = stoppedTeamid == 0 ? "蓝方" : "红方";
+        string stoppedStr = stoppedTeamid == 0 ? "红方" : "蓝方";
         string strTip = string.Format("{0}请手动处理{2}科技核心（{1}四级装配中触发急停）",
             timeStr, exchangingStr, stoppedStr);
 
@@ -4234,7 +4239,7 @@ public class ExceptionWidget : MonoBehaviour
     {
         var handle = Addressables.LoadAssetAsync<GameObject>("ServerUI/ServerException");
         GameObject ExceptionObj = Instantiate<GameObject>(handle.WaitForCompletion());
-        Addressables.Release(handle);
+        if (!serverExceptionHandle.IsValid()) serverExceptionHandle = handle; else Addressables.Release(handle);
         ExceptionObj.transform.SetParent(Content.transform, false);
         ExceptionObj.SetActive(true);
 
@@ -4286,7 +4291,7 @@ public class ExceptionWidget : MonoBehaviour
 
             var handle = Addressables.LoadAssetAsync<GameObject>("ServerUI/ExceptionTip");
             GameObject ExceptionObj = Instantiate<GameObject>(handle.WaitForCompletion());
-            Addressables.Release(handle);
+            if (!exceptionTipHandle.IsValid()) exceptionTipHandle = handle; else Addressables.Release(handle);
             ExceptionObj.transform.SetParent(Content.transform, false);
             if (exceptionTypes.Contains(type))
             {
@@ -4354,7 +4359,7 @@ public class ExceptionWidget : MonoBehaviour
             ExceptionRecorcd.Instance.AddExceptionRecordBegin(id, sub_exceptionId, title, contenttext, type);
             var handle = Addressables.LoadAssetAsync<GameObject>("ServerUI/ExceptionTip");
             GameObject ExceptionObj = Instantiate<GameObject>(handle.WaitForCompletion());
-            Addressables.Release(handle);
+            if (!exceptionTipHandle.IsValid()) exceptionTipHandle = handle; else Addressables.Release(handle);
 
             ExceptionObj.transform.SetParent(Content.transform, false);
             if (exceptionTypes.Contains(type))
