@@ -2,8 +2,8 @@ using System;
 using TMPro;
 using UnityEngine;
 
-// RobotPanel's check-in time widget: shows the time its robot passed check-in, the flash record's timestamp (seconds since 1970,
-// UTC) that RobotPanelSNCheck keeps in the robot's data when the server answers -readcheckintime, as RobotPanel reads it.
+// RobotPanel's check-in time widget: shows the time its robot passed check-in, the flash record's timestamp (local wall-clock
+// seconds since 1970, as ExceptionWidget reads it too) that RobotPanelSNCheck keeps in the robot's data when the server answers -readcheckintime, as RobotPanel reads it.
 public class CheckinTimestamp : MonoBehaviour
 {
     private int m_robotID;
