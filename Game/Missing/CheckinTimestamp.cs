@@ -3,7 +3,8 @@ using TMPro;
 using UnityEngine;
 
 // RobotPanel's check-in time widget: shows the time its robot passed check-in, the flash record's timestamp (local wall-clock
-// seconds since 1970, as ExceptionWidget reads it too) that RobotPanelSNCheck keeps in the robot's data when the server answers -readcheckintime, as RobotPanel reads it.
+// seconds since 1970, as ExceptionWidget reads it too) that RobotPanelSNCheck keeps in the robot's data when the server answers
+// -readcheckintime, as RobotPanel reads it.
 public class CheckinTimestamp : MonoBehaviour
 {
     private int m_robotID;
