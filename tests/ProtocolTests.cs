@@ -23,4 +23,11 @@ public class ProtocolTests
 		Assert.Equal(3, msg.gun_type);
 		Assert.Equal(25.5f, msg.gun_speed);
 	}
+
+	[Fact]
+	public void ClientVersionReadsItsFourOneByteFields()
+	{
+		var v = (ClientVersion)ProtoManager.BytesToStruct(new byte[] { 1, 2, 3, 4, 9 }, 0, typeof(ClientVersion));
+		Assert.Equal("1,2,3,4", string.Join(",", v.version));
+	}
 }

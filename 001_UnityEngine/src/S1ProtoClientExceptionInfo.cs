@@ -18,6 +18,8 @@ public class S1ProtoClientExceptionInfo : S1ProtoBase
     public override S1ProtoBase UnPack(S1ProtoHeader header,ByteBuffer buffer)
     {
         this.dataLen = buffer.ReadInt();
+        if (this.dataLen < 0 || this.dataLen > (long)header.dataLen - 4)
+            throw new System.IO.InvalidDataException("dataLen " + this.dataLen + " is beyond the message");
         this.data = buffer.ReadString(dataLen);
         return this;
     }

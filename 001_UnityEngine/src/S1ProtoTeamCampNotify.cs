@@ -14,6 +14,8 @@ public class S1ProtoTeamCampNotify : S1ProtoBase
     public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         dataLen = buffer.ReadInt();
+        if (dataLen < 0 || dataLen > (long)header.dataLen - 4)
+            throw new System.IO.InvalidDataException("dataLen " + dataLen + " is beyond the message");
         data = buffer.ReadString(dataLen);
         return this;
     }

@@ -190,7 +190,13 @@ public class NetworkingInitHandler
                 continue;
             }
 
-            // 原有 GM 命令处理
+            // 原有 GM 命令处理: 与 gm API 一样仅允许 localhost
+            if (!req.IsLocal)
+            {
+                resp.StatusCode = 403;
+                resp.Close();
+                continue;
+            }
             if (req.HttpMethod == "GET")
             {
                 webServer_ProcessRequest(req.Url.AbsolutePath, req.Url.Query);

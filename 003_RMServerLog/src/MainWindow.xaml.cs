@@ -1472,6 +1472,8 @@ namespace RMServerLog
         {
             if (!File.Exists(_histroyLogPath))
                 return false;
+            this.History_DataList.Clear();
+            this.history_log_index = 0;
 
             var lines =System.IO.File.ReadLines(_histroyLogPath, Encoding.Default);
             foreach (var line in lines)

@@ -13,6 +13,9 @@ public class ClientFilesTests
 		var rows = CSVTool.LoadCsv2WithPath(path);
 		Assert.Equal(2, rows.Count);
 		Assert.Equal(new[] { "hello", "a,b" }, rows[1]);
+		// a file saved with LF line endings
+		File.WriteAllText(path, "key,text\nhello,\"a,b\"\n", new UTF8Encoding(false));
+		Assert.Equal(new[] { "hello", "a,b" }, CSVTool.LoadCsv2WithPath(path)[1]);
 	}
 
 	[Fact]

@@ -19,6 +19,30 @@ public class ServerTests
     }
 
     [Fact]
+    public void GMPathAnswersThisHostAndRefusesAnother()
+    {
+        var p = Programs.Start(Programs.GameServer);
+        try
+        {
+            Assert.NotNull(Programs.Query("/api/status", _ => true));
+            Assert.StartsWith("HTTP/1.1 200", StatusLine("127.0.0.1"));
+            Assert.StartsWith("HTTP/1.1 403", StatusLine("127.0.0.2"));
+        }
+        finally { p.Kill(); p.WaitForExit(); }
+    }
+
+    // The status line of a keep-alive GM request to the server, sent from the given loopback address.
+    static string StatusLine(string from)
+    {
+        using var tcp = new System.Net.Sockets.TcpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(from), 0));
+        tcp.Connect("127.0.0.1", 55000);
+        using var stream = tcp.GetStream();
+        byte[] req = System.Text.Encoding.ASCII.GetBytes("GET /_webServer_keep_alive_ HTTP/1.1\r\nHost: 127.0.0.1\r\nConnection: close\r\n\r\n");
+        stream.Write(req, 0, req.Length);
+        return new System.IO.StreamReader(stream).ReadLine();
+    }
+
+    [Fact]
     public void ClientLogsInAndItsGMOrderReachesTheRoomScriptWhichAnswersTheWebQuery()
     {
         var p = Programs.Start(Programs.GameServer);

@@ -1,7 +1,7 @@
 /*
  * Reads a CSV file into rows, each a list of field strings. LoadCsv2WithPath first picks an
  * encoding with GetFileEncodeType, then decodes the text as UTF-8 or else GBK. GetDataList splits
- * the text into fields at commas and into rows at CR LF pairs, honouring quotes. ParsingCsv2String
+ * the text into fields at commas and into rows at LF or CR LF, honouring quotes. ParsingCsv2String
  * returns null for empty text or for fewer than two rows.
  */
 using System;
@@ -97,16 +97,16 @@ namespace BRIREREL.Foundations
                         num = 0;
                         continue;
                     }
-                    // Rows end only at a CR LF pair outside quotes; a lone LF or CR stays in the
+                    // Rows end at an LF or a CR LF pair outside quotes; a lone CR stays in the
                     // field text.
-                    if (c == '\r' && i + 1 < length && data[i + 1] == '\n')
+                    if (c == '\n' || c == '\r' && i + 1 < length && data[i + 1] == '\n')
                     {
                         list2.Add(stringBuilder.ToString());
                         list.Add(list2);
                         list2 = new List<string>();
                         stringBuilder.Length = 0;
                         num = 0;
-                        i++;
+                        if (c == '\r') i++;
                         continue;
                     }
                 }
@@ -114,7 +114,7 @@ namespace BRIREREL.Foundations
             }
             string text = stringBuilder.ToString();
             // The last row is added only when it holds any field text or earlier fields, so a
-            // trailing CR LF adds no empty row.
+            // trailing line break adds no empty row.
             if (!string.IsNullOrEmpty(text) || list2.Count > 0)
             {
                 list2.Add(text);
